@@ -1,0 +1,9 @@
+namespace DTO
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class Class1
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Entidades
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class EnumVS
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Entidades.NFE
+{
+    /// <summary>
+    /// Empty class for IPI data.
+    /// </summary>
+    public class dadosIPI
+    {
+    }
+}

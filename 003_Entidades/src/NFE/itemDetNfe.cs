@@ -1,0 +1,9 @@
+namespace Entidades.NFE
+{
+    /// <summary>
+    /// Empty class for invoice item data.
+    /// </summary>
+    public class itemDetNfe
+    {
+    }
+}

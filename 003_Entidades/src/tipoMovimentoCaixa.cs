@@ -1,0 +1,9 @@
+namespace Entidades
+{
+    public enum tipoMovimentoCaixa
+    {
+        Sangria = 0,
+        Suprimento = 1,
+        Todos = 99,
+    }
+}

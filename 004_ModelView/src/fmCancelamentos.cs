@@ -1,0 +1,10 @@
+namespace ModelView
+{
+    /// <summary>
+    /// Report total of cancellations, held as a count.
+    /// </summary>
+    public class fmCancelamentos
+    {
+        public int TotalCancelamentos { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ModelView
+{
+    /// <summary>
+    /// Report total of returns.
+    /// </summary>
+    public class fmTotalDevolucoes
+    {
+        public decimal TotalDevolucao { get; set; }
+    }
+}

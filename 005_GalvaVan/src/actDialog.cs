@@ -1,0 +1,77 @@
+using Android.App;
+using Android.OS;
+using System;
+using Android.Widget;
+using Android.Content;
+using Android.Graphics.Drawables;
+using System.Threading.Tasks;
+
+namespace GalvaVan
+{
+    /// <summary>
+    /// Activity that shows a non-cancelable server-failure alert; its outcome is exposed through
+    /// static fields so other code can read it after this activity finishes.
+    /// </summary>
+    [Activity(Label = "actDialog")]
+    public class actDialog : Activity
+    {
+        /// <summary>
+        /// True only when the user chose retry; reset to false on every OnCreate.
+        /// </summary>
+        public static Boolean ResultDialog;
+        /// <summary>
+        /// Set once any button is pressed; callers should check this before trusting ResultDialog.
+        /// </summary>
+        public static Boolean Respondeu;
+        private bool Perguntou;
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            ResultDialog = false;
+            Respondeu = false;
+            var builder = new AlertDialog.Builder(this);
+            builder.Create();
+            builder.SetTitle("Atenção");
+            builder.SetMessage("Falha ao comunicar com o servidor!");
+            // Blocks dismissal by back or outside touch, so a button press is the only way to
+            // answer.
+            builder.SetCancelable(false);
+            builder.SetPositiveButton("Repetir", (c, d) => { Repetir(); });
+            builder.SetNegativeButton("Cancelar", (c, d) => { Abortar(); });
+            builder.Show();
+            builder.ItemSelected += Builder_ItemSelected; ;
+        }
+
+        void Builder_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        {
+            Respondeu = true;
+            int p = e.Position;
+        }
+
+        void Repetir()
+        {
+            Respondeu = true;
+            ResultDialog = true;
+            Finish();
+        }
+
+        void Abortar()
+        {
+            Respondeu = true;
+            ResultDialog = false;
+            Finish();
+        }
+
+        public static Task<object> AguardaResposta()
+        {
+            // Returns the current value immediately without waiting for an answer.
+            return Task.FromResult<object>(ResultDialog);
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+
+        }
+    }
+}
