@@ -11,7 +11,7 @@ namespace DTO
     public class EnderecoDTO
     {
         public List<EnderecoMV> SelectList(int CodPessoa
-            , tipoEndereco CodTipo = tipoEndereco.TODOS
+            , tipoEndereco CodTipo = tipoEndereco.Todos
             , bool IncluirEndPadrao = false)
         {
             var codTipoEndereco = "SELECT E.Codigo, ET.Nome AS Tipo, "
@@ -23,7 +23,7 @@ namespace DTO
                  + "cidades AS C ON E.CodigoIBGECidade = C.CodigoIBGE INNER JOIN "
                  + "UFs AS UF ON E.CodigoUF = UF.CodUF "
                  + "WHERE (E.Excluido IS NULL) AND "
-                 + " E.CodPessoa=" + CodPessoa + (CodTipo == tipoEndereco.TODOS ? "" : " AND E.CodTipo=" + (int)CodTipo) + " ORDER BY E.CodTipo";
+                 + " E.CodPessoa=" + CodPessoa + (CodTipo == tipoEndereco.Todos ? "" : " AND E.CodTipo=" + (int)CodTipo) + " ORDER BY E.CodTipo";
             var ls = new mySQLite().ListT<EnderecoMV>(codTipoEndereco.ToString());
             if (IncluirEndPadrao)
             {

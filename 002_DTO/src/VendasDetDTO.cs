@@ -19,7 +19,7 @@ namespace DTO
             // cancelled item's key is never reused. ConsultaMax returns 0 on an empty table, so
             // the first item gets 1; it returns -1 on failure, which gives 0 here.
             det.Codigo = obterMaxCodigo();
-            string SQL = Entidades.CommandSQL.InsertString(det);
+            string SQL = CommandSQL.InsertString(det);
 
             mySQLite sql = new mySQLite();
 
@@ -136,7 +136,7 @@ namespace DTO
 
         public VendasDet Update(VendasDet det)
         {
-            string SQL = Entidades.CommandSQL.UpdateString(det);
+            string SQL = CommandSQL.UpdateString(det);
 
             mySQLite sql = new mySQLite();
 
@@ -185,7 +185,7 @@ namespace DTO
 
         public bool InsertList(List<VendasDet> itens)
         {
-            string SQL = Entidades.CommandSQL.InsertListString(itens);
+            string SQL = CommandSQL.InsertListString(itens);
 
             mySQLite sql = new mySQLite();
 

@@ -17,7 +17,7 @@ namespace DTO
                 // failure it gives -1, which makes the key 0.
                 obj.Codigo = obterCodigoMax() + 1;
 
-                string SQL = Entidades.CommandSQL.InsertString(obj);
+                string SQL = CommandSQL.InsertString(obj);
                 if (new mySQLite().myExecute(SQL).GetType() == typeof(string))
                 {
                     return false;

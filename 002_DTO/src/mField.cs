@@ -3,7 +3,7 @@ using System.Text;
 using Entidades;
 using System.Collections.Generic;
 
-namespace DTO
+namespace DTO.AcessoDados
 {
     /// <summary>
     /// Generates CREATE TABLE statements from an object's fields, either in SQL Server style or for

@@ -98,7 +98,7 @@ namespace Entidades
         /// Short maps to Int32 and TimeSpan to DateTime, and nullable types share the code of their
         /// base type; anything else is Object.
         /// </summary>
-        private static TypeCode ToTypeCode(Type type)
+        public static TypeCode ToTypeCode(Type type)
         {
 
             if (type == typeof(byte))
