@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DTO;
+using DTO.AcessoDados;
+using Entidades;
+using Xunit;
+
+namespace GalvaVan.Tests
+{
+    /// <summary>
+    /// The data layer on a real SQLite file, /sdcard/VirtualStore/VS140.sqlite, as the app uses it.
+    /// </summary>
+    public class DadosTests
+    {
+        public DadosTests()
+        {
+            Directory.CreateDirectory("/sdcard/VirtualStore");
+            Assert.True(new mySQLite().CriarDatabase());
+        }
+
+        [Fact]
+        public void CriarDatabase_CriaAsTabelasVazias()
+        {
+            Assert.Empty(new VendasCabDTO().Todos_VC_OP());
+            Assert.Empty(new UsuarioDTO().SelectList("Codigo", ">", "0"));
+        }
+
+        [Fact]
+        public void Autenticar_SoComASenhaCerta()
+        {
+            Assert.True(new UsuarioDTO().InsertFuncoes(new List<UsuariosFuncao> { new UsuariosFuncao { Codigo = 1, Nome = "ADMINISTRADOR" } }));
+            Assert.True(new UsuarioDTO().InsertList(new List<Usuarios> { new Usuarios { Codigo = 7, Nome = "ADMIN", Senha = "ABC", CodigoFuncao = 1 } }));
+
+            Usuarios u = new UsuarioDTO().Autenticar("ADMIN", "abc");
+            Assert.Equal(7, u.Codigo);
+            Assert.Equal("ADMINISTRADOR", u.funcaoUsuario);
+            Assert.Null(new UsuarioDTO().Autenticar("ADMIN", "xyz"));
+            Assert.Null(new UsuarioDTO().Autenticar("ADMIN", "' OR '1'='1"));
+        }
+
+        [Fact]
+        public void VendasCab_IdaEVolta_DataDiaMesEDecimal()
+        {
+            var cab = new VendasCab { CodigoOperacao = 5, DataVenda = new DateTime(2026, 12, 3), ValorDesconto = 2.75m, OBS = "Pão de ló" };
+
+            VendasCab lido = new VendasCabDTO().Insert(cab);
+
+            Assert.Equal(1, lido.Codigo);
+            Assert.Equal(new DateTime(2026, 12, 3), lido.DataVenda);
+            Assert.Equal(2.75m, lido.ValorDesconto);
+            Assert.Equal("Pao de lo", lido.OBS);
+            Assert.Equal(1, new VendasCabDTO().obterQtdPedidosAndamento());
+        }
+    }
+}
