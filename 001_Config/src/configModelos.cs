@@ -45,6 +45,11 @@ public enum tipoPDV
     /// Delivery
     /// </summary>
     DELIVERY_TOUCH = 5,
+    PDV = 6,
+    RESTAURANTE = 7,
+    MarketeriaUmaTela = 8,
+    MarketeriaDuasTelas = 9,
+    Crediario = 10,
 }
 
 /// <summary>

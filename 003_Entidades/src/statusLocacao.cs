@@ -8,5 +8,6 @@ namespace Entidades
         Atendendo = 3,
         Concluido = 4,
         VendaFinalizada = 5,
+        Ocupada = 6,
     }
 }

@@ -137,7 +137,7 @@ namespace GalvaVan
                 lista.Add(new Agenda()
                 {
                     Horario = this.vendaLocacaoAt[i].DataInicio.ToString("hh:mm"),
-                    Status = this.vendaLocacaoAt[i].StatusLocacao.IntToEnum<statusLocacao>().ToString(),
+                    Status = this.vendaLocacaoAt[i].StatusLocacao.ToString(),
                     Cliente = this.vendaLocacaoAt[i].nomeCliente,
                     Profissional = this.vendaLocacaoAt[i].nomeVendedor,
                     NumeroMesa = this.vendaLocacaoAt[i].numeroMesa,

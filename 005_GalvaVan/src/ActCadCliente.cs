@@ -4,14 +4,13 @@ using System.Linq;
 using System.Text;
 using Android.Views;
 using Android.Widget;
-using GalvaVan.Activities;
 using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Content.PM;
 using Android.Runtime;
 using Android.Views.InputMethods;
-using GalvaVan.DTO;
+using DTO;
 using Entidades;
 using Extensions;
 using GalvaVan.Helpers;
@@ -29,7 +28,7 @@ namespace GalvaVan
     public class ActCadCliente : Activity //Clientes
     {
         private Pessoas pessoaAtual { get; set; }
-        private Complex.Pedido pedidoAtual { get; set; }
+        private Entidades.Complex.Pedido pedidoAtual { get; set; }
         public List<Entidades.UFs> listaUFs { get; set; }
         public List<cidades> listaCidades { get; set; }
         EditText txtNome, txtEndereco, txtNumero, txtBairro, txtCep, txtRgInsc, txtCpfCNPJ,
@@ -118,7 +117,7 @@ namespace GalvaVan
         {
             // Normal and VSCalcados PDVs load every state and the emitter state's cities. Other
             // types offer only the emitter's own state and city.
-            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.Normal || myGlobal.myGetConfig.TipoPDV == tipoPDV.VSCalcados)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.NORMAL || myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
             {
                 listaUFs = new UF_DTO().SelectList("1", "=", "1");
                 listaCidades = new CidadeDTO().SelectList(myGlobal.pessoaEmissor.UF);
@@ -166,7 +165,7 @@ namespace GalvaVan
 
             // Delivery hides the document and birth-date fields and fills placeholders so saving
             // does not stop on them.
-            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.Delivery)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.DELIVERY)
             {
                 OcultarCampos();
                 SetDefaultValuesDelivery();

@@ -21,8 +21,6 @@ using Android.Graphics;
 using System.Threading;
 using Android.Views.InputMethods;
 using Android.Views;
-using static Entidades.Enumeradores;
-using static Extensions.Enumeradores;
 using GalvaVan.DTOAPI;
 
 namespace GalvaVan

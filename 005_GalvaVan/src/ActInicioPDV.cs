@@ -16,7 +16,6 @@ using GalvaVan.Misc;
 using System.Net.Http;
 using GalvaVan.Localiza;
 using Newtonsoft.Json;
-using GalvaVan.Tabelas;
 
 namespace GalvaVan
 {
@@ -378,7 +377,7 @@ namespace GalvaVan
             }
             catch (Exception)
             {
-                AlertMsg("Ops", "Sem permissão de armazenamento.", "OK", this);
+                ExtensionMisc.AlertMsg("Ops", "Sem permissão de armazenamento.", "OK", this);
             }
         }
 
@@ -400,7 +399,7 @@ namespace GalvaVan
         private void LinProdutos_Click(object sender, EventArgs e)
         {
             Intent it = new Intent();
-            if (myGlobal.myGetConfig.TipoPDV == Entidades.tipoPDV.Calcados)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
             {
                 Pedido.activityOrigem = Pedido.ActivityOrigem.SomenteConsultaProduto;
                 it = new Intent(this, typeof(ActListaCalcados));
@@ -439,7 +438,7 @@ namespace GalvaVan
         {
             Intent it = new Intent(this, typeof(Localiza.actLocalizaCliente));
             Pedido.activityOrigem = Pedido.ActivityOrigem.NovaVendaPDVNormal;
-            if (myGlobal.myGetConfig.TipoPDV == Entidades.tipoPDV.Calcados)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
             {
                 Pedido.activityOrigem = Pedido.ActivityOrigem.NovaVendaPDVCalcados;
             }

@@ -44,7 +44,7 @@ namespace GalvaVan
         string txtLinha = "";
 
         public bool Consulta { get; set; }
-        public Pedido pedidoAtual { get; set; }
+        public Entidades.Complex.Pedido pedidoAtual { get; set; }
         public Pessoas pessoaAtual { get; set; }
         string fileNameXML { get; set; }
 
@@ -70,13 +70,13 @@ namespace GalvaVan
             string itenspedido = Intent.GetStringExtra("jsonItem") == null ? "" : Intent.GetStringExtra("jsonItem");
             if (itenspedido.Length == 0)
             {
-                this.pedidoAtual = new Pedido();
+                this.pedidoAtual = new Entidades.Complex.Pedido();
                 this.pedidoAtual.cliente = this.pessoaAtual;
                 this.pedidoAtual.cab.CodPessoaDestina = this.pedidoAtual.cliente.Codigo;
             }
             else
             {
-                this.pedidoAtual = JsonConvert.DeserializeObject<Pedido>(itenspedido);
+                this.pedidoAtual = JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(itenspedido);
             }
 
             AlturaTela = Resources.DisplayMetrics.HeightPixels;

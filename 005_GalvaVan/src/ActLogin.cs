@@ -114,6 +114,7 @@ namespace GalvaVan
                 return;
 
             myGlobal.myConfig = Configuracao;
+            Pedido.nTerminal = Configuracao.nTerminal.ToDecimalAndroid().ToObjectInt32();
 
             #region Obter myConfig Servidor
 
@@ -175,7 +176,7 @@ namespace GalvaVan
                 case tipoPDV.PDV:
                     imgFundo.SetBackgroundResource(Resource.Drawable.fundosalao);
                     break;
-                case tipoPDV.CALÇADO:
+                case tipoPDV.CALCADOS:
                     imgFundo.SetBackgroundResource(Resource.Drawable.clothesbackground);
                     break;
             }
@@ -283,14 +284,14 @@ namespace GalvaVan
                 this.StartActivity(intent);
             }
 
-            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.SALÃO)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.AGENDA)
             {
                 myGlobal.myConfig.trabalharOnline = true;
                 Intent intent = new Intent(this, typeof(ActAgendamentos));
                 this.StartActivity(intent);
             }
 
-            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALÇADO)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
             {
                 myGlobal.myConfig.trabalharOnline = false;
                 Intent intent = new Intent(this, typeof(ActInicioPDV));
@@ -464,7 +465,7 @@ namespace GalvaVan
                 StringBuilder Erros = new StringBuilder();
 
                 dynamic clock;
-                if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALÇADO)
+                if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
                 {
                     pd.SetMessage("Obtendo Imagens ...");
                     await Task.Delay(100);

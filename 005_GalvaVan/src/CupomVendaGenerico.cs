@@ -38,12 +38,12 @@ namespace GalvaVan
 
             // Tipo DELIVRY, Força impressão COMPACTA
             // Já formata os dados para a pre-conta
-            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.delivery)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.DELIVERY)
             {
                 // Delivery always prints compact and grouped, whatever Tipo was passed. The flag
                 // is written back into the shared config, so later readers of that config see it
                 // too.
-                tipo = tipoImpressao.compacto;
+                tipo = tipoImpressao.Compacta;
                 myConfig.Delivery.ImprimeItensAgrupados = true;
             }
             else
@@ -159,8 +159,8 @@ namespace GalvaVan
             }
             else
             {
-                if (tipo == tipoImpressao.compacto) ImprimeItensCompacto();
-                if (tipo == tipoImpressao.detalhado) ImprimeItensNormal();
+                if (tipo == tipoImpressao.Compacta) ImprimeItensCompacto();
+                if (tipo == tipoImpressao.Detalhada) ImprimeItensNormal();
             }
 
             // Qtd Itens
@@ -652,7 +652,7 @@ namespace GalvaVan
 
             LinhasImpressao.Add($"        SUBTOTAL RS: { valorCredito }");
 
-            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.delivery && myConfig.Delivery.CobrarTaxaServico && !DadosImpressao.PreContaDelivery)
+            if (myGlobal.myGetConfig.TipoPDV == tipoPDV.DELIVERY && myConfig.Delivery.CobrarTaxaServico && !DadosImpressao.PreContaDelivery)
             {
                 // The service fee is a fixed 10% of the subtotal, rounded to cents: 85.00 gives
                 // 8.50. It counts in the grand total but is printed as optional.

@@ -14,7 +14,7 @@ using Android.Views;
 using Android.Widget;
 using Entidades;
 using Extensions;
-using myGlobal;
+using static GalvaVan.myGlobal;
 using Newtonsoft.Json;
 using System.Reflection;
 using GalvaVan.Misc;
@@ -26,8 +26,6 @@ using static Android.Widget.AdapterView;
 using System.Xml.Serialization;
 using System.IO;
 using DTO;
-using Javax.Net.Ssl;
-using Java.Security;
 using static Android.App.ActionBar;
 
 namespace GalvaVan

@@ -296,6 +296,84 @@ namespace GalvaVan
 			// aapt resource value: 0x7f020056
 			public const int transfereMesa64x64 = 2130837590;
 			
+			// aapt resource value: 0x7f020057
+			public const int Obs_32 = 2130837591;
+			
+			// aapt resource value: 0x7f020058
+			public const int ReciclarBig = 2130837592;
+			
+			// aapt resource value: 0x7f020059
+			public const int anuncio1 = 2130837593;
+			
+			// aapt resource value: 0x7f02005a
+			public const int anuncio2 = 2130837594;
+			
+			// aapt resource value: 0x7f02005b
+			public const int anuncio3 = 2130837595;
+			
+			// aapt resource value: 0x7f02005c
+			public const int anuncio4 = 2130837596;
+			
+			// aapt resource value: 0x7f02005d
+			public const int anuncio5 = 2130837597;
+			
+			// aapt resource value: 0x7f02005e
+			public const int anuncio6 = 2130837598;
+			
+			// aapt resource value: 0x7f02005f
+			public const int anuncio8 = 2130837599;
+			
+			// aapt resource value: 0x7f020060
+			public const int btAddItem = 2130837600;
+			
+			// aapt resource value: 0x7f020061
+			public const int btnSincronizar = 2130837601;
+			
+			// aapt resource value: 0x7f020062
+			public const int clothesbackground = 2130837602;
+			
+			// aapt resource value: 0x7f020063
+			public const int fundorestaurante = 2130837603;
+			
+			// aapt resource value: 0x7f020064
+			public const int fundosalao = 2130837604;
+			
+			// aapt resource value: 0x7f020065
+			public const int ic_action_synch = 2130837605;
+			
+			// aapt resource value: 0x7f020066
+			public const int icon_logoff = 2130837606;
+			
+			// aapt resource value: 0x7f020067
+			public const int img_cliente = 2130837607;
+			
+			// aapt resource value: 0x7f020068
+			public const int img_relatorios = 2130837608;
+			
+			// aapt resource value: 0x7f020069
+			public const int logoff_ = 2130837609;
+			
+			// aapt resource value: 0x7f02006a
+			public const int newCliente = 2130837610;
+			
+			// aapt resource value: 0x7f02006b
+			public const int newPedido = 2130837611;
+			
+			// aapt resource value: 0x7f02006c
+			public const int pedidosEmandamento = 2130837612;
+			
+			// aapt resource value: 0x7f02006d
+			public const int recebimento = 2130837613;
+			
+			// aapt resource value: 0x7f02006e
+			public const int sair = 2130837614;
+			
+			// aapt resource value: 0x7f02006f
+			public const int toDown24 = 2130837615;
+			
+			// aapt resource value: 0x7f020070
+			public const int toUp_small = 2130837616;
+			
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1277,6 +1355,210 @@ namespace GalvaVan
 			// aapt resource value: 0x7f0500e5
 			public const int txtVersao = 2131034341;
 			
+			// aapt resource value: 0x7f050143
+			public const int LinearConfigLogin = 2131034435;
+			
+			// aapt resource value: 0x7f050144
+			public const int LinearImagemFundo = 2131034436;
+			
+			// aapt resource value: 0x7f050145
+			public const int MesaCodigoPessoa = 2131034437;
+			
+			// aapt resource value: 0x7f050146
+			public const int Status = 2131034438;
+			
+			// aapt resource value: 0x7f050147
+			public const int bLogoff = 2131034439;
+			
+			// aapt resource value: 0x7f050148
+			public const int btnBuscarCalcados = 2131034440;
+			
+			// aapt resource value: 0x7f050149
+			public const int btnCancelarGrafica = 2131034441;
+			
+			// aapt resource value: 0x7f05014a
+			public const int btnCarrinhoCalcados = 2131034442;
+			
+			// aapt resource value: 0x7f05014b
+			public const int btnClose = 2131034443;
+			
+			// aapt resource value: 0x7f05014c
+			public const int btnContinuar = 2131034444;
+			
+			// aapt resource value: 0x7f05014d
+			public const int btnEntrar = 2131034445;
+			
+			// aapt resource value: 0x7f05014e
+			public const int btnGravarMesa = 2131034446;
+			
+			// aapt resource value: 0x7f05014f
+			public const int btnPesquisar = 2131034447;
+			
+			// aapt resource value: 0x7f050150
+			public const int btnSynch = 2131034448;
+			
+			// aapt resource value: 0x7f050151
+			public const int btnVoltarP = 2131034449;
+			
+			// aapt resource value: 0x7f050152
+			public const int butnGravarValorPgto = 2131034450;
+			
+			// aapt resource value: 0x7f050153
+			public const int editSenha = 2131034451;
+			
+			// aapt resource value: 0x7f050154
+			public const int editUsuario = 2131034452;
+			
+			// aapt resource value: 0x7f050155
+			public const int gridCat = 2131034453;
+			
+			// aapt resource value: 0x7f050156
+			public const int gridProdutoWrapper = 2131034454;
+			
+			// aapt resource value: 0x7f050157
+			public const int gridTotal = 2131034455;
+			
+			// aapt resource value: 0x7f050158
+			public const int imagePedidosProntos = 2131034456;
+			
+			// aapt resource value: 0x7f050159
+			public const int imageView5 = 2131034457;
+			
+			// aapt resource value: 0x7f05015a
+			public const int imagemMesa = 2131034458;
+			
+			// aapt resource value: 0x7f05015b
+			public const int imgBalcao = 2131034459;
+			
+			// aapt resource value: 0x7f05015c
+			public const int imgCozinha = 2131034460;
+			
+			// aapt resource value: 0x7f05015d
+			public const int imgDelivery = 2131034461;
+			
+			// aapt resource value: 0x7f05015e
+			public const int imgMesaFechada = 2131034462;
+			
+			// aapt resource value: 0x7f05015f
+			public const int imgPedidosCozinha = 2131034463;
+			
+			// aapt resource value: 0x7f050160
+			public const int imgPesquisarCliente = 2131034464;
+			
+			// aapt resource value: 0x7f050161
+			public const int lblCep = 2131034465;
+			
+			// aapt resource value: 0x7f050162
+			public const int lblClientenomeCalcados = 2131034466;
+			
+			// aapt resource value: 0x7f050163
+			public const int lblCpfCNPJ = 2131034467;
+			
+			// aapt resource value: 0x7f050164
+			public const int lblRgInsc = 2131034468;
+			
+			// aapt resource value: 0x7f050165
+			public const int lblUsuario = 2131034469;
+			
+			// aapt resource value: 0x7f050166
+			public const int linCima = 2131034470;
+			
+			// aapt resource value: 0x7f050167
+			public const int linListaCalcados = 2131034471;
+			
+			// aapt resource value: 0x7f050168
+			public const int linListaProdCalcado = 2131034472;
+			
+			// aapt resource value: 0x7f050169
+			public const int linPesqProdCalcados = 2131034473;
+			
+			// aapt resource value: 0x7f05016a
+			public const int linRodape = 2131034474;
+			
+			// aapt resource value: 0x7f05016b
+			public const int linearCategoria = 2131034475;
+			
+			// aapt resource value: 0x7f05016c
+			public const int linearPedido = 2131034476;
+			
+			// aapt resource value: 0x7f05016d
+			public const int llContas = 2131034477;
+			
+			// aapt resource value: 0x7f05016e
+			public const int lnrMostrarPag = 2131034478;
+			
+			// aapt resource value: 0x7f05016f
+			public const int lnrPagarParcelas = 2131034479;
+			
+			// aapt resource value: 0x7f050170
+			public const int lnrPagarVarios = 2131034480;
+			
+			// aapt resource value: 0x7f050171
+			public const int pesoRB = 2131034481;
+			
+			// aapt resource value: 0x7f050172
+			public const int tblAgendamentos = 2131034482;
+			
+			// aapt resource value: 0x7f050173
+			public const int tblCobEsc = 2131034483;
+			
+			// aapt resource value: 0x7f050174
+			public const int tblSaboresCob = 2131034484;
+			
+			// aapt resource value: 0x7f050175
+			public const int tblSaboresEsc = 2131034485;
+			
+			// aapt resource value: 0x7f050176
+			public const int tblSaboresSorv = 2131034486;
+			
+			// aapt resource value: 0x7f050177
+			public const int tvNomeTitulo = 2131034487;
+			
+			// aapt resource value: 0x7f050178
+			public const int txtCelular = 2131034488;
+			
+			// aapt resource value: 0x7f050179
+			public const int txtClienteVP = 2131034489;
+			
+			// aapt resource value: 0x7f05017a
+			public const int txtCpfCnpj = 2131034490;
+			
+			// aapt resource value: 0x7f05017b
+			public const int txtEnderecoCad = 2131034491;
+			
+			// aapt resource value: 0x7f05017c
+			public const int txtIdentificador = 2131034492;
+			
+			// aapt resource value: 0x7f05017d
+			public const int txtNomeProdCalcados = 2131034493;
+			
+			// aapt resource value: 0x7f05017e
+			public const int txtReceive = 2131034494;
+			
+			// aapt resource value: 0x7f05017f
+			public const int txtSaldoDevedorP = 2131034495;
+			
+			// aapt resource value: 0x7f050180
+			public const int txtTerminal = 2131034496;
+			
+			// aapt resource value: 0x7f050181
+			public const int txtTitulo = 2131034497;
+			
+			// aapt resource value: 0x7f050182
+			public const int txtValor = 2131034498;
+			
+			// aapt resource value: 0x7f050183
+			public const int txtValorTotalP = 2131034499;
+			
+			// aapt resource value: 0x7f050184
+			public const int txtpontoRef = 2131034500;
+			
+			// aapt resource value: 0x7f050185
+			public const int txtvwUsuario = 2131034501;
+			
+			// aapt resource value: 0x7f050186
+			public const int valorRB = 2131034502;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1421,12 +1703,70 @@ namespace GalvaVan
 			// aapt resource value: 0x7f03002b
 			public const int testePreco = 2130903083;
 			
+			// aapt resource value: 0x7f03002c
+			public const int ActInicioPDV = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int ActLogin = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int Agendamentos = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int CadCliente = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int GridViewGrafica = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int LayActSorvetes = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int ListaCalcados = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int activity_listarTitulos = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int activity_menucrediario = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int activity_pagamento = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int alteraValor_popup = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int digitaIdprod_popup = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int layoutIniciarRestaurante = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int pesoProd_popup = 2130903097;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Layout()
+			{
+			}
+		}
+		
+		public class Mipmap
+		{
+			
+			// aapt resource value: 0x7f0b0000
+			public const int ic_settings = 2131427328;
+			
+			static Mipmap()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap()
 			{
 			}
 		}

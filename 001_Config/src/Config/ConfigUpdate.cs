@@ -805,5 +805,8 @@ public enum ModeloImpressaoVenda
     /// <summary>
     /// Usado nos modelos de impressão
     /// </summary>
-    SemDescontoNoSubTotalOutrasDNoRodape = 2
+    SemDescontoNoSubTotalOutrasDNoRodape = 2,
+    Padrao = 3,
+    NfceVenda = 4,
+    NfceVendaComDesconto = 5
 }

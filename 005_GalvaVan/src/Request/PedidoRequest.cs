@@ -23,7 +23,7 @@ namespace GalvaVan.Request
                 contexto = Contexto;
                 // Crediario sales always go to the server, even when online mode is off; otherwise
                 // the header is returned unchanged.
-                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == Config.tipoPDV.Crediario)
+                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario)
                 {
                     // Kept before the call because the server's reply replaces the header and may
                     // carry a different person code.
@@ -103,7 +103,7 @@ namespace GalvaVan.Request
 
                 // Shoe-store and Crediario sales are sent even when online mode is off; otherwise
                 // the stamped list is returned without contacting the server.
-                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == Config.tipoPDV.Crediario || myGlobal.myGetConfig.TipoPDV == tipoPDV.PDVCalcados)
+                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario || myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
                 {
                     List<VendasDet> temp = new List<VendasDet>();
                     temp = ListaPedidosTemp;

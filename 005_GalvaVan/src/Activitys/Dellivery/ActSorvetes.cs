@@ -9,8 +9,6 @@ using Android.Views;
 using Android.Widget;
 using Extensions;
 using System.Collections.Generic;
-using GalvaVan.Activitys.Step;
-using GalvaVan.Activitys.Step2;
 
 namespace GalvaVan.Activitys.Dellivery
 {
