@@ -17,10 +17,10 @@ namespace GalvaVan
         public bool trabalharOnline { get; set; }
         public string ultimaSenha { get; set; }
         /// <summary>
-        /// Internal setter: only code in this assembly can change these two flags.
+        /// Public setters, as XmlSerializer needs them to write the settings file.
         /// </summary>
-        public bool StatusMesasOnline { get; internal set; }
-        public bool iconImpressora { get; internal set; }
+        public bool StatusMesasOnline { get; set; }
+        public bool iconImpressora { get; set; }
         public string nomeAppIIS { get; set; }
     }
 }
