@@ -1,0 +1,106 @@
+using System.IO;
+using Android.App;
+using DTO.AcessoDados;
+using Xunit;
+
+namespace GalvaVan.Tests
+{
+    /// <summary>
+    /// First start, login, sync and the PDV home, run in the device with the server stand-in.
+    /// </summary>
+    public class InicioTests
+    {
+        private static object NomeLocal(int codigoProduto)
+        {
+            return new mySQLite().Consulta("SELECT Nome FROM Produtos WHERE Codigo=" + codigoProduto);
+        }
+
+        private static void RenomearNoServidor(Dispositivo d, string de, string para)
+        {
+            string arquivo = Path.Combine(d.Dados, "Produtos.json");
+            File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace(de, para));
+        }
+
+        [Fact]
+        public void PrimeiroInicio_PedePermissao_Configura_ESincronizaTudo()
+        {
+            using (var d = new Dispositivo())
+            {
+                d.Configurar();
+
+                Assert.True(File.Exists("/sdcard/VirtualStore/config.xml"));
+                Assert.True(File.Exists("/sdcard/VirtualStore/getConfig.xml"));
+                Assert.Equal("X-BURGUER", NomeLocal(1));
+                Assert.Equal(1, new DTO.UsuarioDTO().Select("Codigo", "1").Codigo);
+                Assert.NotEmpty(new DTO.FormasPgtoDTO().Todos(true));
+            }
+        }
+
+        [Fact]
+        public void Login_SenhaErradaRecusa_SenhaCertaAbreOInicioPDV()
+        {
+            using (var d = new Dispositivo())
+            {
+                d.Configurar();
+
+                d.Entrar("ADMIN", "999");
+                Assert.Equal("Dados inválidos.", d.Mensagem());
+                d.Host.Botao("OK");
+                Assert.IsType<ActLogin>(d.Host.Atividade);
+
+                d.Entrar("admin", "123");
+                Assert.IsType<ActInicioPDV>(d.Host.Atividade);
+                Assert.Equal("ADMIN", d.Texto("txtvwUsuario"));
+                Assert.Equal("123", new Misc.Miscelania().LerXML(new config(), "").ultimaSenha);
+            }
+        }
+
+        [Fact]
+        public void SincronizarDeNovo_NoLoginENoInicioPDV()
+        {
+            using (var d = new Dispositivo())
+            {
+                d.Configurar();
+                d.Entrar("ADMIN", "123");
+                d.Host.Tocar("btnLogoff");
+                d.Ocioso();
+
+                RenomearNoServidor(d, "X-BURGUER", "X-BURGUER DUPLO");
+                d.Entrar("ADMIN", "123");
+                Assert.Equal("Sincronizar dados ?", d.Mensagem());
+                d.Host.Botao("Sim");
+                d.Ocioso();
+                Assert.IsType<ActInicioPDV>(d.Host.Atividade);
+                Assert.Equal("X-BURGUER DUPLO", NomeLocal(1));
+
+                RenomearNoServidor(d, "X-SALADA", "X-SALADA ESPECIAL");
+                d.Host.Tocar("btnSincronizar");
+                d.Ocioso();
+                Assert.Equal("X-SALADA ESPECIAL", NomeLocal(2));
+                Assert.IsType<ActInicioPDV>(d.Host.Atividade);
+            }
+        }
+
+        [Fact]
+        public void InicioPDV_ContaPedidosEmAndamento_ELogoffLimpaOUsuario()
+        {
+            using (var d = new Dispositivo())
+            {
+                d.Configurar();
+                Directory.CreateDirectory("/sdcard/VirtualStore/Pedidos");
+                File.WriteAllText("/sdcard/VirtualStore/Pedidos/1.xml", "");
+                File.WriteAllText("/sdcard/VirtualStore/Pedidos/2.xml", "");
+                d.Entrar("ADMIN", "123");
+                Assert.NotNull(d.Host.AcharView("02"));
+
+                d.Host.Tocar("btnLogoff");
+                d.Ocioso();
+                Assert.IsType<ActLogin>(d.Host.Atividade);
+                Assert.Equal("", d.Texto("editUsuario"));
+                config cfg = new Misc.Miscelania().LerXML(new config(), "");
+                Assert.Equal("", cfg.ultimoUsuarioLogado);
+                Assert.Equal("", cfg.ultimaSenha);
+            }
+        }
+    }
+}
