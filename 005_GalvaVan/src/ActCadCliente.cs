@@ -246,8 +246,7 @@ namespace GalvaVan
             string ufSel = ((String)this.spUF.SelectedItem)?.Replace("'", "''");
             string cidadeSel = ((String)this.spCidade.SelectedItem)?.Replace("'", "''");
             Entidades.UFs uFs = new UF_DTO().Select("UF", $"'{ufSel}'");
-            string param = $"'{ufSel}' AND Nome='{cidadeSel}'";
-            Entidades.cidades cidade = new CidadeDTO().Select("UF", param);
+            Entidades.cidades cidade = new CidadeDTO().SelectList((String)this.spUF.SelectedItem).Find(l => l.Nome == (String)this.spCidade.SelectedItem);
 
             if (!this.txtDataNasc.Text.IsDate())
             {
