@@ -27,7 +27,7 @@ namespace DTO
             var ls = new mySQLite().ListT<EnderecoMV>(codTipoEndereco.ToString());
             if (IncluirEndPadrao)
             {
-                var pessoa = new PessoaDTO().Select("Codigo", CodPessoa.ToString());
+                var pessoa = new PessoaDTO().Select("", "", CodPessoa);
                 var endPrincipal = new EnderecoMV
                 {
                     Codigo = 0,

@@ -162,6 +162,7 @@ namespace DTO
             dados.produtos = ped.det;
 
             dados.cliente = cliente;
+            dados.endereco = new EnderecoDTO().SelectList(cliente.Codigo, tipoEndereco.Todos, true)[0];
             dados.tipoNumero = ped.Cab.nomeTipoOperacao;
             dados.cab = ped.Cab;
             dados.nomeViaImpressao = ped.Cab.OBS;

@@ -21,6 +21,7 @@ namespace GalvaVan
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.SendLayout);
 
             // MainActivity.MySocket must already be connected; reading starts before any line is
             // sent.
