@@ -158,9 +158,9 @@ namespace DTO
         {
             string QuerySQL = string.Empty;
 
-            // Qtd and QtdCom always get the same value. The decimal is formatted with the current
-            // culture, unlike AtualizaDesconto, which uses TrocaVirgula.
-            QuerySQL = string.Format("UPDATE VendasDet SET Qtd = {0}, QtdCom = {0} WHERE Codigo = {1}"
+            // Qtd and QtdCom always get the same value, and TotalItem follows them. The decimal is
+            // formatted with the current culture, unlike AtualizaDesconto, which uses TrocaVirgula.
+            QuerySQL = string.Format("UPDATE VendasDet SET Qtd = {0}, QtdCom = {0}, TotalItem = ROUND({0} * Venda + Acrescimo + Desconto, 2) WHERE Codigo = {1}"
                 , QtdNova, CodigoPk);
 
             mySQLite sql = new mySQLite();

@@ -1,12 +1,63 @@
+using System;
+using System.Linq;
 using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Widget;
+using DTO;
+using GalvaVan.ModelsUI;
+using Newtonsoft.Json;
 
 namespace GalvaVan
 {
     /// <summary>
-    /// Screen of a later issue; here only so that the app links.
+    /// The orders in progress (VendasCab with CodigoOperacao 5); a pick reopens the order in the
+    /// PDV sale. The restaurant opens it with "VerPedido" to see its deliveries (the tables issue).
     /// </summary>
-    [Activity(Label = "ActDeliverys")]
+    [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class ActDeliverys : Activity
     {
+        myListView<Pedido01> gridPedidos;
+        bool VerPedido;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.TelaDeliverys);
+            ActionBar.Hide();
+            VerPedido = Intent.GetBooleanExtra("VerPedido", false);
+        }
+
+        /// <summary>
+        /// The list is read again on every resume, so an order finished in the sale leaves it.
+        /// </summary>
+        protected override void OnResume()
+        {
+            base.OnResume();
+            var pedidos = new VendasCabDTO().CarregaPedidos()
+                .Select(l => new Pedido01
+                {
+                    Numero = l.CodigoCab ?? 0,
+                    Cliente = l.pessoa.Nome,
+                    Data = l.Agora ?? DateTime.MinValue
+                }).ToList();
+            gridPedidos = new myListView<Pedido01>(pedidos, this, 77, 12)
+                .carregaList(FindViewById<TableLayout>(Resource.Id.tblPedidos), new int[] { 15, 55, 30 });
+            gridPedidos.ItemSelected += GridPedidos_ItemSelected;
+        }
+
+        public override void OnBackPressed()
+        {
+            Finish();
+        }
+
+        private void GridPedidos_ItemSelected(object sender, ItemSelecionado e)
+        {
+            if (e.IsColumnHeader || VerPedido) return;
+            Intent it = new Intent(this, typeof(ActVendas));
+            it.PutExtra("jsonItem", JsonConvert.SerializeObject(new PedidoDTO().obterPedido(gridPedidos.SelectedItem.Numero)));
+            StartActivity(it);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace GalvaVan.ModelsUI
 {
     // Rows shown by myListView: one column per property, in this order. A property named img*
@@ -53,5 +55,15 @@ namespace GalvaVan.ModelsUI
         public string Profissional { get; set; }
         public int NumeroMesa { get; set; }
         public int Codigo { get; set; }
+    }
+
+    /// <summary>
+    /// Order in progress: its number (the header's Codigo), client and date.
+    /// </summary>
+    public class Pedido01
+    {
+        public int Numero { get; set; }
+        public string Cliente { get; set; }
+        public DateTime Data { get; set; }
     }
 }
