@@ -21,7 +21,9 @@ namespace DTO
                     pedido.det.ForEach(x => {
                         Entidades.Produtos produto = Select(x.CodigoProduto);
                         produto.Estoque = produto.Estoque - Math.Round(x.QtdCom);
-                        Update(produto);
+                        // Estoque is not one of the fields Update writes, so it is written as
+                        // InsertList writes it.
+                        new mySQLite().myExecute(string.Format("UPDATE Produtos SET Estoque={0} WHERE Codigo={1}; ", produto.Estoque.TrocaVirgula(), produto.Codigo), false);
                     });
                 }
             }

@@ -27,9 +27,10 @@ namespace Entidades
         public int CodigoCliente { get; set; }
 
         /// <summary>
-        /// The setter is private, so the status can only be changed through StatusLocacao.
+        /// The setter is public so that an order (Entidades.Complex.Pedido) can be written to and
+        /// read from its XML file; the status is meant to be changed through StatusLocacao.
         /// </summary>
-        public int CodStatus { get; private set; }
+        public int CodStatus { get; set; }
 
         public string OBS { get; set; }
 

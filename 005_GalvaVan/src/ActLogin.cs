@@ -610,6 +610,8 @@ namespace GalvaVan
                     Erro = true;
                 if (!new ProdutoDTO().InsertList(_Produtos))
                     Erro = true;
+                // The stock just received leaves out the items of the orders still in progress.
+                new ProdutoDTO().AtualizarCampoEstoque();
                 if (!new MesasDTO().InsertList(_Mesas))
                     Erro = true;
                 if (!new CrediarioDTO().InsertList(_Crediario))

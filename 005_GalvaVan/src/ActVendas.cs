@@ -64,8 +64,9 @@ namespace GalvaVan
             btnProcuraProdutos.Click += BtnProcuraProdutos_Click;
             btnFinalizar = FindViewById<Button>(Resource.Id.btnFinalizar);
             btnFinalizar.Click += BtnFinalizar_Click;
-            // btnImprimir (the receipt, from PedidoDTO.dadosImpressaoCupom of pedidoAtual.cab.Codigo,
-            // also after finishing) is wired by the printing screens.
+            // btnImprimir is left to the printing: the receipt of this sale is
+            // PedidoDTO.dadosImpressaoCupom(pedidoAtual.cab.Codigo), the local code, also once the
+            // sale is finished and still on screen.
 
             carregarPedido();
         }
@@ -143,10 +144,6 @@ namespace GalvaVan
                     return;
                 }
                 pedidoAtual.cab = cab;
-                if (fileNameXML.Length == 0)
-                {
-                    fileNameXML = "/sdcard/VirtualStore/Pedidos/" + cab.Codigo + ".xml";
-                }
             }
 
             VendasDet item = new VendasDet
@@ -211,6 +208,11 @@ namespace GalvaVan
             if (pedidoAtual.cab.Codigo == 0)
             {
                 return;
+            }
+            // Without a file from the caller the order's file is named after its header.
+            if (fileNameXML.Length == 0)
+            {
+                fileNameXML = "/sdcard/VirtualStore/Pedidos/" + pedidoAtual.cab.Codigo + ".xml";
             }
             if (pedidoAtual.det.Count == 0)
             {
