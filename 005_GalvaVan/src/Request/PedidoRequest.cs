@@ -21,9 +21,9 @@ namespace GalvaVan.Request
             try
             {
                 contexto = Contexto;
-                // Crediario sales always go to the server, even when online mode is off; otherwise
-                // the header is returned unchanged.
-                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario)
+                // Shoe-store and Crediario sales always go to the server, even when online mode is
+                // off; otherwise the header is returned unchanged.
+                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario || myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
                 {
                     // Kept before the call because the server's reply replaces the header and may
                     // carry a different person code.
