@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Android.Content;
 using Android.Views;
 using Newtonsoft.Json;
 using Xunit;
@@ -89,11 +88,14 @@ namespace GalvaVan.Tests
             {
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
-                // Until the client search (issue 6) is in: what it hands on for a shoe store.
-                Pedido.activityOrigem = Pedido.ActivityOrigem.NovaVendaPDVCalcados;
-                var pedido = new Entidades.Complex.Pedido { cliente = new DTO.PessoaDTO().Select("Codigo", "3") };
-                d.Host.Iniciar(typeof(ActListaCalcados), new Intent().PutExtra("jsonItem", JsonConvert.SerializeObject(pedido)));
+                d.Host.Tocar("NOVO PEDIDO");
                 d.Ocioso();
+                d.Host.Digitar("txtCriterioPesquisa", "Maria");
+                d.Host.Tocar("btnLocalizarCliente");
+                d.Ocioso();
+                d.Host.Tocar("MARIA DA SILVA");
+                d.Ocioso();
+                Assert.Equal("MARIA DA SILVA", d.Texto("lblClientenomeCalcados"));
 
                 d.Host.Tocar("Runner");
                 d.Ocioso();
