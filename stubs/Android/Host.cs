@@ -438,7 +438,7 @@ namespace Android.App
                 foreach (var f in Arvore(g.GetChildAt(i))) yield return f;
         }
 
-        /// <summary>A view on screen by its id name (Resource.Id) or, failing that, by its text; null when none. Shown views come first.</summary>
+        /// <summary>A view on screen by its id name (Resource.Id) or, failing that, by its text or its image; null when none. Shown views come first.</summary>
         public View AcharView(string idOuTexto)
         {
             return Executar(() =>
@@ -448,6 +448,8 @@ namespace Android.App
                 var achadas = id != -1 ? todas.Where(v => v.Id == id).ToList() : new List<View>();
                 if (achadas.Count == 0)
                     achadas = todas.Where(v => v is TextView && string.Equals(((TextView)v).Text.Trim(), idOuTexto.Trim(), StringComparison.OrdinalIgnoreCase)).ToList();
+                if (achadas.Count == 0)
+                    achadas = todas.Where(v => v is ImageView && ImagemDe((ImageView)v) == idOuTexto.Trim()).ToList();
                 return achadas.FirstOrDefault(v => v.IsShown) ?? achadas.FirstOrDefault();
             });
         }
@@ -469,6 +471,12 @@ namespace Android.App
             var dialogo = Dialogos.LastOrDefault();
             if (naAtividade && dialogo != null)
                 throw new InvalidOperationException("A dialog is open (" + (dialogo.Titulo ?? dialogo.GetType().Name) + "): " + Descrever(v) + " cannot be reached.");
+        }
+
+        /// <summary>The image an ImageView shows, as the screen prints it: drawable/name or the file.</summary>
+        string ImagemDe(ImageView img)
+        {
+            return img.Imagem != 0 ? RecursosApp.De(Aplicativo).NomeDoRecurso(img.Imagem) : img.ImagemUri?.ToString();
         }
 
         string Descrever(View v)
@@ -627,7 +635,7 @@ namespace Android.App
             var img = v as ImageView;
             if (img != null && Aplicativo != null)
             {
-                var recurso = img.Imagem != 0 ? RecursosApp.De(Aplicativo).NomeDoRecurso(img.Imagem) : img.ImagemUri?.ToString();
+                var recurso = ImagemDe(img);
                 if (recurso != null) sb.Append(" (").Append(recurso).Append(')');
             }
             if (v.Visibility != ViewStates.Visible) sb.Append(" [").Append(v.Visibility.ToString().ToLowerInvariant()).Append(']');

@@ -1,7 +1,7 @@
 // Stand-in for the phone: a console device. It loads the app's assembly, starts its
 // MainLauncher activity on the Android stand-in (Android.App.AndroidHost), prints the screen and
 // takes the user's touches and typing from standard input, one command a line:
-//   tocar <id or text>            tap a view (by its Resource.Id name, or by its text)
+//   tocar <id, text or image>     tap a view (by its Resource.Id name, its text, or the image it shows)
 //   digitar <id> <text>           type text into an EditText
 //   escolher <spinner id> <item>  pick a Spinner's item by its text
 //   botao <text>                  press a button of the open dialog
