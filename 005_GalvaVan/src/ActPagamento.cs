@@ -137,8 +137,8 @@ namespace GalvaVan
                 return;
             }
 
-            // The discount is subtracted once from the typed amount here, so in the pay-several
-            // branch each title's record below subtracts it again from its own share.
+            // The discount is subtracted once from the typed amount here; the shares of the
+            // pay-several branch below come out of this net value.
             decimal valor = txtValoraPagar.Text.ToDecimalAndroid() - txtDesconto.Text.ToDecimalAndroid();//valor pago
             Vendasz_Crediario crediario = new Vendasz_Crediario();
             bool gravar = false;
@@ -190,12 +190,10 @@ namespace GalvaVan
                         crediario.CodigoUsuario = Pedido.usuarioLogado.Codigo;
                         crediario.OBS = "SINCRONIZAR";
                         crediario.CodigoCaixa = myGlobal.myGetConfig.NumeroCaixa;
-                        // With a discount the record uses operation 3 and stores the title's share
-                        // minus the whole discount. Example: share 50 with discount 10 is stored
-                        // as 40.
+                        // With a discount the record uses operation 3; its share already has the
+                        // discount taken out.
                         if (txtDesconto.Text.ToDecimalAndroid() > 0)
                         {
-                            crediario.Valor = pagoTitulo - txtDesconto.Text.ToDecimalAndroid();
                             crediario.CodigoOperacao = 3;
                         }
                         gravar = new Vendasz_CrediarioDTO().Insert(crediario);

@@ -1,0 +1,134 @@
+using System.IO;
+using System.Linq;
+using Android.Content;
+using DTO;
+using DTO.AcessoDados;
+using Extensions;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace GalvaVan.Tests
+{
+    /// <summary>
+    /// The client's credit: the menu, the titles, a payment of one title or of several, and the
+    /// upload of the payments by the next sync.
+    /// </summary>
+    public class CrediarioTests
+    {
+        /// <summary>After a login, opens the credit menu of the client with this code.</summary>
+        private static void AbrirMenu(Dispositivo d, int codigoPessoa)
+        {
+            d.Configurar();
+            d.Entrar("ADMIN", "123");
+            var intent = new Intent();
+            intent.PutExtra("pessoaJson", JsonConvert.SerializeObject(new PessoaDTO().SelectList("Codigo", "=", codigoPessoa.ToString())[0]));
+            d.Host.Iniciar(typeof(ActMenuCrediario), intent);
+            d.Ocioso();
+        }
+
+        private static decimal TotalPago(int codigo)
+        {
+            return new mySQLite().Consulta("SELECT TotalPago FROM Contas01VM WHERE Codigo=" + codigo).ToDecimalAndroid();
+        }
+
+        private static void Pagar(Dispositivo d, string valor, string desconto = "")
+        {
+            d.Host.Digitar("txtValorTotalP", valor);
+            d.Host.Digitar("txtDesconto", desconto);
+            d.Host.Tocar("butnGravarValorPgto");
+            d.Ocioso();
+        }
+
+        [Fact]
+        public void PagarParcelas_ListaOsAbertos_RecusaAcimaDoSaldo_EGravaOPagamento()
+        {
+            using (var d = new Dispositivo())
+            {
+                AbrirMenu(d, 3);
+                Assert.NotNull(d.Host.AcharView("MARIA DA SILVA"));
+
+                d.Host.Tocar("PAGAR PARCELAS");
+                d.Ocioso();
+                Assert.IsType<ActListarTitulos>(d.Host.Atividade);
+                Assert.NotNull(d.Host.AcharView("001001-1/2"));
+                Assert.NotNull(d.Host.AcharView("001001-2/2"));
+                Assert.Null(d.Host.AcharView("001002-1/1"));
+
+                d.Host.Tocar("001001-1/2");
+                d.Ocioso();
+                Assert.IsType<ActPagamento>(d.Host.Atividade);
+                Assert.Equal("Pagar titulo", d.Texto("txtTitulo"));
+                Assert.Equal("100.00", d.Texto("txtSaldoDevedorP"));
+
+                Pagar(d, "120");
+                Assert.Equal("Valor Pago não pode exceder o limite do Saldo Devedor.", d.Mensagem());
+                d.Host.Botao("OK");
+                Assert.Equal(50m, TotalPago(1));
+
+                Pagar(d, "40");
+                Assert.IsType<ActMenuCrediario>(d.Host.Atividade);
+                Assert.Equal(90m, TotalPago(1));
+                var pg = new Vendasz_CrediarioDTO().SelectList("SINCRONIZAR").Single();
+                Assert.Equal(1001, pg.CodigoCab);
+                Assert.Equal(40m, pg.Valor);
+            }
+        }
+
+        [Fact]
+        public void MostrarPagamentos_ListaOsTitulosComPagamento()
+        {
+            using (var d = new Dispositivo())
+            {
+                AbrirMenu(d, 3);
+                d.Host.Tocar("MOSTRAR PAGAMENTOS");
+                d.Ocioso();
+                Assert.Equal("Titulos pagos", d.Texto("txtTitulo"));
+                Assert.NotNull(d.Host.AcharView("001001-1/2"));
+                Assert.NotNull(d.Host.AcharView("001002-1/1"));
+                Assert.Null(d.Host.AcharView("001001-2/2"));
+            }
+        }
+
+        [Fact]
+        public void PagarVarios_QuitaDoMaisAntigo_EODescontoSaiUmaVez()
+        {
+            using (var d = new Dispositivo())
+            {
+                AbrirMenu(d, 3);
+                d.Host.Tocar("PAGAR VÁRIOS");
+                d.Ocioso();
+                Assert.Equal("250.00", d.Texto("txtSaldoDevedorP"));
+
+                Pagar(d, "200", "10");
+                Assert.IsType<ActMenuCrediario>(d.Host.Atividade);
+                Assert.Equal(150m, TotalPago(1));
+                Assert.Equal(90m, TotalPago(2));
+                var pgs = new Vendasz_CrediarioDTO().SelectList("SINCRONIZAR");
+                Assert.Equal(new[] { 100m, 90m }, pgs.Select(p => p.Valor));
+                Assert.All(pgs, p => Assert.Equal(3, p.CodigoOperacao));
+            }
+        }
+
+        [Fact]
+        public void Sincronizar_EnviaOsPagamentos_EApagaAsCopiasLocais()
+        {
+            using (var d = new Dispositivo())
+            {
+                AbrirMenu(d, 4);
+                d.Host.Tocar("PAGAR VÁRIOS");
+                d.Ocioso();
+                Pagar(d, "60");
+                d.Host.Voltar();
+                d.Ocioso();
+                Assert.IsType<ActInicioPDV>(d.Host.Atividade);
+
+                d.Host.Tocar("btnSincronizar");
+                d.Ocioso();
+                Assert.Empty(new Vendasz_CrediarioDTO().SelectList("SINCRONIZAR"));
+                Assert.Equal(60m, TotalPago(4));
+                var noServidor = JsonConvert.DeserializeObject<Entidades.Vendasz_Crediario[]>(File.ReadAllText(Path.Combine(d.Dados, "Vendasz_Crediario.json")));
+                Assert.Equal(60m, noServidor.Single(p => p.CodigoCab == 1003).Valor);
+            }
+        }
+    }
+}
