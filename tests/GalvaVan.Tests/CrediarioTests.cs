@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Android.Content;
 using DTO;
 using DTO.AcessoDados;
 using Extensions;
@@ -15,15 +14,19 @@ namespace GalvaVan.Tests
     /// </summary>
     public class CrediarioTests
     {
-        /// <summary>After a login, opens the credit menu of the client with this code.</summary>
-        private static void AbrirMenu(Dispositivo d, int codigoPessoa)
+        /// <summary>After a login: PDV home, CREDIÁRIO, search the client, pick it.</summary>
+        private static void AbrirMenu(Dispositivo d, string nome)
         {
             d.Configurar();
             d.Entrar("ADMIN", "123");
-            var intent = new Intent();
-            intent.PutExtra("pessoaJson", JsonConvert.SerializeObject(new PessoaDTO().SelectList("Codigo", "=", codigoPessoa.ToString())[0]));
-            d.Host.Iniciar(typeof(ActMenuCrediario), intent);
+            d.Host.Tocar("linCrediario");
             d.Ocioso();
+            d.Host.Digitar("txtCriterioPesquisa", nome.Split(' ')[0]);
+            d.Host.Tocar("btnLocalizarCliente");
+            d.Ocioso();
+            d.Host.Tocar(nome);
+            d.Ocioso();
+            Assert.IsType<ActMenuCrediario>(d.Host.Atividade);
         }
 
         private static decimal TotalPago(int codigo)
@@ -44,7 +47,7 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                AbrirMenu(d, 3);
+                AbrirMenu(d, "MARIA DA SILVA");
                 Assert.NotNull(d.Host.AcharView("MARIA DA SILVA"));
 
                 d.Host.Tocar("PAGAR PARCELAS");
@@ -79,7 +82,7 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                AbrirMenu(d, 3);
+                AbrirMenu(d, "MARIA DA SILVA");
                 d.Host.Tocar("MOSTRAR PAGAMENTOS");
                 d.Ocioso();
                 Assert.Equal("Titulos pagos", d.Texto("txtTitulo"));
@@ -94,7 +97,7 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                AbrirMenu(d, 3);
+                AbrirMenu(d, "MARIA DA SILVA");
                 d.Host.Tocar("PAGAR VÁRIOS");
                 d.Ocioso();
                 Assert.Equal("250.00", d.Texto("txtSaldoDevedorP"));
@@ -114,7 +117,7 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                AbrirMenu(d, 4);
+                AbrirMenu(d, "JOAO SANTOS");
                 d.Host.Tocar("PAGAR VÁRIOS");
                 d.Ocioso();
                 Pagar(d, "60");
