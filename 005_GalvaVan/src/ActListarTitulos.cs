@@ -98,6 +98,7 @@ namespace GalvaVan
 
         private void LstContas_ItemSelected(object sender, ItemSelecionado e)
         {
+            if (e.IsColumnHeader) return;
             Intent activityAdicionarProdutos = new Intent(this, typeof(ActPagamento));
             // Passing ListarTitulos true makes the payment screen handle just this title instead
             // of spreading the value over several.

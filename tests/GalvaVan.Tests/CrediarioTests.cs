@@ -56,6 +56,8 @@ namespace GalvaVan.Tests
                 Assert.NotNull(d.Host.AcharView("001001-1/2"));
                 Assert.NotNull(d.Host.AcharView("001001-2/2"));
                 Assert.Null(d.Host.AcharView("001002-1/1"));
+                d.Host.Tocar("DATACOMPRA");
+                d.Ocioso();
 
                 d.Host.Tocar("001001-1/2");
                 d.Ocioso();
