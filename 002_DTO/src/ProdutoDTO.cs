@@ -21,9 +21,9 @@ namespace DTO
                     pedido.det.ForEach(x => {
                         Entidades.Produtos produto = Select(x.CodigoProduto);
                         produto.Estoque = produto.Estoque - Math.Round(x.QtdCom);
-                        // Estoque is not one of the fields Update writes, so it is written as
-                        // InsertList writes it.
-                        new mySQLite().myExecute(string.Format("UPDATE Produtos SET Estoque={0} WHERE Codigo={1}; ", produto.Estoque.TrocaVirgula(), produto.Codigo), false);
+                        // Estoque is not one of the fields Update writes, so it gets its own
+                        // UPDATE, as in InsertList.
+                        new mySQLite().myExecute("UPDATE Produtos SET Estoque=@p0 WHERE Codigo=@p1", new object[] { produto.Estoque, produto.Codigo });
                     });
                 }
             }

@@ -298,6 +298,36 @@ namespace DTO.AcessoDados
         }
 
         /// <summary>
+        /// As myExecute, with the command's values given apart: @p0, @p1... in the text are
+        /// valores[0], valores[1]...
+        /// </summary>
+        public object myExecute(string SQLQuery, object[] valores)
+        {
+            try
+            {
+                using (IDbConnection conn = new SqliteConnection(string.Format("Data Source={0};Version=3;FailIfMissing=True;", sqldbPath)))
+                {
+                    conn.Open();
+                    using (IDbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.Connection = conn;
+                        cmd.CommandText = SQLQuery;
+                        for (int i = 0; i < valores.Length; i++)
+                        {
+                            cmd.Parameters.Add(new SqliteParameter("@p" + i, valores[i]));
+                        }
+                        return cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.EscreverLog(SQLQuery, ex.Message, "myExecute()");
+                return "error: " + ex.Message;
+            }
+        }
+
+        /// <summary>
         /// Cria Banco e todas as tabelas na pasta default. 
         /// </summary>
         public bool CriarDatabase()
