@@ -64,9 +64,7 @@ namespace GalvaVan
             btnProcuraProdutos.Click += BtnProcuraProdutos_Click;
             btnFinalizar = FindViewById<Button>(Resource.Id.btnFinalizar);
             btnFinalizar.Click += BtnFinalizar_Click;
-            // btnImprimir is left to the printing: the receipt of this sale is
-            // PedidoDTO.dadosImpressaoCupom(pedidoAtual.cab.Codigo), the local code, also once the
-            // sale is finished and still on screen.
+            FindViewById<Button>(Resource.Id.btnImprimir).Click += BtnImprimir_Click;
 
             carregarPedido();
         }
@@ -309,6 +307,14 @@ namespace GalvaVan
             {
                 window.Dismiss();
             };
+        }
+
+        private void BtnImprimir_Click(object sender, EventArgs e)
+        {
+            CupomVendaGenerico cupom = new CupomVendaGenerico(myGlobal.myGetConfig, new PedidoDTO().dadosImpressaoCupom(pedidoAtual.cab.Codigo), myGlobal.myGetConfig.Impressao.TipoImpressao);
+            cupom.ImprimirCupom();
+            Pedido.DocumentoImpressao = cupom.LinhasImpressao;
+            StartActivity(new Intent(this, typeof(MainActivity)));
         }
 
         /// <summary>
