@@ -201,6 +201,7 @@ namespace Android.Views
                 case "ImageView": return new ImageView(c);
                 case "ImageButton": return new ImageButton(c);
                 case "Spinner": return new Spinner(c);
+                case "ListView": return new ListView(c);
                 case "LinearLayout": return new LinearLayout(c);
                 case "TableLayout": return new TableLayout(c);
                 case "TableRow": return new TableRow(c);

@@ -592,6 +592,32 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>Shows every item of its adapter as a child view; a tap on one raises ItemClick.</summary>
+    public class ListView : AdapterView
+    {
+        IListAdapter adapter;
+
+        public ListView(Context context) : base(context) { }
+
+        internal override IAdapter AdapterBruto { get { return adapter; } }
+
+        public IListAdapter Adapter
+        {
+            get { return adapter; }
+            set
+            {
+                adapter = value;
+                RemoveAllViews();
+                if (adapter == null) return;
+                for (int i = 0; i < adapter.Count; i++)
+                {
+                    var v = adapter.GetView(i, null, this);
+                    if (v != null) AddView(v);
+                }
+            }
+        }
+    }
+
     public class Toast : Java.Lang.Object
     {
         Toast(Context context, string text, ToastLength duration)

@@ -140,7 +140,7 @@ namespace Servidor
                     return Texto(q["todos"]) == "true" ? produtos : produtos.Where(p => p.Excluido != true).ToList();
                 case "GET produtos/familias": return Ler<ProdutosFamilia>();
                 case "GET produtos/categorias": return Ler<ProdutosCategorias>();
-                case "GET mesas/consulta": return Ler<Mesas>();
+                case "GET mesas/consulta": return MesasComPedido();
                 case "GET produtos/tabpreco": return Ler<ProdutosTBPrecoCab>();
                 case "GET produtos/precos": return Ler<ProdutosTBPrecoDet>();
                 case "GET produtos/obtercomposicaoproduto": return Ler<Produtos_MatPrimaComposicao>();
@@ -245,8 +245,9 @@ namespace Servidor
         }
 
         /// <summary>
-        /// Stores the header with the next Codigo. A pessoa marked CaminhoFoto "INSERT_CLIENTE" is
-        /// inserted first and becomes CodPessoaDestina; the answer carries it with its new Codigo.
+        /// Replaces the header with the same Codigo, or stores it with the next Codigo. A pessoa
+        /// marked CaminhoFoto "INSERT_CLIENTE" is inserted first and becomes CodPessoaDestina; the
+        /// answer carries it with its new Codigo.
         /// </summary>
         static VendasCab InsereCab(VendasCab cab)
         {
@@ -261,9 +262,15 @@ namespace Servidor
                 cab.CodPessoaDestina = pessoa.Codigo;
             }
             var tabela = Ler<VendasCab>();
-            cab.Codigo = Proximo(tabela, x => x.Codigo);
+            int i = cab.Codigo > 0 ? tabela.FindIndex(x => x.Codigo == cab.Codigo) : -1;
             cab.pessoa = null;          // the person lives in Pessoas.json, not in the header
-            tabela.Add(cab);
+            if (i >= 0)
+                tabela[i] = cab;
+            else
+            {
+                cab.Codigo = Proximo(tabela, x => x.Codigo);
+                tabela.Add(cab);
+            }
             Gravar(tabela);
             cab.pessoa = pessoa;
             return cab;
@@ -361,6 +368,25 @@ namespace Servidor
             if (cab != null && pgtos)
                 pedido.formasPgto = Ler<Vendasz_Crediario>().Where(p => p.CodigoCab == cab.Codigo).ToList();
             return pedido;
+        }
+
+        /// <summary>
+        /// The tables, each with the Codigo and Agora of its open order: the newest header of
+        /// operation 5 (an order) whose NumeroCupom is the table's number. CodigoCab stays null for a
+        /// table without one.
+        /// </summary>
+        static List<Mesas> MesasComPedido()
+        {
+            var cabs = Ler<VendasCab>();
+            var mesas = Ler<Mesas>();
+            foreach (var m in mesas)
+            {
+                var cab = cabs.Where(c => c.NumeroCupom == m.numeroMesa && c.CodigoOperacao == 5 && c.Excluido != true)
+                              .OrderByDescending(c => c.Codigo).FirstOrDefault();
+                m.CodigoCab = cab?.Codigo;
+                m.Agora = cab?.Agora;
+            }
+            return mesas;
         }
 
         /// <summary>Fills the display fields of bookings from Pessoas (client) and Usuarios (seller) when empty.</summary>
