@@ -1,26 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
+using Android.OS;
+using Android.Widget;
+using Entidades;
+using GalvaVan.Misc;
+using GalvaVan.ModelsUI;
 using Newtonsoft.Json;
 
 namespace GalvaVan
 {
     /// <summary>
-    /// The counter's comandas (tables of the group BALCAO), picked like tables: with VerPedidos the
-    /// open ones, to open their order; with a new counter order in jsonItem the closed ones, to give
-    /// it one and take it to ActGrafica.
+    /// The counter. A new counter order (jsonItem) goes to ActGrafica; with VerPedidos the open
+    /// counter orders are listed and a pick opens one.
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
-    public class ActBalcao : ActMesa
+    public class ActBalcao : Activity
     {
-        protected override int Layout { get { return Resource.Layout.TelaBalcao; } }
+        myListView<Pedido01> gridPedidos;
+        List<Mesas> pedidos;
 
-        protected override void CapturarValoresIntent()
+        protected override void OnCreate(Bundle bundle)
         {
-            grupo = "BALCAO";
-            aberto = Intent.GetBooleanExtra("VerPedidos", false);
+            base.OnCreate(bundle);
+            ActionBar.Hide();
+            SetContentView(Resource.Layout.TelaBalcao);
+
             string jsonItem = Intent.GetStringExtra("jsonItem");
             if (jsonItem != null)
-                pedidoNovo = JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(jsonItem);
+            {
+                // The header is marked BALCAO, as the home marks a delivery's, so that the counter
+                // list finds the order on the server.
+                var pedido = JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(jsonItem);
+                pedido.cab.OBS = "BALCAO";
+                Intent intent = new Intent(this, typeof(ActGrafica));
+                intent.PutExtra("jsonItem", JsonConvert.SerializeObject(pedido));
+                StartActivity(intent);
+                Finish();
+            }
         }
+
+        protected override async void OnResume()
+        {
+            base.OnResume();
+            if (!Intent.GetBooleanExtra("VerPedidos", false)) return;
+
+            pedidos = await PedidosAbertos(this, "BALCAO");
+            var linhas = pedidos.Select(l => new Pedido01
+            {
+                Numero = l.CodigoCab ?? 0,
+                Cliente = l.pessoa.Nome,
+                Data = l.Agora ?? DateTime.MinValue
+            }).ToList();
+            gridPedidos = new myListView<Pedido01>(linhas, this, 77, 12)
+                .carregaList(FindViewById<TableLayout>(Resource.Id.tblPedidos), new int[] { 15, 55, 30 });
+            gridPedidos.ItemSelected += (s, e) =>
+            {
+                if (e.IsColumnHeader) return;
+                ActMesa.AbrirPedido(this, pedidos.First(l => l.CodigoCab == gridPedidos.SelectedItem.Numero), false);
+            };
+        }
+
+        /// <summary>
+        /// The restaurant's open orders, which live on the server, whose OBS starts with tipo ("" for
+        /// all): a Mesas row each, as VendasCabDTO.CarregaPedidos gives the local ones.
+        /// </summary>
+        public static async Task<List<Mesas>> PedidosAbertos(Context contexto, string tipo)
+        {
+            var pedidos = await new CallWS(contexto, 10).Get<List<Mesas>>("Pedidos/abertos?tipo=" + tipo);
+            if (pedidos.GetType() == typeof(MsgError))
+                return new List<Mesas>();
+            return pedidos;
+        }
+
     }
 }

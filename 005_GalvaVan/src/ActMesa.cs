@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -23,31 +22,28 @@ namespace GalvaVan
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class ActMesa : Activity
     {
-        protected string grupo;
-        protected bool aberto;
-        protected Entidades.Complex.Pedido pedidoNovo;
-        protected Mesas mesaSelecionada;
+        private string grupo;
+        private bool aberto;
+        private Mesas mesaSelecionada;
         private TextView tvStatusMesas;
         private LinearLayout linMesas;
-
-        protected virtual int Layout { get { return Resource.Layout.TelaMesa; } }
 
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
             ActionBar.Hide();
-            SetContentView(Layout);
-            CapturarValoresIntent();
+            SetContentView(Resource.Layout.TelaMesa);
+
+            aberto = Intent.GetBooleanExtra("Aberto", false);
+            grupo = Intent.GetStringExtra("tipoVenda").Replace(";", "");
 
             tvStatusMesas = FindViewById<TextView>(Resource.Id.tvStatusMesas);
             linMesas = FindViewById<LinearLayout>(Resource.Id.linMesas);
-            FindViewById<Button>(Resource.Id.btnVerPedido).Click += BtnVerPedido_Click;
-        }
-
-        protected virtual void CapturarValoresIntent()
-        {
-            aberto = Intent.GetBooleanExtra("Aberto", false);
-            grupo = Intent.GetStringExtra("tipoVenda").Replace(";", "");
+            FindViewById<Button>(Resource.Id.btnVerPedido).Click += delegate
+            {
+                if (mesaSelecionada != null)
+                    AbrirPedido(this, mesaSelecionada, !aberto);
+            };
         }
 
         protected override void OnResume()
@@ -56,13 +52,24 @@ namespace GalvaVan
             CarregaMesas();
         }
 
+        /// <summary>
+        /// A table with an order has its CodigoCab. With the status of the tables online the server
+        /// gives it now, else the last sync gave it.
+        /// </summary>
         private async void CarregaMesas()
         {
             linMesas.RemoveAllViews();
             mesaSelecionada = null;
             tvStatusMesas.Text = "";
 
-            foreach (Mesas mesa in (await Todas(this, grupo)).Where(l => (l.CodigoCab != null) == aberto))
+            if (myGlobal.myConfig.StatusMesasOnline)
+            {
+                var mesas = await new CallWS(this, 10).Get<List<Mesas>>("mesas/consulta");
+                if (mesas.GetType() != typeof(MsgError))
+                    new MesasDTO().InsertList(mesas);
+            }
+
+            foreach (Mesas mesa in new MesasDTO().Todos(grupo).Where(l => (l.CodigoCab != null) == aberto))
             {
                 Button btnMesa = new Button(this);
                 btnMesa.Text = mesa.Grupo + " " + mesa.numeroMesa;
@@ -76,47 +83,35 @@ namespace GalvaVan
         }
 
         /// <summary>
-        /// The tables of the group ("" for every group). A table with an order has its CodigoCab.
-        /// With the status of the tables online the server gives it now, else the last sync gave it.
+        /// Opens in ActGrafica the order of a table, or of an order listed by
+        /// ActBalcao.PedidosAbertos: its order on the server, or a new one for a table without one.
+        /// ActGrafica numbers a restaurant order (NumeroCupom) after its agenda's table.
         /// </summary>
-        public static async Task<List<Mesas>> Todas(Context contexto, string grupo)
+        public static async void AbrirPedido(Activity contexto, Mesas mesa, bool fechado)
         {
-            if (myGlobal.myConfig.StatusMesasOnline)
-            {
-                var mesas = await new CallWS(contexto, 10).Get<List<Mesas>>("mesas/consulta");
-                if (mesas.GetType() != typeof(MsgError))
-                    new MesasDTO().InsertList(mesas);
-            }
-            return new MesasDTO().Todos(grupo);
-        }
-
-        private async void BtnVerPedido_Click(object sender, EventArgs e)
-        {
-            if (mesaSelecionada == null) return;
-            Mesas mesa = mesaSelecionada;
-
             Entidades.Complex.Pedido pedido;
             if (mesa.CodigoCab == null)
             {
-                pedido = pedidoNovo ?? new Entidades.Complex.Pedido();
-                pedido.comanda = mesa;
+                pedido = new Entidades.Complex.Pedido();
+                pedido.agenda.numeroMesa = mesa.numeroMesa;
             }
             else
             {
-                pedido = await new PedidoAPI().obterPedido(this, (int)mesa.CodigoCab, mesa.numeroMesa);
+                pedido = await new PedidoAPI().obterPedido(contexto, (int)mesa.CodigoCab, mesa.numeroMesa);
                 if (pedido == null)
                 {
-                    "Atenção".AlertMsg("Pedido não localizado", "OK", this);
+                    "Atenção".AlertMsg("Pedido não localizado", "OK", contexto);
                     return;
                 }
             }
+            pedido.comanda = mesa;
 
-            Intent intent = new Intent(this, typeof(ActGrafica));
+            Intent intent = new Intent(contexto, typeof(ActGrafica));
             intent.PutExtra("codigoVL", mesa.numeroMesa);
-            intent.PutExtra("Fechado", !aberto);
+            intent.PutExtra("Fechado", fechado);
             intent.PutExtra("Mesa", mesa.numeroMesa.ToString());
             intent.PutExtra("jsonItem", JsonConvert.SerializeObject(pedido));
-            StartActivity(intent);
+            contexto.StartActivity(intent);
         }
     }
 }

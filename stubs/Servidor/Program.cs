@@ -164,6 +164,7 @@ namespace Servidor
                     PreencherNomes(agenda);
                     return agenda;
                 case "GET pedidos/obterpedido": return ObterPedido(q);
+                case "GET pedidos/abertos": return PedidosAbertos(Texto(q["tipo"]));
 
                 case "POST conta/inserepgtocrediario": return InserePgtoCrediario(Corpo<List<Vendasz_Crediario>>(corpo) ?? new List<Vendasz_Crediario>());
                 case "POST pessoas/crudpessoa": return CrudPessoa(Corpo<List<Pessoas>>(corpo) ?? new List<Pessoas>());
@@ -387,6 +388,28 @@ namespace Servidor
                 m.Agora = cab?.Agora;
             }
             return mesas;
+        }
+
+        /// <summary>
+        /// Pedidos/abertos?tipo=: the open orders (headers of operation 5) whose OBS starts with tipo
+        /// (any order when empty), as the app lists its own orders in progress
+        /// (VendasCabDTO.CarregaPedidos): a Mesas row each with the order's CodigoCab, Agora and client,
+        /// its NumeroCupom as numeroMesa, and the group of that table, else the first word of OBS.
+        /// </summary>
+        static List<Mesas> PedidosAbertos(string tipo)
+        {
+            var mesas = Ler<Mesas>();
+            var pessoas = Ler<Pessoas>();
+            return Ler<VendasCab>()
+                .Where(c => c.CodigoOperacao == 5 && c.Excluido != true && (c.OBS ?? "").ToLowerInvariant().StartsWith(tipo))
+                .Select(c => new Mesas
+                {
+                    numeroMesa = c.NumeroCupom,
+                    Grupo = mesas.FirstOrDefault(m => c.NumeroCupom > 0 && m.numeroMesa == c.NumeroCupom)?.Grupo ?? (c.OBS ?? "").Split(' ', ';')[0],
+                    CodigoCab = c.Codigo,
+                    Agora = c.Agora,
+                    pessoa = pessoas.FirstOrDefault(p => p.Codigo == c.CodPessoaDestina) ?? new Pessoas()
+                }).ToList();
         }
 
         /// <summary>Fills the display fields of bookings from Pessoas (client) and Usuarios (seller) when empty.</summary>
