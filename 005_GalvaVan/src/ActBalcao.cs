@@ -76,6 +76,5 @@ namespace GalvaVan
                 return new List<Mesas>();
             return pedidos;
         }
-
     }
 }

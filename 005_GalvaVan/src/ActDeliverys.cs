@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -13,13 +14,16 @@ namespace GalvaVan
 {
     /// <summary>
     /// The orders in progress (VendasCab with CodigoOperacao 5); a pick reopens the order in the
-    /// PDV sale. The restaurant opens it with "VerPedido" to see its deliveries (the tables issue).
+    /// PDV sale. The restaurant (tipoVenda "DELIVERY;", "VerPedido") lists its open orders of that
+    /// type, which live on the server, and a pick shows the order in ActGrafica.
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class ActDeliverys : Activity
     {
         myListView<Pedido01> gridPedidos;
         bool VerPedido;
+        string tipoVenda;
+        List<Entidades.Mesas> abertos;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -27,15 +31,17 @@ namespace GalvaVan
             SetContentView(Resource.Layout.TelaDeliverys);
             ActionBar.Hide();
             VerPedido = Intent.GetBooleanExtra("VerPedido", false);
+            tipoVenda = Intent.GetStringExtra("tipoVenda");
         }
 
         /// <summary>
         /// The list is read again on every resume, so an order finished in the sale leaves it.
         /// </summary>
-        protected override void OnResume()
+        protected override async void OnResume()
         {
             base.OnResume();
-            var pedidos = new VendasCabDTO().CarregaPedidos()
+            abertos = tipoVenda == null ? new VendasCabDTO().CarregaPedidos() : await ActBalcao.PedidosAbertos(this, tipoVenda.Replace(";", ""));
+            var pedidos = abertos
                 .Select(l => new Pedido01
                 {
                     Numero = l.CodigoCab ?? 0,
@@ -54,7 +60,12 @@ namespace GalvaVan
 
         private void GridPedidos_ItemSelected(object sender, ItemSelecionado e)
         {
-            if (e.IsColumnHeader || VerPedido) return;
+            if (e.IsColumnHeader) return;
+            if (VerPedido)
+            {
+                ActMesa.AbrirPedido(this, abertos.First(l => l.CodigoCab == gridPedidos.SelectedItem.Numero), false);
+                return;
+            }
             Intent it = new Intent(this, typeof(ActVendas));
             it.PutExtra("jsonItem", JsonConvert.SerializeObject(new PedidoDTO().obterPedido(gridPedidos.SelectedItem.Numero)));
             StartActivity(it);

@@ -15,9 +15,8 @@ using GalvaVan.Request;
 namespace GalvaVan.Activitys.Cozinha
 {
     /// <summary>
-    /// The kitchen: the orders of the tables and comandas whose CodigoStatus is the one received
-    /// (1 to prepare, 0 ready), each with its items, their raw materials and notes. PRONTO marks an
-    /// order ready. The restaurant home finished itself before starting this screen, so closing
+    /// The kitchen: the open orders whose CodigoStatus is the one received (1 to prepare, 0 ready),
+    /// each with its items, their raw materials and notes. PRONTO marks an order ready. The restaurant home finished itself before starting this screen, so closing
     /// starts it again.
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
@@ -53,14 +52,14 @@ namespace GalvaVan.Activitys.Cozinha
         {
             tblPedidosCozinha.RemoveAllViews();
 
-            foreach (Mesas mesa in (await ActMesa.Todas(this, "")).Where(l => l.CodigoCab != null))
+            foreach (Mesas mesa in await ActBalcao.PedidosAbertos(this, ""))
             {
                 var pedido = await new PedidoAPI().obterPedido(this, (int)mesa.CodigoCab, mesa.numeroMesa, true, false);
                 if (pedido == null || pedido.cab.CodigoStatus != codigoStatus) continue;
 
                 View linha = LayoutInflater.Inflate(Resource.Layout.ItemCozinha, null);
-                linha.FindViewById<TextView>(Resource.Id.tvTipoPed).Text = mesa.Grupo;
-                linha.FindViewById<TextView>(Resource.Id.tvNumPed).Text = mesa.numeroMesa.ToString();
+                linha.FindViewById<TextView>(Resource.Id.tvTipoPed).Text = mesa.Grupo + (mesa.numeroMesa > 0 ? " " + mesa.numeroMesa : "");
+                linha.FindViewById<TextView>(Resource.Id.tvNumPed).Text = mesa.CodigoCab.ToString();
                 linha.FindViewById<TextView>(Resource.Id.tvTempoPed).Text = pedido.cab.Agora?.ToString("HH:mm");
                 linha.FindViewById<TextView>(Resource.Id.tvStatusPed).Text = codigoStatus == 1 ? "PREPARAR" : "PRONTO";
                 Button btnPronto = linha.FindViewById<Button>(Resource.Id.btnCozinhaPreparoPronto);
