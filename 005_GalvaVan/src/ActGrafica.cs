@@ -868,8 +868,9 @@ namespace GalvaVan
                 if (pedidoAtual.cab.pessoa.CaminhoFoto != "INSERT_CLIENTE")
                     pedidoAtual.cab.pessoa = null;
 
-                // Both Marketeria modes send the header with status 1.
-                if (myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaUmaTela || myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaDuasTelas)
+                // The restaurant and both Marketeria modes send the header with status 1, to the
+                // kitchen.
+                if (myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaUmaTela || myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaDuasTelas || myGlobal.myGetConfig.TipoPDV == tipoPDV.RESTAURANTE)
                     pedidoAtual.cab.CodigoStatus = 1;
 
                 pedidoAtual.cab = await new PedidoRequest().enviaCab(pedidoAtual.cab, this);
