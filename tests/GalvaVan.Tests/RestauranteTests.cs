@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Android.Views;
 using Entidades;
 using GalvaVan.Activitys.Cozinha;
 using Newtonsoft.Json;
@@ -140,7 +141,7 @@ namespace GalvaVan.Tests
                 Tocar(d, "imagePedidosProntos");
                 Assert.NotNull(d.Host.AcharView("MESA 2"));
                 Assert.Null(d.Host.AcharView("X-SALADA"));
-                Assert.Null(d.Host.AcharView("btnCozinhaPreparoPronto"));
+                Assert.Equal(ViewStates.Gone, d.Host.AcharView("btnCozinhaPreparoPronto").Visibility);
             }
         }
 
