@@ -136,7 +136,7 @@ namespace GalvaVan
             {
                 lista.Add(new Agenda()
                 {
-                    Horario = this.vendaLocacaoAt[i].DataInicio.ToString("hh:mm"),
+                    Horario = this.vendaLocacaoAt[i].DataInicio.ToString("HH:mm"),
                     Status = this.vendaLocacaoAt[i].StatusLocacao.ToString(),
                     Cliente = this.vendaLocacaoAt[i].nomeCliente,
                     Profissional = this.vendaLocacaoAt[i].nomeVendedor,

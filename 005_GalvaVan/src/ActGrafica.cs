@@ -680,7 +680,7 @@ namespace GalvaVan
                         if (valor > item.Venda)
                             item.Acrescimo = ((valor - item.Venda) * item.QtdCom);
                         if (valor < item.Venda)
-                            item.Desconto = -((valor - item.Venda) * item.QtdCom);
+                            item.Desconto = ((valor - item.Venda) * item.QtdCom);
 
                         item.TotalItem = (item.Venda * item.QtdCom) + item.Acrescimo + item.Desconto;
                     }
@@ -892,11 +892,6 @@ namespace GalvaVan
                     // copy with the server's version.
                     var comanda = await new PedidoAPI().obterPedido(this, 0, pedidoAtual.cab.NumeroCupom, false, false);
                     pedidoAtual.cab = comanda.cab;
-                }
-                else
-                {
-                    "Não esperado".AlertMsg(" - - - Solicite o suporte técnico - - - ", "OK", this);
-                    return;
                 }
 
                 // Only two-screen mode records the table as occupied, using the CodigoVL received

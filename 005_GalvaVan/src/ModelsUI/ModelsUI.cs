@@ -4,8 +4,8 @@ namespace GalvaVan.ModelsUI
     // holds a drawable id as object, so it is drawn as an image.
 
     /// <summary>
-    /// Product of the touch order grid: widths {0, 43, 0, 7, 12, 0}; Estoque (column 3) shows how
-    /// many are already in the order.
+    /// Product of the touch order grid: widths {0, 43, 0, 7, 12, 0, 0}; Estoque (column 3) shows
+    /// how many are already in the order.
     /// </summary>
     public class Produto01
     {
@@ -14,6 +14,7 @@ namespace GalvaVan.ModelsUI
         public string CodEmpresa { get; set; }
         public decimal Estoque { get; set; }
         public decimal Preço { get; set; }
+        public string Marca { get; set; }
         public string Familia { get; set; }
     }
 
