@@ -597,8 +597,8 @@ namespace GalvaVan
                     break;
             }
 
-            // This refresh runs at once. Changes made later in a popup or child screen show up on
-            // the next refresh.
+            // This refresh runs at once. A popup or child screen that changes a line later
+            // refreshes the grid again.
             carregarPedido();
         }
 
@@ -685,6 +685,7 @@ namespace GalvaVan
                         item.TotalItem = (item.Venda * item.QtdCom) + item.Acrescimo + item.Desconto;
                     }
                     window.Dismiss();
+                    carregarPedido();
 
                 };
 

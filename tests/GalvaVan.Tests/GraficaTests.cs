@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Android.App;
-using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Entidades;
@@ -33,9 +31,9 @@ namespace GalvaVan.Tests
         /// <summary>
         /// The cell of column col in the row of the order grid that shows the product's name.
         /// </summary>
-        private static void TocarNoPedido(Dispositivo d, string produto, int col)
+        private static View NoPedido(Dispositivo d, string produto, int col)
         {
-            View celula = d.Host.Executar(() =>
+            return d.Host.Executar(() =>
             {
                 var grid = (ViewGroup)d.Host.AcharView("gridTotal");
                 for (int r = 0; r < grid.ChildCount; r++)
@@ -49,7 +47,11 @@ namespace GalvaVan.Tests
                 }
                 return null;
             });
-            d.Host.Tocar(celula);
+        }
+
+        private static void TocarNoPedido(Dispositivo d, string produto, int col)
+        {
+            d.Host.Tocar(NoPedido(d, produto, col));
             d.Ocioso();
         }
 
@@ -59,20 +61,15 @@ namespace GalvaVan.Tests
         }
 
         /// <summary>
-        /// A new delivery for MARIA DA SILVA, as the client search hands it to ActGrafica.
+        /// A new delivery from the restaurant home: the client search, then MARIA DA SILVA.
         /// </summary>
         private static void NovoDelivery(Dispositivo d)
         {
-            var pedido = new Entidades.Complex.Pedido()
-            {
-                comanda = new Mesas() { Grupo = "DELIVERY" },
-                cab = new VendasCab() { OBS = "DELIVERY", CodPessoaDestina = 3 },
-                cliente = new DTO.PessoaDTO().Select("Codigo", "3")
-            };
-            var intent = new Intent();
-            intent.PutExtra("jsonItem", JsonConvert.SerializeObject(pedido));
-            d.Host.Iniciar(typeof(ActGrafica), intent);
-            d.Ocioso();
+            Tocar(d, "imgPesquisarCliente");
+            d.Host.Digitar("txtCriterioPesquisa", "MARIA");
+            Tocar(d, "btnLocalizarCliente");
+            Tocar(d, "MARIA DA SILVA");
+            Assert.IsType<ActGrafica>(d.Host.Atividade);
         }
 
         [Fact]
@@ -175,6 +172,7 @@ namespace GalvaVan.Tests
                 TocarNoPedido(d, "X-SALADA", 3);
                 d.Host.Digitar("txtValor", "15");
                 Tocar(d, "btnConfirmar");
+                Assert.Equal(15m.ToString("N2"), ((TextView)NoPedido(d, "X-SALADA", 4)).Text);
 
                 Tocar(d, "btnFormaPgto");
                 d.Host.Escolher("cboFormasPgto", "DINHEIRO");
