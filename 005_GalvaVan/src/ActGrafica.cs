@@ -597,8 +597,8 @@ namespace GalvaVan
                     break;
             }
 
-            // This refresh runs at once. Changes made later in a popup or child screen show up on
-            // the next refresh.
+            // This refresh runs at once. A popup or child screen that changes a line later
+            // refreshes the grid again.
             carregarPedido();
         }
 
@@ -680,11 +680,12 @@ namespace GalvaVan
                         if (valor > item.Venda)
                             item.Acrescimo = ((valor - item.Venda) * item.QtdCom);
                         if (valor < item.Venda)
-                            item.Desconto = -((valor - item.Venda) * item.QtdCom);
+                            item.Desconto = ((valor - item.Venda) * item.QtdCom);
 
                         item.TotalItem = (item.Venda * item.QtdCom) + item.Acrescimo + item.Desconto;
                     }
                     window.Dismiss();
+                    carregarPedido();
 
                 };
 
@@ -893,11 +894,6 @@ namespace GalvaVan
                     // copy with the server's version.
                     var comanda = await new PedidoAPI().obterPedido(this, 0, pedidoAtual.cab.NumeroCupom, false, false);
                     pedidoAtual.cab = comanda.cab;
-                }
-                else
-                {
-                    "Não esperado".AlertMsg(" - - - Solicite o suporte técnico - - - ", "OK", this);
-                    return;
                 }
 
                 // Only two-screen mode records the table as occupied, using the CodigoVL received
