@@ -96,7 +96,7 @@ namespace GalvaVan.Tests
                 Assert.True(d.Host.Atividade.Intent.GetBooleanExtra("VerPedidos", false));
                 d.Host.Voltar();
                 Tocar(d, "imgMesaFechada");
-                Assert.IsType<ActBalcao>(d.Host.Atividade);
+                Assert.IsType<ActGrafica>(d.Host.Atividade);
                 Assert.Contains("BALCAO", d.Host.Atividade.Intent.GetStringExtra("jsonItem"));
                 d.Host.Voltar();
                 Tocar(d, "imgPesquisarCliente");
