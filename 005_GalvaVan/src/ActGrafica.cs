@@ -87,6 +87,8 @@ namespace GalvaVan
             // This replaces the empty order created in OnCreate with the one passed in by the
             // caller.
             pedidoAtual = JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(jsonItem);
+            // A reopened order has lines already: the new ones are numbered after them.
+            IdItemPedido = pedidoAtual.det.Select(l => l.SeqItem).DefaultIfEmpty(0).Max();
         }
 
         private void InicializarComponentes()

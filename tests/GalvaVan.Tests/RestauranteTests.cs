@@ -83,7 +83,9 @@ namespace GalvaVan.Tests
 
                 VendasCab cab = NoServidor<VendasCab>(d).Single();
                 Assert.Equal(1, cab.NumeroCupom);
-                Assert.Equal(new[] { 1, 2, 102 }, NoServidor<VendasDet>(d).Where(l => l.CodigoCab == cab.Codigo).Select(l => l.CodigoProduto).OrderBy(c => c));
+                List<VendasDet> itens = NoServidor<VendasDet>(d).Where(l => l.CodigoCab == cab.Codigo).ToList();
+                Assert.Equal(new[] { 1, 2, 102 }, itens.Select(l => l.CodigoProduto).OrderBy(c => c));
+                Assert.Equal(3, itens.Select(l => l.SeqItem).Distinct().Count());
             }
         }
 
