@@ -87,6 +87,8 @@ namespace GalvaVan
             // This replaces the empty order created in OnCreate with the one passed in by the
             // caller.
             pedidoAtual = JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(jsonItem);
+            // A reopened order has lines already: the new ones are numbered after them.
+            IdItemPedido = pedidoAtual.det.Select(l => l.SeqItem).DefaultIfEmpty(0).Max();
         }
 
         private void InicializarComponentes()
@@ -597,8 +599,8 @@ namespace GalvaVan
                     break;
             }
 
-            // This refresh runs at once. Changes made later in a popup or child screen show up on
-            // the next refresh.
+            // This refresh runs at once. A popup or child screen that changes a line later
+            // refreshes the grid again.
             carregarPedido();
         }
 
@@ -680,11 +682,12 @@ namespace GalvaVan
                         if (valor > item.Venda)
                             item.Acrescimo = ((valor - item.Venda) * item.QtdCom);
                         if (valor < item.Venda)
-                            item.Desconto = -((valor - item.Venda) * item.QtdCom);
+                            item.Desconto = ((valor - item.Venda) * item.QtdCom);
 
                         item.TotalItem = (item.Venda * item.QtdCom) + item.Acrescimo + item.Desconto;
                     }
                     window.Dismiss();
+                    carregarPedido();
 
                 };
 
@@ -868,8 +871,9 @@ namespace GalvaVan
                 if (pedidoAtual.cab.pessoa.CaminhoFoto != "INSERT_CLIENTE")
                     pedidoAtual.cab.pessoa = null;
 
-                // Both Marketeria modes send the header with status 1.
-                if (myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaUmaTela || myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaDuasTelas)
+                // The restaurant and both Marketeria modes send the header with status 1, to the
+                // kitchen.
+                if (myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaUmaTela || myGlobal.myGetConfig.TipoPDV == tipoPDV.MarketeriaDuasTelas || myGlobal.myGetConfig.TipoPDV == tipoPDV.RESTAURANTE)
                     pedidoAtual.cab.CodigoStatus = 1;
 
                 pedidoAtual.cab = await new PedidoRequest().enviaCab(pedidoAtual.cab, this);
@@ -892,11 +896,6 @@ namespace GalvaVan
                     // copy with the server's version.
                     var comanda = await new PedidoAPI().obterPedido(this, 0, pedidoAtual.cab.NumeroCupom, false, false);
                     pedidoAtual.cab = comanda.cab;
-                }
-                else
-                {
-                    "Não esperado".AlertMsg(" - - - Solicite o suporte técnico - - - ", "OK", this);
-                    return;
                 }
 
                 // Only two-screen mode records the table as occupied, using the CodigoVL received

@@ -140,7 +140,7 @@ namespace Servidor
                     return Texto(q["todos"]) == "true" ? produtos : produtos.Where(p => p.Excluido != true).ToList();
                 case "GET produtos/familias": return Ler<ProdutosFamilia>();
                 case "GET produtos/categorias": return Ler<ProdutosCategorias>();
-                case "GET mesas/consulta": return Ler<Mesas>();
+                case "GET mesas/consulta": return MesasComPedido();
                 case "GET produtos/tabpreco": return Ler<ProdutosTBPrecoCab>();
                 case "GET produtos/precos": return Ler<ProdutosTBPrecoDet>();
                 case "GET produtos/obtercomposicaoproduto": return Ler<Produtos_MatPrimaComposicao>();
@@ -164,6 +164,7 @@ namespace Servidor
                     PreencherNomes(agenda);
                     return agenda;
                 case "GET pedidos/obterpedido": return ObterPedido(q);
+                case "GET pedidos/abertos": return PedidosAbertos(Texto(q["tipo"]));
 
                 case "POST conta/inserepgtocrediario": return InserePgtoCrediario(Corpo<List<Vendasz_Crediario>>(corpo) ?? new List<Vendasz_Crediario>());
                 case "POST pessoas/crudpessoa": return CrudPessoa(Corpo<List<Pessoas>>(corpo) ?? new List<Pessoas>());
@@ -245,8 +246,9 @@ namespace Servidor
         }
 
         /// <summary>
-        /// Stores the header with the next Codigo. A pessoa marked CaminhoFoto "INSERT_CLIENTE" is
-        /// inserted first and becomes CodPessoaDestina; the answer carries it with its new Codigo.
+        /// Replaces the header with the same Codigo, or stores it with the next Codigo. A pessoa
+        /// marked CaminhoFoto "INSERT_CLIENTE" is inserted first and becomes CodPessoaDestina; the
+        /// answer carries it with its new Codigo.
         /// </summary>
         static VendasCab InsereCab(VendasCab cab)
         {
@@ -261,9 +263,15 @@ namespace Servidor
                 cab.CodPessoaDestina = pessoa.Codigo;
             }
             var tabela = Ler<VendasCab>();
-            cab.Codigo = Proximo(tabela, x => x.Codigo);
+            int i = cab.Codigo > 0 ? tabela.FindIndex(x => x.Codigo == cab.Codigo) : -1;
             cab.pessoa = null;          // the person lives in Pessoas.json, not in the header
-            tabela.Add(cab);
+            if (i >= 0)
+                tabela[i] = cab;
+            else
+            {
+                cab.Codigo = Proximo(tabela, x => x.Codigo);
+                tabela.Add(cab);
+            }
             Gravar(tabela);
             cab.pessoa = pessoa;
             return cab;
@@ -361,6 +369,47 @@ namespace Servidor
             if (cab != null && pgtos)
                 pedido.formasPgto = Ler<Vendasz_Crediario>().Where(p => p.CodigoCab == cab.Codigo).ToList();
             return pedido;
+        }
+
+        /// <summary>
+        /// The tables, each with the Codigo and Agora of its open order: the newest header of
+        /// operation 5 (an order) whose NumeroCupom is the table's number. CodigoCab stays null for a
+        /// table without one.
+        /// </summary>
+        static List<Mesas> MesasComPedido()
+        {
+            var cabs = Ler<VendasCab>();
+            var mesas = Ler<Mesas>();
+            foreach (var m in mesas)
+            {
+                var cab = cabs.Where(c => c.NumeroCupom == m.numeroMesa && c.CodigoOperacao == 5 && c.Excluido != true)
+                              .OrderByDescending(c => c.Codigo).FirstOrDefault();
+                m.CodigoCab = cab?.Codigo;
+                m.Agora = cab?.Agora;
+            }
+            return mesas;
+        }
+
+        /// <summary>
+        /// Pedidos/abertos?tipo=: the open orders (headers of operation 5) whose OBS starts with tipo
+        /// (any order when empty), as the app lists its own orders in progress
+        /// (VendasCabDTO.CarregaPedidos): a Mesas row each with the order's CodigoCab, Agora and client,
+        /// its NumeroCupom as numeroMesa, and the group of that table, else the first word of OBS.
+        /// </summary>
+        static List<Mesas> PedidosAbertos(string tipo)
+        {
+            var mesas = Ler<Mesas>();
+            var pessoas = Ler<Pessoas>();
+            return Ler<VendasCab>()
+                .Where(c => c.CodigoOperacao == 5 && c.Excluido != true && (c.OBS ?? "").ToLowerInvariant().StartsWith(tipo))
+                .Select(c => new Mesas
+                {
+                    numeroMesa = c.NumeroCupom,
+                    Grupo = mesas.FirstOrDefault(m => c.NumeroCupom > 0 && m.numeroMesa == c.NumeroCupom)?.Grupo ?? (c.OBS ?? "").Split(' ', ';')[0],
+                    CodigoCab = c.Codigo,
+                    Agora = c.Agora,
+                    pessoa = pessoas.FirstOrDefault(p => p.Codigo == c.CodPessoaDestina) ?? new Pessoas()
+                }).ToList();
         }
 
         /// <summary>Fills the display fields of bookings from Pessoas (client) and Usuarios (seller) when empty.</summary>
