@@ -44,6 +44,17 @@ namespace GalvaVan
                 if (mesaSelecionada != null)
                     AbrirPedido(this, mesaSelecionada, !aberto);
             };
+            FindViewById<Button>(Resource.Id.btnPreConta).Click += async delegate
+            {
+                if (mesaSelecionada?.CodigoCab == null)
+                    return;
+                Entidades.Complex.Pedido pedido = await new PedidoAPI().obterPedido(this, (int)mesaSelecionada.CodigoCab, mesaSelecionada.numeroMesa);
+                dadosImpressao dados = new dadosImpressao { cab = pedido.cab, produtos = pedido.det, formasPgto = pedido.formasPgto, NumeroNota = pedido.cab.NumeroCupom.ToString(), nomeVendedor = pedido.cab.nomeVendedor, nomeViaImpressao = pedido.cab.OBS };
+                CupomVendaGenerico cupom = new CupomVendaGenerico(myGlobal.myGetConfig, dados, myGlobal.myGetConfig.Impressao.TipoImpressao, true);
+                cupom.ImprimirCupom();
+                Pedido.DocumentoImpressao = cupom.LinhasImpressao;
+                StartActivity(new Intent(this, typeof(MainActivity)));
+            };
         }
 
         protected override void OnResume()

@@ -58,5 +58,47 @@ namespace GalvaVan.Tests
                 Assert.EndsWith("OBRIGADO E VOLTE SEMPRE!\r\n - \r\n - \r\n - \r\n - \r\n - \r\n", cupom);
             }
         }
+
+        [Fact]
+        public void PreContaDeUmaMesa()
+        {
+            using (var d = new Dispositivo(dados =>
+            {
+                string arquivo = Path.Combine(dados, "getConfig.json");
+                File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace("\"TipoPDV\": 6", "\"TipoPDV\": 7"));
+            }))
+            {
+                // The tables' state is asked of the server each time.
+                d.Host.Iniciar(typeof(ActLogin).Assembly);
+                d.Ocioso();
+                d.Host.Digitar("txtIp", "127.0.0.1");
+                d.Host.Digitar("txtPorta", d.Porta.ToString());
+                d.Host.Tocar("chkAtualizarMesas");
+                d.Host.Tocar("btnSalvarConfig");
+                d.Ocioso();
+                d.Entrar("ADMIN", "123");
+                foreach (var toque in new[] { "imgCozinha", "MESA 1", "btnVerPedido", "LANCHES", "X-BURGUER", "X-SALADA", "btnConcluir" })
+                {
+                    d.Host.Tocar(toque);
+                    d.Ocioso();
+                }
+                d.Host.Voltar();
+                d.Ocioso();
+                d.Host.Tocar("imagemMesa");
+                d.Ocioso();
+                d.Host.Tocar("MESA 1");
+                d.Host.Tocar("btnPreConta");
+                d.Ocioso();
+                string preConta = Imprimir(d);
+
+                Assert.IsType<ActMesa>(d.Host.Atividade);
+                Assert.Contains("LOJA EXEMPLO", preConta);
+                Assert.Contains("OPERADOR: ADMIN   N. PEDIDO: 1", preConta);
+                Assert.Contains("X-BURGUER ", preConta);
+                Assert.Contains("X-SALADA ", preConta);
+                Assert.Contains("Qtd Itens:2", preConta);
+                Assert.Contains("SUBTOTAL RS:        32.00", preConta);
+            }
+        }
     }
 }
