@@ -23,7 +23,7 @@ namespace DTO
                         produto.Estoque = produto.Estoque - Math.Round(x.QtdCom);
                         // Estoque is not one of the fields Update writes, so it gets its own
                         // UPDATE, as in InsertList.
-                        new mySQLite().myExecute("UPDATE Produtos SET Estoque=@p0 WHERE Codigo=@p1", new object[] { produto.Estoque, produto.Codigo });
+                        new mySQLite().myExecute("UPDATE Produtos SET Estoque=@p0 WHERE Codigo=@p1", false, produto.Estoque, produto.Codigo);
                     });
                 }
             }

@@ -14,20 +14,12 @@ namespace GalvaVan.Tests
     {
         private static Dispositivo LojaDeCalcados()
         {
-            return new Dispositivo(dados =>
-            {
-                string arquivo = Path.Combine(dados, "getConfig.json");
-                File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace("\"TipoPDV\": 6", "\"TipoPDV\": 4"));
-            });
+            return new Dispositivo(dados => Dispositivo.Loja(dados, 4));
         }
 
         private static void TocarFoto(Dispositivo d, string arquivo)
         {
-            var lista = (ViewGroup)d.Host.AcharView("linListaProdCalcado");
-            var foto = d.Host.Executar(() => Enumerable.Range(0, lista.ChildCount)
-                .Select(i => ((ViewGroup)lista.GetChildAt(i)).GetChildAt(1))
-                .First(v => v.Tag.ToString().EndsWith(arquivo)));
-            d.Host.Tocar(foto);
+            d.Host.Tocar("/sdcard/VirtualStore/Imagens/Runner/" + arquivo);
             d.Ocioso();
         }
 

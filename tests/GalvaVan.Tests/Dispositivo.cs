@@ -43,6 +43,16 @@ namespace GalvaVan.Tests
         }
 
         /// <summary>
+        /// Sets the store's type (getConfig's TipoPDV) in the server's data; it is read on a first
+        /// start.
+        /// </summary>
+        public static void Loja(string dados, int tipoPDV)
+        {
+            string arquivo = Path.Combine(dados, "getConfig.json");
+            File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace("\"TipoPDV\": 6", "\"TipoPDV\": " + tipoPDV));
+        }
+
+        /// <summary>
         /// First start: the config screen gets the server's address, then the login screen runs
         /// the first sync.
         /// </summary>

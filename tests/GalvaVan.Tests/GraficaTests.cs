@@ -16,12 +16,6 @@ namespace GalvaVan.Tests
     /// </summary>
     public class GraficaTests
     {
-        private static void TipoPDV(string dados, int tipo)
-        {
-            string arquivo = Path.Combine(dados, "getConfig.json");
-            File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace("\"TipoPDV\": 6", "\"TipoPDV\": " + tipo));
-        }
-
         private static void Tocar(Dispositivo d, string idOuTexto)
         {
             d.Host.Tocar(idOuTexto);
@@ -75,7 +69,7 @@ namespace GalvaVan.Tests
         [Fact]
         public void InicioRestaurante_CadaBlocoAbreSuaTela()
         {
-            using (var d = new Dispositivo(dados => TipoPDV(dados, 7)))
+            using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 7)))
             {
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
@@ -112,7 +106,7 @@ namespace GalvaVan.Tests
         [Fact]
         public void Agenda_ListaOsHorarios_ELinhaAbreOPedidoDaMesa()
         {
-            using (var d = new Dispositivo(dados => TipoPDV(dados, 3)))
+            using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 3)))
             {
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
@@ -130,7 +124,7 @@ namespace GalvaVan.Tests
         [Fact]
         public void Delivery_PedidoCompleto_CabecalhoEItensChegamAoServidor()
         {
-            using (var d = new Dispositivo(dados => TipoPDV(dados, 7)))
+            using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 7)))
             {
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
@@ -198,7 +192,7 @@ namespace GalvaVan.Tests
         [Fact]
         public void Delivery_VendedorNaoAlteraPreco_ECodigoInexistenteAvisa()
         {
-            using (var d = new Dispositivo(dados => TipoPDV(dados, 7)))
+            using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 7)))
             {
                 d.Configurar();
                 d.Entrar("VENDEDOR", "456");

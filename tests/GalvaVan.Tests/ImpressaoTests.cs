@@ -62,21 +62,9 @@ namespace GalvaVan.Tests
         [Fact]
         public void PreContaDeUmaMesa()
         {
-            using (var d = new Dispositivo(dados =>
+            // The tables' state is asked of the server each time.
+            using (var d = RestauranteTests.Restaurante())
             {
-                string arquivo = Path.Combine(dados, "getConfig.json");
-                File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace("\"TipoPDV\": 6", "\"TipoPDV\": 7"));
-            }))
-            {
-                // The tables' state is asked of the server each time.
-                d.Host.Iniciar(typeof(ActLogin).Assembly);
-                d.Ocioso();
-                d.Host.Digitar("txtIp", "127.0.0.1");
-                d.Host.Digitar("txtPorta", d.Porta.ToString());
-                d.Host.Tocar("chkAtualizarMesas");
-                d.Host.Tocar("btnSalvarConfig");
-                d.Ocioso();
-                d.Entrar("ADMIN", "123");
                 foreach (var toque in new[] { "imgCozinha", "MESA 1", "btnVerPedido", "LANCHES", "X-BURGUER", "X-SALADA", "btnConcluir" })
                 {
                     d.Host.Tocar(toque);

@@ -18,13 +18,9 @@ namespace GalvaVan.Tests
         /// <summary>
         /// A first start on a restaurant store, with the status of the tables online, then the login.
         /// </summary>
-        private static Dispositivo Restaurante()
+        internal static Dispositivo Restaurante()
         {
-            var d = new Dispositivo(dados =>
-            {
-                string arquivo = Path.Combine(dados, "getConfig.json");
-                File.WriteAllText(arquivo, File.ReadAllText(arquivo).Replace("\"TipoPDV\": 6", "\"TipoPDV\": 7"));
-            });
+            var d = new Dispositivo(dados => Dispositivo.Loja(dados, 7));
             d.Host.Iniciar(typeof(ActLogin).Assembly);
             d.Ocioso();
             d.Host.Digitar("txtIp", "127.0.0.1");

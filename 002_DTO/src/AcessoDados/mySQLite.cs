@@ -270,7 +270,8 @@ namespace DTO.AcessoDados
         /// </summary>
         /// <param name="SQLQuery"> Comando SQL Desejado</param>
         /// <param name="ExecuteScalar"> A realizar a função de ExecuteScalar() no comando</param>
-        public object myExecute(string SQLQuery, bool ExecuteScalar = false)
+        /// <param name="valores"> Values given apart from the text: @p0, @p1... are valores[0], valores[1]...</param>
+        public object myExecute(string SQLQuery, bool ExecuteScalar = false, params object[] valores)
         {
             try
             {
@@ -283,6 +284,10 @@ namespace DTO.AcessoDados
                         // The extra ";" is harmless after a text that already ends in ";", such as
                         // UpdateRet's batch. ExecuteNonQuery runs every statement in the text.
                         cmd.CommandText = SQLQuery + ";";
+                        for (int i = 0; i < valores.Length; i++)
+                        {
+                            cmd.Parameters.Add(new SqliteParameter("@p" + i, valores[i]));
+                        }
 
                         return ExecuteScalar ? cmd.ExecuteScalar() : cmd.ExecuteNonQuery();
                     }
@@ -293,36 +298,6 @@ namespace DTO.AcessoDados
                 this.EscreverLog(SQLQuery, ex.Message, "myExecute()");
                 // Failure is reported by returning a string. Every caller checks for it with
                 // GetType()==typeof(string).
-                return "error: " + ex.Message;
-            }
-        }
-
-        /// <summary>
-        /// As myExecute, with the command's values given apart: @p0, @p1... in the text are
-        /// valores[0], valores[1]...
-        /// </summary>
-        public object myExecute(string SQLQuery, object[] valores)
-        {
-            try
-            {
-                using (IDbConnection conn = new SqliteConnection(string.Format("Data Source={0};Version=3;FailIfMissing=True;", sqldbPath)))
-                {
-                    conn.Open();
-                    using (IDbCommand cmd = conn.CreateCommand())
-                    {
-                        cmd.Connection = conn;
-                        cmd.CommandText = SQLQuery;
-                        for (int i = 0; i < valores.Length; i++)
-                        {
-                            cmd.Parameters.Add(new SqliteParameter("@p" + i, valores[i]));
-                        }
-                        return cmd.ExecuteNonQuery();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                this.EscreverLog(SQLQuery, ex.Message, "myExecute()");
                 return "error: " + ex.Message;
             }
         }
