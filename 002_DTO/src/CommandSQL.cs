@@ -92,7 +92,7 @@ namespace DTO
                                     Consulta.Append("date('now'), ");
                                     break;
                                 }
-                                Consulta.Append("'").Append((objF.FieldValue.ToDateTime().ToString("dd/MM/yyyy HH:mm:ss.fff"))).Append("', ");
+                                Consulta.Append("'").Append(((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss.fff"))).Append("', ");
                                 break;
                             case "excluido":
                                 if (c == CampCont)
@@ -131,7 +131,7 @@ namespace DTO
                                             // DateTime values keep only the date here, as
                                             // dd/MM/yyyy, so any time part is dropped in bulk
                                             // inserts.
-                                            Consulta.Append("'").Append(objF.FieldValue.ToDateTime().ToString("dd/MM/yyyy")).Append("'");
+                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy")).Append("'");
                                             break;
                                         case "string":
                                             // Blank or whitespace-only strings become NULL; other
@@ -249,11 +249,11 @@ namespace DTO
                                         // so a time such as 00:30 loses its minutes.
                                         if (objF.FieldValue.ToDateTime().Hour > 0)
                                         {
-                                            Consulta.Append("'").Append(objF.FieldValue.ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
+                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
                                         }
                                         else
                                         {
-                                            Consulta.Append("'").Append(objF.FieldValue.ToDateTime().ToString("dd/MM/yyyy")).Append("'");
+                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy")).Append("'");
                                         }
                                         break;
                                     case "string":
@@ -359,12 +359,12 @@ namespace DTO
                                     if (F.FieldValue.ToDateTime().Hour > 0)
                                     {
                                         Consulta.Append(F.FieldName).Append("=");
-                                        Consulta.Append("'").Append(F.FieldValue.ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
+                                        Consulta.Append("'").Append((F.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
                                     }
                                     else
                                     {
                                         Consulta.Append(F.FieldName).Append("=");
-                                        Consulta.Append("'").Append(F.FieldValue.ToDateTime().ToString("dd/MM/yyyy")).Append("'");
+                                        Consulta.Append("'").Append((F.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy")).Append("'");
                                     }
                                     break;
                                 case "string":

@@ -5,6 +5,7 @@
 // device program (stubs/Aparelho) and tests drive the app through its public methods.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -45,11 +46,19 @@ namespace Android.App
         readonly List<string> toasts = new List<string>();
         readonly List<Exception> erros = new List<Exception>();
 
-        /// <summary>Starts the device: its main thread begins to run. The last host made is AndroidHost.Atual.</summary>
+        /// <summary>The phone's locale, Portuguese (Brazil): the culture the app's process runs in.</summary>
+        public static readonly CultureInfo Localidade = new CultureInfo("pt-BR");
+
+        /// <summary>
+        /// Starts the device: its main thread begins to run in the phone's locale, and so does every
+        /// thread the app starts. The last host made is AndroidHost.Atual.
+        /// </summary>
         public AndroidHost()
         {
+            CultureInfo.DefaultThreadCurrentCulture = Localidade;
+            CultureInfo.DefaultThreadCurrentUICulture = Localidade;
             contexto = new ContextoPrincipal(this);
-            principal = new Thread(Laco) { IsBackground = true, Name = "main" };
+            principal = new Thread(Laco) { IsBackground = true, Name = "main", CurrentCulture = Localidade, CurrentUICulture = Localidade };
             principal.Start();
             atual = this;
         }

@@ -63,7 +63,7 @@ namespace GalvaVan.Tests
                 d.Ocioso();
                 Assert.IsType<ActPagamento>(d.Host.Atividade);
                 Assert.Equal("Pagar titulo", d.Texto("txtTitulo"));
-                Assert.Equal("100.00", d.Texto("txtSaldoDevedorP"));
+                Assert.Equal("100,00", d.Texto("txtSaldoDevedorP"));
 
                 Pagar(d, "120");
                 Assert.Equal("Valor Pago não pode exceder o limite do Saldo Devedor.", d.Mensagem());
@@ -102,7 +102,7 @@ namespace GalvaVan.Tests
                 AbrirMenu(d, "MARIA DA SILVA");
                 d.Host.Tocar("PAGAR VÁRIOS");
                 d.Ocioso();
-                Assert.Equal("250.00", d.Texto("txtSaldoDevedorP"));
+                Assert.Equal("250,00", d.Texto("txtSaldoDevedorP"));
 
                 Pagar(d, "200", "10");
                 Assert.IsType<ActMenuCrediario>(d.Host.Atividade);

@@ -15,6 +15,7 @@ namespace GalvaVan.Tests
     {
         public DadosTests()
         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = Android.App.AndroidHost.Localidade;
             Directory.CreateDirectory("/sdcard/VirtualStore");
             Assert.True(new mySQLite().CriarDatabase());
         }

@@ -52,8 +52,8 @@ namespace GalvaVan.Tests
                 Assert.Contains("LOJA EXEMPLO", cupom);
                 Assert.Contains("MARIA DA SILVA", cupom);
                 Assert.Contains("Bairro: BARRA, SALVADOR", cupom);
-                Assert.Contains("0      X-BURGUER                   1    15.00\r\n7894900REFRIGERANTE LATA 3         1     5.00\r\nQtd Itens:2", cupom);
-                Assert.Contains("SUBTOTAL RS:        20.00", cupom);
+                Assert.Contains("0      X-BURGUER                   1    15,00\r\n7894900REFRIGERANTE LATA 3         1     5,00\r\nQtd Itens:2", cupom);
+                Assert.Contains("SUBTOTAL RS:        20,00", cupom);
                 Assert.Contains("DINHEIRO    20,00", cupom);
                 Assert.EndsWith("OBRIGADO E VOLTE SEMPRE!\r\n - \r\n - \r\n - \r\n - \r\n - \r\n", cupom);
             }
@@ -85,7 +85,7 @@ namespace GalvaVan.Tests
                 Assert.Contains("X-BURGUER ", preConta);
                 Assert.Contains("X-SALADA ", preConta);
                 Assert.Contains("Qtd Itens:2", preConta);
-                Assert.Contains("SUBTOTAL RS:        32.00", preConta);
+                Assert.Contains("SUBTOTAL RS:        32,00", preConta);
             }
         }
     }

@@ -83,9 +83,9 @@ namespace GalvaVan.Tests
                 Assert.IsType<ActVendas>(d.Host.Atividade);
                 MudarQuantidade(d, "X-BURGUER", "2");
 
-                Assert.NotNull(d.Host.AcharView("30.00"));
-                Assert.Equal("45.00", d.Texto("txtSubTotal"));
-                Assert.Equal("45.00", d.Texto("txtTotal"));
+                Assert.NotNull(d.Host.AcharView("30,00"));
+                Assert.Equal("45,00", d.Texto("txtSubTotal"));
+                Assert.Equal("45,00", d.Texto("txtTotal"));
                 Assert.Single(Pedidos());
 
                 Finalizar(d, "CREDIARIO", "30/60/90");
@@ -142,8 +142,8 @@ namespace GalvaVan.Tests
                 Assert.IsType<ActVendas>(d.Host.Atividade);
                 Assert.Equal("JOAO SANTOS", d.Texto("tvNomeCliente"));
                 Assert.NotNull(d.Host.AcharView("X-BURGUER"));
-                Assert.NotNull(d.Host.AcharView("12.00"));
-                Assert.Equal("27.00", d.Texto("txtTotal"));
+                Assert.NotNull(d.Host.AcharView("12,00"));
+                Assert.Equal("27,00", d.Texto("txtTotal"));
 
                 Finalizar(d, "DINHEIRO", "0");
                 d.Host.Voltar();
