@@ -449,7 +449,7 @@ namespace Android.App
                 if (achadas.Count == 0)
                     achadas = todas.Where(v => v is TextView && string.Equals(((TextView)v).Text.Trim(), idOuTexto.Trim(), StringComparison.OrdinalIgnoreCase)).ToList();
                 if (achadas.Count == 0)
-                    achadas = todas.Where(v => v is ImageView && ImagemDe((ImageView)v) == idOuTexto.Trim()).ToList();
+                    achadas = todas.Where(v => ImagemDe(v) is string img && (img == idOuTexto.Trim() || img.Substring(img.LastIndexOf('/') + 1) == idOuTexto.Trim())).ToList();
                 return achadas.FirstOrDefault(v => v.IsShown) ?? achadas.FirstOrDefault();
             });
         }
@@ -473,10 +473,14 @@ namespace Android.App
                 throw new InvalidOperationException("A dialog is open (" + (dialogo.Titulo ?? dialogo.GetType().Name) + "): " + Descrever(v) + " cannot be reached.");
         }
 
-        /// <summary>The image an ImageView shows, as the screen prints it: drawable/name or the file.</summary>
-        string ImagemDe(ImageView img)
+        /// <summary>The image a view shows, as the screen prints it: an ImageView's drawable/name or file, else its background's (mipmap/name); null when none.</summary>
+        string ImagemDe(View v)
         {
-            return img.Imagem != 0 ? RecursosApp.De(Aplicativo).NomeDoRecurso(img.Imagem) : img.ImagemUri?.ToString();
+            var img = v as ImageView;
+            if (img != null && (img.Imagem != 0 || img.ImagemUri != null))
+                return img.Imagem != 0 ? RecursosApp.De(Aplicativo).NomeDoRecurso(img.Imagem) : img.ImagemUri?.ToString();
+            var fundo = v.Background as Android.Graphics.Drawables.ResourceDrawable;
+            return fundo != null ? RecursosApp.De(Aplicativo).NomeDoRecurso(fundo.ResourceId) : null;
         }
 
         string Descrever(View v)
@@ -512,6 +516,20 @@ namespace Android.App
                 if (!alvo.Clicavel) alvo = v;
                 if (!alvo.Enabled) throw new InvalidOperationException(Descrever(alvo) + " is disabled.");
                 App(() => alvo.PerformClick());
+            });
+        }
+
+        /// <summary>A long press: LongClick on the view, or on its nearest parent that has one.</summary>
+        public void Pressionar(string idOuTexto)
+        {
+            var v = Exigir(idOuTexto);
+            Executar(() =>
+            {
+                ExigirTocavel(v);
+                var alvo = v;
+                while (alvo != null && !alvo.Pressionavel) alvo = alvo.Parent;
+                if (alvo == null) throw new InvalidOperationException(Descrever(v) + " takes no long press.");
+                App(() => alvo.PerformLongClick());
             });
         }
 
@@ -632,10 +650,9 @@ namespace Android.App
             if (cb != null) sb.Append(cb.Checked ? " [x]" : " [ ]");
             var sp = v as Spinner;
             if (sp != null) sb.Append(" \"").Append(sp.SelectedItem?.ToString() ?? "").Append("\" of ").Append(string.Join("; ", ItensDe(sp)));
-            var img = v as ImageView;
-            if (img != null && Aplicativo != null)
+            if (Aplicativo != null)
             {
-                var recurso = ImagemDe(img);
+                var recurso = ImagemDe(v);
                 if (recurso != null) sb.Append(" (").Append(recurso).Append(')');
             }
             if (v.Visibility != ViewStates.Visible) sb.Append(" [").Append(v.Visibility.ToString().ToLowerInvariant()).Append(']');

@@ -110,6 +110,9 @@ namespace Android.Views
             get { return Click != null || LongClick != null || this is Android.Widget.Button || this is Android.Widget.ImageButton; }
         }
 
+        /// <summary>Whether a long press on this view is its own (else it goes to the parent).</summary>
+        internal bool Pressionavel { get { return LongClick != null; } }
+
         public virtual bool PerformClick()
         {
             if (Click == null) return false;

@@ -1,7 +1,8 @@
 // Stand-in for the phone: a console device. It loads the app's assembly, starts its
 // MainLauncher activity on the Android stand-in (Android.App.AndroidHost), prints the screen and
 // takes the user's touches and typing from standard input, one command a line:
-//   tocar <id, text or image>     tap a view (by its Resource.Id name, its text, or the image it shows)
+//   tocar <id, text or image>     tap a view (by its Resource.Id name, its text, or its image or background image)
+//   pressionar <id, text or image> long-press a view (or its nearest parent that takes a long press)
 //   digitar <id> <text>           type text into an EditText
 //   escolher <spinner id> <item>  pick a Spinner's item by its text
 //   botao <text>                  press a button of the open dialog
@@ -60,6 +61,7 @@ namespace Aparelho
                     switch (comando)
                     {
                         case "tocar": host.Tocar(resto); break;
+                        case "pressionar": host.Pressionar(resto); break;
                         case "digitar": host.Digitar(Primeiro(resto), Depois(resto)); break;
                         case "escolher": host.Escolher(Primeiro(resto), Depois(resto)); break;
                         case "botao": host.Botao(resto); break;
@@ -71,7 +73,7 @@ namespace Aparelho
                             Environment.Exit(0);
                             break;
                         default:
-                            Console.WriteLine("commands: tocar <id|text> | digitar <id> <text> | escolher <spinner id> <item> | botao <text> | voltar | tela | esperar <s> | sair");
+                            Console.WriteLine("commands: tocar <id|text|image> | pressionar <id|text|image> | digitar <id> <text> | escolher <spinner id> <item> | botao <text> | voltar | tela | esperar <s> | sair");
                             continue;
                     }
                 }
