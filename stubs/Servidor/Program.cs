@@ -1,8 +1,10 @@
 // Servidor: a STAND-IN for the store's web server.
 //
 // The real server is not part of this repository and cannot be had. This small console program
-// answers the routes the app calls (shared notes app.md, section D), with the app's own entity
-// classes serialised by Newtonsoft.Json with default settings (enums as numbers).
+// answers the routes the app calls (the paths its CallWS calls name), with the app's own entity
+// classes serialised by Newtonsoft.Json with default settings (enums as numbers). Pedidos/abertos
+// is the stand-in's own, added for the counter, kitchen and delivery lists, whose real route the
+// app's code doesn't show.
 //
 //   mono Servidor.exe <port> <data folder> [nomeAppIIS]
 //
@@ -179,8 +181,9 @@ namespace Servidor
         // ---------------------------------------------------------------- POST routes
 
         /// <summary>
-        /// Stores the credit payments and adds each one to the TotalPago of the first open title
-        /// (lowest Codigo) with the payment's CodigoCab, never beyond TotalTitulo.
+        /// Stores the credit payments and adds each one to the TotalPago of the open titles with the
+        /// payment's CodigoCab, oldest (lowest Codigo) first: each takes at most what it still owes
+        /// and the rest goes on to the next (a negative amount lands on the first).
         /// </summary>
         static string InserePgtoCrediario(List<Vendasz_Crediario> pagamentos)
         {
@@ -191,12 +194,15 @@ namespace Servidor
             {
                 pg.Codigo = proximo++;
                 tabela.Add(pg);
-                var titulo = titulos.Where(t => pg.CodigoCab > 0 && t.CodigoCab == pg.CodigoCab && t.TotalPago < t.TotalTitulo)
-                                    .OrderBy(t => t.Codigo).FirstOrDefault();
-                if (titulo != null)
+                decimal resto = pg.Valor;
+                foreach (var titulo in titulos.Where(t => pg.CodigoCab > 0 && t.CodigoCab == pg.CodigoCab && t.TotalPago < t.TotalTitulo)
+                                              .OrderBy(t => t.Codigo).ToList())
                 {
-                    titulo.TotalPago = Math.Min(titulo.TotalTitulo, titulo.TotalPago + pg.Valor);
+                    if (resto == 0) break;
+                    decimal parte = Math.Min(titulo.TotalTitulo - titulo.TotalPago, resto);
+                    titulo.TotalPago += parte;
                     titulo.DataUltPgto = pg.DataPgto ?? DateTime.Now;
+                    resto -= parte;
                 }
             }
             Gravar(tabela);
@@ -278,24 +284,23 @@ namespace Servidor
         }
 
         /// <summary>
-        /// Stores the flat list of lines (items and their raw-material lines) against their
-        /// CodigoCab. A line whose Codigo already exists under the same CodigoCab is replaced;
-        /// any other gets the next Codigo. The answer is the same list, in order, with the codes.
+        /// Stores the flat list of lines (items and their raw-material lines) as the whole of their
+        /// CodigoCab's lines: a stored line of that CodigoCab that is not sent goes away (an item
+        /// taken away on the device). A line whose Codigo already exists under the same CodigoCab
+        /// keeps it; any other gets the next Codigo. The answer is the same list, in order, with the codes.
         /// </summary>
         static List<VendasDet> InsereItens(List<VendasDet> itens)
         {
             var tabela = Ler<VendasDet>();
+            int proximo = Proximo(tabela, x => x.Codigo);
+            var antigas = tabela.Where(x => itens.Any(it => it.CodigoCab == x.CodigoCab)).ToList();
+            tabela.RemoveAll(antigas.Contains);
             foreach (var it in itens)
             {
                 it.MateriaPrima = new List<VendasDet>();   // raw materials come as lines of their own
-                int i = it.Codigo > 0 ? tabela.FindIndex(x => x.Codigo == it.Codigo && x.CodigoCab == it.CodigoCab) : -1;
-                if (i >= 0)
-                    tabela[i] = it;
-                else
-                {
-                    it.Codigo = Proximo(tabela, x => x.Codigo);
-                    tabela.Add(it);
-                }
+                if (it.Codigo <= 0 || antigas.RemoveAll(x => x.Codigo == it.Codigo && x.CodigoCab == it.CodigoCab) == 0)
+                    it.Codigo = proximo++;
+                tabela.Add(it);
             }
             Gravar(tabela);
             return itens;
@@ -322,7 +327,8 @@ namespace Servidor
         /// Codigo == codigo when codigo &gt; 0, else the newest (highest Codigo) with
         /// NumeroCupom == numero. The table number is the header's NumeroCupom (numero when no
         /// header matched); agenda is the newest booking with that numeroMesa, comanda the table
-        /// with that number. 404 when codigo names no header, or when nothing at all matches.
+        /// with that number. Without a header, the new one carries the booking's client.
+        /// 404 when codigo names no header, or when nothing at all matches.
         /// </summary>
         static Pedido ObterPedido(NameValueCollection q)
         {
@@ -346,6 +352,7 @@ namespace Servidor
             var pedido = new Pedido();
             if (cab != null) pedido.cab = cab;
             if (agenda != null) { PreencherNomes(new List<VendasLocacao> { agenda }); pedido.agenda = agenda; }
+            if (cab == null) pedido.cab.CodPessoaDestina = pedido.agenda.CodigoCliente;
             if (comanda != null) pedido.comanda = comanda;
 
             int codCliente = cab != null ? cab.CodPessoaDestina : pedido.agenda.CodigoCliente;

@@ -119,10 +119,12 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                AbrirMenu(d, "JOAO SANTOS");
-                d.Host.Tocar("PAGAR VÁRIOS");
+                AbrirMenu(d, "MARIA DA SILVA");
+                d.Host.Tocar("PAGAR PARCELAS");
                 d.Ocioso();
-                Pagar(d, "60");
+                d.Host.Tocar("001001-2/2");
+                d.Ocioso();
+                Pagar(d, "120");
                 d.Host.Voltar();
                 d.Ocioso();
                 Assert.IsType<ActInicioPDV>(d.Host.Atividade);
@@ -130,9 +132,11 @@ namespace GalvaVan.Tests
                 d.Host.Tocar("btnSincronizar");
                 d.Ocioso();
                 Assert.Empty(new Vendasz_CrediarioDTO().SelectList("SINCRONIZAR"));
-                Assert.Equal(60m, TotalPago(4));
                 var noServidor = JsonConvert.DeserializeObject<Entidades.Vendasz_Crediario[]>(File.ReadAllText(Path.Combine(d.Dados, "Vendasz_Crediario.json")));
-                Assert.Equal(60m, noServidor.Single(p => p.CodigoCab == 1003).Valor);
+                Assert.Equal(120m, noServidor.Single(p => p.CodigoCab == 1001).Valor);
+                // The row names only the sale: the first title closes at 150, the rest goes to the second.
+                var titulos = JsonConvert.DeserializeObject<ModelView.Contas01VM[]>(File.ReadAllText(Path.Combine(d.Dados, "Contas01VM.json")));
+                Assert.Equal(new[] { 150m, 20m }, titulos.Where(t => t.CodigoCab == 1001).OrderBy(t => t.Codigo).Select(t => t.TotalPago));
             }
         }
     }

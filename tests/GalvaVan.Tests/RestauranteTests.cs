@@ -56,7 +56,7 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
-        public void Mesa_AbreComDoisItens_ApareceAberta_EReabertaGanhaUmItem()
+        public void Mesa_AbreComDoisItens_ApareceAberta_EReabertaPerdeUmEGanhaOutro()
         {
             using (var d = Restaurante())
             {
@@ -75,13 +75,15 @@ namespace GalvaVan.Tests
                 Tocar(d, "MESA 1");
                 Tocar(d, "btnVerPedido");
                 Assert.NotNull(d.Host.AcharView("X-SALADA"));
+                Tocar(d, "toDown24");   // the minus of the newest line, X-SALADA
+                Assert.Null(d.Host.AcharView("X-SALADA"));
                 Pedir(d, "BEBIDAS", "AGUA MINERAL 500ML");
 
                 VendasCab cab = NoServidor<VendasCab>(d).Single();
                 Assert.Equal(1, cab.NumeroCupom);
                 List<VendasDet> itens = NoServidor<VendasDet>(d).Where(l => l.CodigoCab == cab.Codigo).ToList();
-                Assert.Equal(new[] { 1, 2, 102 }, itens.Select(l => l.CodigoProduto).OrderBy(c => c));
-                Assert.Equal(3, itens.Select(l => l.SeqItem).Distinct().Count());
+                Assert.Equal(new[] { 1, 102 }, itens.Select(l => l.CodigoProduto).OrderBy(c => c));
+                Assert.Equal(2, itens.Select(l => l.SeqItem).Distinct().Count());
             }
         }
 
