@@ -12,13 +12,13 @@ using GalvaVan.Misc;
 namespace GalvaVan
 {
     /// <summary>
-    /// Server configuration: address, port and IIS app name of the store's web server, terminal,
+    /// Server configuration: address, port and IIS app name of the store's web server,
     /// screen density and panel height. Saving writes config.xml and starts the login again.
     /// </summary>
     [Activity(Label = "Configuração", ScreenOrientation = ScreenOrientation.Portrait)]
     public class ActConfig : Activity
     {
-        EditText txtIp, txtPorta, txtAppName, txtTerminal, txtDensidadeResolucao, txtAlturaPainel;
+        EditText txtIp, txtPorta, txtAppName, txtDensidadeResolucao, txtAlturaPainel;
         CheckBox chkAtualizarMesas, chkImpressao;
 
         protected override void OnCreate(Bundle bundle)
@@ -29,7 +29,6 @@ namespace GalvaVan
             txtIp = FindViewById<EditText>(Resource.Id.txtIp);
             txtPorta = FindViewById<EditText>(Resource.Id.txtPorta);
             txtAppName = FindViewById<EditText>(Resource.Id.txtAppName);
-            txtTerminal = FindViewById<EditText>(Resource.Id.txtTerminal);
             txtDensidadeResolucao = FindViewById<EditText>(Resource.Id.txtDensidadeResolucao);
             txtAlturaPainel = FindViewById<EditText>(Resource.Id.txtAlturaPainel);
             chkAtualizarMesas = FindViewById<CheckBox>(Resource.Id.chkAtualizarMesas);
@@ -39,7 +38,6 @@ namespace GalvaVan
             txtIp.Text = cfg.ipServidor;
             txtPorta.Text = cfg.porta;
             txtAppName.Text = cfg.nomeAppIIS;
-            txtTerminal.Text = cfg.nTerminal;
             txtDensidadeResolucao.Text = cfg.DensidadeResolucao.ToString();
             txtAlturaPainel.Text = cfg.alturaProdutos.ToString();
             chkAtualizarMesas.Checked = cfg.StatusMesasOnline;
@@ -62,7 +60,6 @@ namespace GalvaVan
             cfg.ipServidor = txtIp.Text.Trim();
             cfg.porta = txtPorta.Text.Trim();
             cfg.nomeAppIIS = txtAppName.Text.Trim();
-            cfg.nTerminal = txtTerminal.Text.IsNumber() ? txtTerminal.Text.Trim() : "0";
             cfg.DensidadeResolucao = txtDensidadeResolucao.Text.IsNumber() ? txtDensidadeResolucao.Text.ToDecimalAndroid().ToObjectInt32() : 100;
             cfg.alturaProdutos = txtAlturaPainel.Text.IsNumber() ? txtAlturaPainel.Text.ToDecimalAndroid().ToObjectInt32() : 30;
             cfg.StatusMesasOnline = chkAtualizarMesas.Checked;

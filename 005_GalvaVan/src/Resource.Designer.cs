@@ -1538,9 +1538,6 @@ namespace GalvaVan
 			// aapt resource value: 0x7f05017f
 			public const int txtSaldoDevedorP = 2131034495;
 			
-			// aapt resource value: 0x7f050180
-			public const int txtTerminal = 2131034496;
-			
 			// aapt resource value: 0x7f050181
 			public const int txtTitulo = 2131034497;
 			
