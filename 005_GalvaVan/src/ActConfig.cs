@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
-using DTO.AcessoDados;
 using Extensions;
 using GalvaVan.Misc;
 
@@ -73,15 +72,13 @@ namespace GalvaVan
         }
 
         /// <summary>
-        /// Creates the app's folders and, when asked, a new empty database. It touches no screen,
+        /// Creates the app's folders. It touches no screen,
         /// so the sync calls it on a plain new ActConfig().
         /// </summary>
         public void InstalarAmbiente(bool criarBanco)
         {
             Directory.CreateDirectory("/sdcard/VirtualStore/Pedidos");
             Directory.CreateDirectory("/sdcard/VirtualStore/Imagens");
-            if (criarBanco)
-                new mySQLite().CriarDatabase();
         }
     }
 }
