@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using Entidades;
-using GalvaVan.Misc;
+using GalvaVan.DTOAPI;
 using GalvaVan.ModelsUI;
 using Newtonsoft.Json;
 
@@ -49,7 +48,7 @@ namespace GalvaVan
             base.OnResume();
             if (!Intent.GetBooleanExtra("VerPedidos", false)) return;
 
-            pedidos = await PedidosAbertos(this, "BALCAO");
+            pedidos = await new PedidoAPI().PedidosAbertos(this, "BALCAO");
             var linhas = pedidos.Select(l => new Pedido01
             {
                 Numero = l.CodigoCab ?? 0,
@@ -63,18 +62,6 @@ namespace GalvaVan
                 if (e.IsColumnHeader) return;
                 ActMesa.AbrirPedido(this, pedidos.First(l => l.CodigoCab == gridPedidos.SelectedItem.Numero), false);
             };
-        }
-
-        /// <summary>
-        /// The restaurant's open orders, which live on the server, whose OBS starts with tipo ("" for
-        /// all): a Mesas row each, as VendasCabDTO.CarregaPedidos gives the local ones.
-        /// </summary>
-        public static async Task<List<Mesas>> PedidosAbertos(Context contexto, string tipo)
-        {
-            var pedidos = await new CallWS(contexto, 10).Get<List<Mesas>>("Pedidos/abertos?tipo=" + tipo);
-            if (pedidos.GetType() == typeof(MsgError))
-                return new List<Mesas>();
-            return pedidos;
         }
     }
 }

@@ -7,6 +7,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 using DTO;
+using GalvaVan.DTOAPI;
 using GalvaVan.ModelsUI;
 using Newtonsoft.Json;
 
@@ -40,7 +41,7 @@ namespace GalvaVan
         protected override async void OnResume()
         {
             base.OnResume();
-            abertos = tipoVenda == null ? new VendasCabDTO().CarregaPedidos() : await ActBalcao.PedidosAbertos(this, tipoVenda.Replace(";", ""));
+            abertos = tipoVenda == null ? new VendasCabDTO().CarregaPedidos() : await new PedidoAPI().PedidosAbertos(this, tipoVenda.Replace(";", ""));
             var pedidos = abertos
                 .Select(l => new Pedido01
                 {

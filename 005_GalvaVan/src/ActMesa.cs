@@ -95,7 +95,7 @@ namespace GalvaVan
 
         /// <summary>
         /// Opens in ActGrafica the order of a table, or of an order listed by
-        /// ActBalcao.PedidosAbertos: its order on the server, or a new one for a table without one.
+        /// PedidoAPI.PedidosAbertos: its order on the server, or a new one for a table without one.
         /// ActGrafica numbers a restaurant order (NumeroCupom) after its agenda's table.
         /// </summary>
         public static async void AbrirPedido(Activity contexto, Mesas mesa, bool fechado)

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Content;
+using Entidades;
 using GalvaVan.Misc;
 
 namespace GalvaVan.DTOAPI
@@ -20,6 +22,18 @@ namespace GalvaVan.DTOAPI
             if (retorno.GetType() == typeof(MsgError))
                 return null;
             return retorno;
+        }
+
+        /// <summary>
+        /// The restaurant's open orders, whose OBS starts with tipo ("" for all): a Mesas row each,
+        /// as VendasCabDTO.CarregaPedidos gives the local ones.
+        /// </summary>
+        public async Task<List<Mesas>> PedidosAbertos(Context contexto, string tipo)
+        {
+            var pedidos = await new CallWS(contexto, 10).Get<List<Mesas>>("Pedidos/abertos?tipo=" + tipo);
+            if (pedidos.GetType() == typeof(MsgError))
+                return new List<Mesas>();
+            return pedidos;
         }
     }
 }

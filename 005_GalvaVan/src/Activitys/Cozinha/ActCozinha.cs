@@ -52,7 +52,7 @@ namespace GalvaVan.Activitys.Cozinha
         {
             tblPedidosCozinha.RemoveAllViews();
 
-            foreach (Mesas mesa in await ActBalcao.PedidosAbertos(this, ""))
+            foreach (Mesas mesa in await new PedidoAPI().PedidosAbertos(this, ""))
             {
                 var pedido = await new PedidoAPI().obterPedido(this, (int)mesa.CodigoCab, mesa.numeroMesa, true, false);
                 if (pedido == null || pedido.cab.CodigoStatus != codigoStatus) continue;
