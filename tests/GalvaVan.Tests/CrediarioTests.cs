@@ -31,7 +31,7 @@ namespace GalvaVan.Tests
 
         private static decimal TotalPago(int codigo)
         {
-            return new mySQLite().Consulta("SELECT TotalPago FROM Contas01VM WHERE Codigo=" + codigo).ToDecimalAndroid();
+            return new mySQLite().myExecute("SELECT TotalPago FROM Contas01VM WHERE Codigo=@p0", true, codigo).ToDecimalAndroid();
         }
 
         private static void Pagar(Dispositivo d, string valor, string desconto = "")

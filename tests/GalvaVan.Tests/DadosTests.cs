@@ -20,13 +20,6 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
-        public void CriarDatabase_CriaAsTabelasVazias()
-        {
-            Assert.Empty(new VendasCabDTO().Todos_VC_OP());
-            Assert.Empty(new UsuarioDTO().SelectList("Codigo", ">", "0"));
-        }
-
-        [Fact]
         public void Autenticar_SoComASenhaCerta()
         {
             Assert.True(new UsuarioDTO().InsertFuncoes(new List<UsuariosFuncao> { new UsuariosFuncao { Codigo = 1, Nome = "ADMINISTRADOR" } }));

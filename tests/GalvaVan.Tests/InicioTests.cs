@@ -12,7 +12,7 @@ namespace GalvaVan.Tests
     {
         private static object NomeLocal(int codigoProduto)
         {
-            return new mySQLite().Consulta("SELECT Nome FROM Produtos WHERE Codigo=" + codigoProduto);
+            return new mySQLite().myExecute("SELECT Nome FROM Produtos WHERE Codigo=@p0", true, codigoProduto);
         }
 
         private static void RenomearNoServidor(Dispositivo d, string de, string para)
