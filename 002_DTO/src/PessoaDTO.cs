@@ -138,7 +138,7 @@ namespace DTO
         }
         public decimal obterLimiteCredito(int CodCliente)
         {
-            return 0;
+            return new mySQLite().myExecute("SELECT LimiteCredito FROM Pessoas WHERE Codigo=@p0", true, CodCliente).ToDecimalAndroid();
         }
 
         public object obterCampodAvulso(string campoSelecao, string campoCriterio

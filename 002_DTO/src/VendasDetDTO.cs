@@ -158,10 +158,10 @@ namespace DTO
         {
             string QuerySQL = string.Empty;
 
-            // Qtd and QtdCom always get the same value, and TotalItem follows them. The decimal is
-            // formatted with the current culture, unlike AtualizaDesconto, which uses TrocaVirgula.
-            QuerySQL = string.Format("UPDATE VendasDet SET Qtd = {0}, QtdCom = {0}, TotalItem = ROUND({0} * Venda + Acrescimo + Desconto, 2) WHERE Codigo = {1}"
-                , QtdNova, CodigoPk);
+            // Qtd and QtdCom always get the same value. The decimal goes through TrocaVirgula, as
+            // in AtualizaDesconto.
+            QuerySQL = string.Format("UPDATE VendasDet SET Qtd = {0}, QtdCom = {0} WHERE Codigo = {1}"
+                , QtdNova.TrocaVirgula(), CodigoPk);
 
             mySQLite sql = new mySQLite();
 

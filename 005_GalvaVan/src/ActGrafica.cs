@@ -240,6 +240,8 @@ namespace GalvaVan
                     produtoRef.Qtd = 1;
 
                     var itemVenda = ProdutoToVendasDet(produtoRef, false, DateTime.Now);
+                    // Added first, so its raw materials below take its SeqItem.
+                    AdicionarProduto(0, 0, itemVenda);
 
                     saboresEsc.ForEach(l =>
                     {
@@ -257,8 +259,6 @@ namespace GalvaVan
                         VendasDet cobertura = ProdutoToVendasDet(produtoMateriaPrima, true, DateTime.Now);
                         itemVenda.MateriaPrima.Add(cobertura);
                     });
-
-                    AdicionarProduto(0, 0, itemVenda);
                 }
 
             }
@@ -445,6 +445,7 @@ namespace GalvaVan
                 CodigoComputador = pedidoAtual.comanda.numeroMesa == 0 ? Pedido.nTerminal : pedidoAtual.comanda.numeroMesa,
                 CodigoProduto = produto.Codigo,
                 nomeProduto = produto.Nome,
+                CodBarra = produto.CodBarra,
                 CodigoCab = pedidoAtual.cab.Codigo,
                 SeqItem = IdItemPedido,
                 CodTabPreco = 2,
@@ -676,6 +677,9 @@ namespace GalvaVan
                     {
                         decimal valor = txtValor.Text.ToDecimalAndroid();
 
+                        // A price changed before is replaced, not added to.
+                        item.Acrescimo = 0;
+                        item.Desconto = 0;
                         // The difference from the list price is spread over the current quantity.
                         // E.g. Venda 10, new price 12, QtdCom 3 gives Acrescimo 6 and TotalItem
                         // 36.

@@ -129,8 +129,9 @@ namespace GalvaVan
                 TipoSaida = "V",
                 Qtd = qtd,
                 QtdCom = qtd,
-                TotalItem = Math.Round(qtd * valor, 2),
-                Desconto = txtDesconto.Text.ToDecimalAndroid(),
+                // The discount is stored negative and the line's total is after it, as elsewhere.
+                TotalItem = Math.Round(qtd * valor, 2) - txtDesconto.Text.ToDecimalAndroid(),
+                Desconto = -txtDesconto.Text.ToDecimalAndroid(),
                 Agora = DateTime.Now,
                 UnMedCom = produtoEscolhido.UNMED,
                 UnMedTrib = produtoEscolhido.UNMED
@@ -147,7 +148,7 @@ namespace GalvaVan
         {
             var itens = pedidoAtual.det.GroupBy(x => x.nomeProduto.Substring(0, x.nomeProduto.LastIndexOf(' '))).Select((g, n) =>
             {
-                var item = new itensPedCalcado01 { NR = n + 1, Descricao = g.Key, Pares = (int)g.Sum(x => x.Qtd), Unit = g.First().Venda, Total = g.Sum(x => x.TotalItem - x.Desconto) };
+                var item = new itensPedCalcado01 { NR = n + 1, Descricao = g.Key, Pares = (int)g.Sum(x => x.Qtd), Unit = g.First().Venda, Total = g.Sum(x => x.TotalItem) };
                 foreach (var x in g)
                 {
                     var tam = typeof(itensPedCalcado01).GetProperty("T" + Tamanho(x.nomeProduto));
@@ -159,7 +160,7 @@ namespace GalvaVan
             new myListView<itensPedCalcado01>(itens, this).carregaList(FindViewById<TableLayout>(Resource.Id.tblPedidos), new int[] { 0, 0, 6, 6, 6, 6, 6, 6, 6, 6, 0, 8, 30, 0, 14 });
 
             FindViewById<TextView>(Resource.Id.tvQtdItensCalcados).Text = "PARES: " + pedidoAtual.det.Sum(x => x.Qtd).ToString("0");
-            FindViewById<TextView>(Resource.Id.tvTotalPedido).Text = "TOTAL: " + (pedidoAtual.TotalItens - pedidoAtual.TotalDescontos).FormataMoeda();
+            FindViewById<TextView>(Resource.Id.tvTotalPedido).Text = "TOTAL: " + pedidoAtual.TotalItens.FormataMoeda();
         }
 
         void BtnAddProd_Click(object sender, EventArgs e)
@@ -188,8 +189,8 @@ namespace GalvaVan
             pedidoAtual.cab.CodigoOperacao = 5;
             pedidoAtual.cab.Agora = DateTime.Now;
             pedidoAtual.cab.DataVenda = DateTime.Now;
-            pedidoAtual.cab.ValorBruto = pedidoAtual.TotalItens;
-            pedidoAtual.cab.ValorDesconto = pedidoAtual.TotalDescontos;
+            pedidoAtual.cab.ValorBruto = pedidoAtual.TotalItens - pedidoAtual.TotalDescontos;
+            pedidoAtual.cab.ValorDesconto = -pedidoAtual.TotalDescontos;
             pedidoAtual.cab.TipoMovimento = "S";
             pedidoAtual.cab.CodigoEmpresa = 1;
             pedidoAtual.cab.CodigoVendedor = 1;

@@ -142,6 +142,9 @@ namespace GalvaVan
                     return;
                 }
                 pedidoAtual.cab = cab;
+                // The order's number, which its receipt prints, is its header's code.
+                pedidoAtual.cab.NumeroCupom = cab.Codigo;
+                new VendasCabDTO().updateField("NumeroCupom", cab.Codigo.ToString(), cab.Codigo);
             }
 
             VendasDet item = new VendasDet
@@ -252,6 +255,10 @@ namespace GalvaVan
                 if (txtValor.Text.IsNumber() && txtValor.Text.ToDecimalAndroid() > 0)
                 {
                     new VendasDetDTO().MudaQtd(item.Codigo, txtValor.Text.ToDecimalAndroid());
+                    // The line's total follows its new quantity, less its discount.
+                    VendasDet linha = new VendasDetDTO().Select(item.Codigo);
+                    linha.TotalItem = Math.Round(linha.QtdCom * linha.Venda + linha.Acrescimo, 2);
+                    new VendasDetDTO().AtualizaDesconto(new List<VendasDet> { linha });
                 }
                 new VendasDetDTO().UpdatePorCodigo(item.Codigo, txtOBS.Text);
                 window.Dismiss();
@@ -311,16 +318,19 @@ namespace GalvaVan
 
         private void BtnImprimir_Click(object sender, EventArgs e)
         {
-            CupomVendaGenerico cupom = new CupomVendaGenerico(myGlobal.myGetConfig, new PedidoDTO().dadosImpressaoCupom(pedidoAtual.cab.Codigo), myGlobal.myGetConfig.Impressao.TipoImpressao);
+            dadosImpressao dados = new PedidoDTO().dadosImpressaoCupom(pedidoAtual.cab.Codigo);
+            // The header's instalment plan is not among what CarregaOrcamento reads.
+            dados.cab.CodigoParcelamento = pedidoAtual.cab.CodigoParcelamento;
+            CupomVendaGenerico cupom = new CupomVendaGenerico(myGlobal.myGetConfig, dados, myGlobal.myGetConfig.Impressao.TipoImpressao);
             cupom.ImprimirCupom();
             Pedido.DocumentoImpressao = cupom.LinhasImpressao;
             StartActivity(new Intent(this, typeof(MainActivity)));
         }
 
         /// <summary>
-        /// A sale on credit is split into the instalments of the plan chosen (day offsets such as
-        /// "30/60/90"; multiples of 30 are months), the last one taking what the rounding leaves.
-        /// Each instalment is also a title of the client's credit.
+        /// A sale on credit is one credit payment of its total, with the plan chosen (day offsets
+        /// such as "30/60/90"), which the receipt splits into instalments. Each instalment is a
+        /// title of the client's credit, the last one taking what the rounding leaves.
         /// </summary>
         private async void Finalizar(FormasPgto formaPgto, Config.planosPgto plano)
         {
@@ -351,25 +361,16 @@ namespace GalvaVan
                 new VendasCabDTO().atualizaPlanoParcelamento(pedidoAtual.cab.Codigo, plano.ID);
                 pedidoAtual.cab.CodigoParcelamento = plano.ID;
 
-                string[] parcelas = plano.Parcelamento.Split('/');
-                decimal restante = totalPedido;
-                for (int i = 0; i < parcelas.Length; i++)
+                pgtos.Add(new Vendasz_Crediario
                 {
-                    decimal valor = i == parcelas.Length - 1 ? restante : Math.Round(totalPedido / parcelas.Length, 2);
-                    restante -= valor;
-                    int dias = parcelas[i].ToInt32();
-                    pgtos.Add(new Vendasz_Crediario
-                    {
-                        CodigoOperacao = 1,
-                        CodigoCab = pedidoAtual.cab.Codigo,
-                        Valor = valor,
-                        FormaPgto = formaPgto.Codigo,
-                        QtdParcelas = parcelas.Length,
-                        DataVencimento = dias % 30 == 0 ? DateTime.Today.AddMonths(dias / 30) : DateTime.Today.AddDays(dias),
-                        CodigoUsuario = Pedido.usuarioLogado.Codigo,
-                        CodigoCaixa = myGlobal.myGetConfig.NumeroCaixa
-                    });
-                }
+                    CodigoOperacao = 1,
+                    CodigoCab = pedidoAtual.cab.Codigo,
+                    Valor = totalPedido,
+                    FormaPgto = formaPgto.Codigo,
+                    QtdParcelas = plano.Parcelamento.Split('/').Length,
+                    CodigoUsuario = Pedido.usuarioLogado.Codigo,
+                    CodigoCaixa = myGlobal.myGetConfig.NumeroCaixa
+                });
             }
 
             // A client registered on this device goes with the header, as the touch screen does.
@@ -397,20 +398,28 @@ namespace GalvaVan
             if (!formaPgto.Avista)
             {
                 int codigoTitulo = new mySQLite().ConsultaMax("Contas01VM", "Codigo");
-                for (int i = 0; i < pgtos.Count; i++)
+                int parcelas = pgtos[0].QtdParcelas;
+                decimal restante = totalPedido;
+                for (int i = 0; i < parcelas; i++)
                 {
+                    decimal valor = i == parcelas - 1 ? restante : Math.Round(totalPedido / parcelas, 2);
+                    restante -= valor;
                     new CrediarioDTO().Insere(new Contas01VM
                     {
                         Codigo = ++codigoTitulo,
                         CodPessoaDestina = pedidoAtual.cliente.Codigo,
                         CodigoCab = pedidoAtual.cab.Codigo,
                         DataCompra = DateTime.Today,
-                        NumeroDoc = string.Format("{0:000000}-{1}/{2}", pedidoAtual.cab.Codigo, i + 1, pgtos.Count),
-                        TotalTitulo = pgtos[i].Valor,
+                        NumeroDoc = string.Format("{0:000000}-{1}/{2}", pedidoAtual.cab.Codigo, i + 1, parcelas),
+                        TotalTitulo = valor,
                         TotalPago = 0
                     });
                 }
-                await pedidoRequest.enviaPgtos(pgtos, pedidoAtual.cab.Codigo, cabEnviado.Codigo);
+                // Sent where PedidoRequest sends the header and items.
+                if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario || myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
+                {
+                    await pedidoRequest.enviaPgtos(pgtos, pedidoAtual.cab.Codigo, cabEnviado.Codigo);
+                }
             }
 
             new VendasCabDTO().UpdateRet(pedidoAtual.cab.Codigo);

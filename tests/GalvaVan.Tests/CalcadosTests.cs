@@ -121,7 +121,8 @@ namespace GalvaVan.Tests
                 var itens = JsonConvert.DeserializeObject<Entidades.VendasDet[]>(File.ReadAllText(Path.Combine(d.Dados, "VendasDet.json")));
                 Assert.Equal(new[] { 501, 503 }, itens.Select(x => x.CodigoProduto));
                 Assert.All(itens, x => Assert.Equal(cab.Codigo, x.CodigoCab));
-                Assert.Equal(9.90m, itens[0].Desconto);
+                Assert.Equal(-9.90m, itens[0].Desconto);
+                Assert.Equal(190m, itens[0].TotalItem);
             }
         }
     }

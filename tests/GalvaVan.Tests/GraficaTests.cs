@@ -162,7 +162,10 @@ namespace GalvaVan.Tests
                 d.Host.Digitar("txtValor", "0,5");
                 Tocar(d, "btnConfirmar");
 
-                // X-SALADA from 17,00 down to 15,00.
+                // X-SALADA from 17,00 up to 20,00, then down to 15,00.
+                TocarNoPedido(d, "X-SALADA", 3);
+                d.Host.Digitar("txtValor", "20");
+                Tocar(d, "btnConfirmar");
                 TocarNoPedido(d, "X-SALADA", 3);
                 d.Host.Digitar("txtValor", "15");
                 Tocar(d, "btnConfirmar");

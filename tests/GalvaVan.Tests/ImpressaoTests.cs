@@ -38,7 +38,8 @@ namespace GalvaVan.Tests
                 }
                 d.Host.Tocar("btnFinalizar");
                 d.Ocioso();
-                d.Host.Escolher("spFormaPgto", "DINHEIRO");
+                d.Host.Escolher("spFormaPgto", "CREDIARIO");
+                d.Host.Escolher("cboParcelamento", "30/60/90");
                 d.Host.Tocar("btnConfirmar");
                 d.Ocioso();
                 d.Host.Botao("OK");
@@ -54,7 +55,10 @@ namespace GalvaVan.Tests
                 Assert.Contains("Bairro: BARRA, SALVADOR", cupom);
                 Assert.Contains("0      X-BURGUER                   1    15,00\r\n7894900REFRIGERANTE LATA 3         1     5,00\r\nQtd Itens:2", cupom);
                 Assert.Contains("SUBTOTAL RS:        20,00", cupom);
-                Assert.Contains("DINHEIRO    20,00", cupom);
+                Assert.Contains("N. PEDIDO: 1\r\n", cupom);
+                Assert.Contains("CREDIARIO    20,00\r\n", cupom);
+                foreach (int mes in new[] { 1, 2, 3 })
+                    Assert.Contains(System.DateTime.Today.AddMonths(mes).ToString("dd/MM/yyyy") + "  -  6,67\r\n", cupom);
                 Assert.EndsWith("OBRIGADO E VOLTE SEMPRE!\r\n - \r\n - \r\n - \r\n - \r\n - \r\n", cupom);
             }
         }

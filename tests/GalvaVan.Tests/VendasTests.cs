@@ -47,7 +47,7 @@ namespace GalvaVan.Tests
             d.Ocioso();
         }
 
-        private static void Finalizar(Dispositivo d, string formaPgto, string parcelamento)
+        private static void Finalizar(Dispositivo d, string formaPgto, string parcelamento, string mensagem = "Venda finalizada.")
         {
             d.Host.Tocar("btnFinalizar");
             d.Ocioso();
@@ -55,7 +55,7 @@ namespace GalvaVan.Tests
             d.Host.Escolher("cboParcelamento", parcelamento);
             d.Host.Tocar("btnConfirmar");
             d.Ocioso();
-            Assert.Equal("Venda finalizada.", d.Mensagem());
+            Assert.Equal(mensagem, d.Mensagem());
             d.Host.Botao("OK");
         }
 
@@ -88,6 +88,9 @@ namespace GalvaVan.Tests
                 Assert.Equal("45,00", d.Texto("txtTotal"));
                 Assert.Single(Pedidos());
 
+                MudarQuantidade(d, "X-BURGUER", "40");   // 615,00: over MARIA's credit limit of 500
+                Finalizar(d, "CREDIARIO", "30/60/90", "Limite de crédito excedido.");
+                MudarQuantidade(d, "X-BURGUER", "2");
                 Finalizar(d, "CREDIARIO", "30/60/90");
                 Assert.Empty(Pedidos());
                 Assert.Equal(0, new VendasCabDTO().obterQtdPedidosAndamento());

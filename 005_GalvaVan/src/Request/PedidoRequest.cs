@@ -143,15 +143,10 @@ namespace GalvaVan.Request
 
         /// <summary>
         /// Returns false, without throwing, when the server rejects the payments or the local
-        /// header code cannot be updated. Like the items, they are only sent online or for shoe and
-        /// Crediario stores; otherwise nothing is sent and the answer is true.
+        /// header code cannot be updated.
         /// </summary>
         public async Task<bool> enviaPgtos(List<Vendasz_Crediario> pgtos, int CodigoCabTemp, int CodigoCabServer)
         {
-            if (!(myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario || myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS))
-            {
-                return true;
-            }
             //envio os dados
             dynamic retorno = await new CallWS(contexto, 10).Post<Object>("Pedidos/inserePgtos", pgtos, true);
             if (retorno.GetType() == typeof(MsgError))

@@ -51,7 +51,8 @@ namespace GalvaVan.Activitys.Dellivery
             item.OBS = txtOBS.Text;
             Intent intent = new Intent();
 
-            if (txtNovoValor.Text.IsNumber() && txtNovoValor.Text.ToDecimalAndroid() != item.Venda)
+            // Without a line (an ice cream's note) there is no price to change.
+            if (item.SeqItem > 0 && txtNovoValor.Text.IsNumber() && txtNovoValor.Text.ToDecimalAndroid() != item.Venda)
             {
                 decimal valor = txtNovoValor.Text.ToDecimalAndroid();
                 // As in ActGrafica's price popup, the difference from the list price is kept as
