@@ -186,6 +186,7 @@ namespace GalvaVan
             // The single document field shows the CNPJ for companies and the CPF otherwise.
             txtCpfCNPJ.Text = pessoaAtual.PJ ? pessoaAtual.CNPJ : pessoaAtual.CPF;
             txtRgInsc.Text = pessoaAtual.RG ?? "";
+            txtDataNasc.Text = pessoaAtual.DataNasc.ToString("dd/MM/yyyy");
             txtCep.Text = pessoaAtual.CEP ?? "";
             // Stored phone numbers use '#' as a separator, which is shown as a space.
             txtTel.Text = (pessoaAtual.TelComercial ?? "").Replace("#", " ");
@@ -312,27 +313,24 @@ namespace GalvaVan
                 }
             }
 
-            Pessoas p = new Pessoas()
-            {
-                CodRegimeTribut = 1,
-                CodFamilia = 1,
-                PJ = pj,
-                Codigo = pessoaAtual == null ? 0 : pessoaAtual.Codigo,
-                Nome = this.txtNome.Text.LimparTexto(),
-                CNPJ = this.txtCpfCNPJ.Text,
-                CPF = pj ? this.txtCpfCNPJ.Text.Substring(0, 11) : this.txtCpfCNPJ.Text,
-                RG = this.txtRgInsc.Text,
-                Endereco = this.txtEndereco.Text.LimparTexto(),
-                Numero = this.txtNumero.Text,
-                Bairro = this.txtBairro.Text,
-                CodTipo = 1,
-                DataNasc = this.txtDataNasc.Text.ToDateTime(),
-                CodigoUF = uFs.CodUF.ToObjectInt32(),
-                CodigoIBGECidade = cidade.CodigoIBGE,
-                CodigoUsuario = Pedido.usuarioLogado.Codigo,
-                TelComercial = this.txtTel.Text,
-                Celular1 = this.txtCel.Text
-            };
+            // An edit starts from the stored client, so what the form doesn't show is kept.
+            Pessoas p = pessoaAtual ?? new Pessoas() { CodRegimeTribut = 1, CodFamilia = 1, CodTipo = 1 };
+            p.PJ = pj;
+            p.Nome = this.txtNome.Text.LimparTexto();
+            p.CNPJ = this.txtCpfCNPJ.Text;
+            p.CPF = pj ? this.txtCpfCNPJ.Text.Substring(0, 11) : this.txtCpfCNPJ.Text;
+            p.RG = this.txtRgInsc.Text;
+            p.Endereco = this.txtEndereco.Text.LimparTexto();
+            p.Numero = this.txtNumero.Text;
+            p.Bairro = this.txtBairro.Text;
+            p.CEP = this.txtCep.Text;
+            p.PontoReferencia = this.txtPontoRef.Text;
+            p.DataNasc = this.txtDataNasc.Text.ToDateTime();
+            p.CodigoUF = uFs.CodUF.ToObjectInt32();
+            p.CodigoIBGECidade = cidade.CodigoIBGE;
+            p.CodigoUsuario = Pedido.usuarioLogado.Codigo;
+            p.TelComercial = this.txtTel.Text;
+            p.Celular1 = this.txtCel.Text;
 
             bool atualizar = false;
             if (pessoaAtual != null)
@@ -344,8 +342,7 @@ namespace GalvaVan
             {
                 pessoaAtual.CaminhoFoto = pessoaAtual.CaminhoFoto ?? "";
                 // The CaminhoFoto field carries a pending-sync marker. A record still marked
-                // INSERT_CLIENTE keeps no UPDATE mark, because the assigned CaminhoFoto comes from
-                // p, not from pessoaAtual.
+                // INSERT_CLIENTE keeps that mark (p is pessoaAtual), so it is still sent as new.
                 if (!pessoaAtual.CaminhoFoto.Contains("INSERT_CLIENTE"))
                 {
                     p.CaminhoFoto = "UPDATE_CLIENTE";

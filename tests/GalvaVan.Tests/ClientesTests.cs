@@ -9,7 +9,8 @@ using Xunit;
 namespace GalvaVan.Tests
 {
     /// <summary>
-    /// Registering a client from the PDV home and finding it from NOVO PEDIDO and CREDIÁRIO.
+    /// Registering a client from the PDV home, finding it from NOVO PEDIDO and CREDIÁRIO, and
+    /// editing it from the search (a long press).
     /// </summary>
     public class ClientesTests
     {
@@ -23,7 +24,7 @@ namespace GalvaVan.Tests
             d.Ocioso();
         }
 
-        private static Activity Localizar(Dispositivo d, string tile, string busca, string nome)
+        private static Activity Localizar(Dispositivo d, string tile, string busca, string nome, bool pressionar = false)
         {
             d.Host.Tocar(tile);
             d.Ocioso();
@@ -31,7 +32,10 @@ namespace GalvaVan.Tests
             d.Host.Digitar("txtCriterioPesquisa", busca);
             d.Host.Tocar("btnLocalizarCliente");
             d.Ocioso();
-            d.Host.Tocar(nome);
+            if (pressionar)
+                d.Host.Pressionar(nome);
+            else
+                d.Host.Tocar(nome);
             d.Host.AguardarOcioso();
             return d.Host.Atividade;
         }
@@ -89,6 +93,38 @@ namespace GalvaVan.Tests
                 Activity menu = Localizar(d, "CREDIÁRIO", "joao", "JOAO SANTOS");
                 Assert.IsType<ActMenuCrediario>(menu);
                 Assert.Equal(4, JsonConvert.DeserializeObject<Pessoas>(menu.Intent.GetStringExtra("pessoaJson")).Codigo);
+            }
+        }
+
+        [Fact]
+        public void Alterar_PressionarNaBusca_GravaSemPerderOResto_VaiAVenda_ESincronizaNoServidor()
+        {
+            using (var d = new Dispositivo())
+            {
+                d.Configurar();
+                d.Entrar("ADMIN", "123");
+
+                Assert.IsType<ActCadCliente>(Localizar(d, "NOVO PEDIDO", "Maria", "MARIA DA SILVA", true));
+                d.Host.Digitar("txtEnderecoCad", "Rua Nova");
+                d.Host.Digitar("txtpontoRef", "PERTO DA PRACA");
+                d.Host.Digitar("txtCep", "40150000");
+                d.Host.Tocar("btnGravarMesa");
+                d.Ocioso();
+                Assert.IsType<ActVendas>(d.Host.Atividade);
+                Assert.Equal("RUA NOVA", JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(d.Host.Atividade.Intent.GetStringExtra("jsonItem")).cliente.Endereco);
+                Pessoas maria = new PessoaDTO().Select("", "", 3);
+                Assert.Equal(new System.DateTime(1985, 3, 15), maria.DataNasc);
+                Assert.Equal(500m, maria.LimiteCredito);
+                Assert.Equal(2, maria.CodFamilia);
+                Assert.Equal("40150000", maria.CEP);
+                Assert.Equal("PERTO DA PRACA", maria.PontoReferencia);
+
+                d.Host.Voltar();
+                d.Ocioso();
+                d.Host.Tocar("btnSincronizar");
+                d.Ocioso();
+                Assert.Contains("RUA NOVA", File.ReadAllText(Path.Combine(d.Dados, "Pessoas.json")));
+                Assert.Equal("RUA NOVA", new PessoaDTO().Select("", "", 3).Endereco);
             }
         }
     }

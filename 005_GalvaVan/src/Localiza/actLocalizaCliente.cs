@@ -15,7 +15,7 @@ namespace GalvaVan.Localiza
     /// <summary>
     /// Finds a local client by name. A pick hands the client on by Pedido.activityOrigem, which is
     /// left as it was found: the credit menu, or the sale screen of the origin with the order in
-    /// jsonItem. A long press edits the client (origin AlterarCadCliente).
+    /// jsonItem. A long press edits the client, the origin kept, so the save goes on there too.
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
     public class actLocalizaCliente : Activity
@@ -87,7 +87,6 @@ namespace GalvaVan.Localiza
         {
             if (e.RowIndex < 0)
                 return;
-            Pedido.activityOrigem = Pedido.ActivityOrigem.AlterarCadCliente;
             Intent it = new Intent(this, typeof(ActCadCliente));
             it.PutExtra("pessoaJson", JsonConvert.SerializeObject(clientes[e.RowIndex]));
             PassarPedido(it, clientes[e.RowIndex]);
