@@ -588,6 +588,7 @@ namespace GalvaVan
                     {
                         btnLogar.Visibility = ViewStates.Visible;
                     }
+                    Sincronizando = false;
 
                     return;
                 }
@@ -668,6 +669,7 @@ namespace GalvaVan
                     {
                         btnLogar.Visibility = ViewStates.Visible;
                     }
+                    Sincronizando = false;
                     return;
                 }
 

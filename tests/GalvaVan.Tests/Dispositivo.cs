@@ -19,7 +19,7 @@ namespace GalvaVan.Tests
         public readonly AndroidHost Host;
         public readonly string Dados;
         public readonly int Porta;
-        private readonly Process servidor;
+        private Process servidor;
 
         /// <param name="ajustarDados">Changes the server's data before it starts.</param>
         public Dispositivo(Action<string> ajustarDados = null)
@@ -34,12 +34,24 @@ namespace GalvaVan.Tests
             l.Start();
             Porta = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
+            Ligar();
+
+            Host = new AndroidHost();
+        }
+
+        /// <summary>Starts the server on its port and data, as after Desligar.</summary>
+        public void Ligar()
+        {
             servidor = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"",
                 Path.Combine(Raiz, "stubs/Servidor/bin/Debug/net48/Servidor.exe"), Porta, Dados)) { UseShellExecute = false });
             for (int i = 0; i < 100 && !Responde(); i++)
                 Thread.Sleep(100);
+        }
 
-            Host = new AndroidHost();
+        public void Desligar()
+        {
+            servidor.Kill();
+            servidor.WaitForExit();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Android.App;
 using DTO.AcessoDados;
 using Xunit;
@@ -55,6 +56,7 @@ namespace GalvaVan.Tests
             }
         }
 
+        /// <summary>A sync that fails with the server stopped can be tried again once it answers.</summary>
         [Fact]
         public void SincronizarDeNovo_NoLoginENoInicioPDV()
         {
@@ -64,6 +66,16 @@ namespace GalvaVan.Tests
                 d.Entrar("ADMIN", "123");
                 d.Host.Tocar("btnLogoff");
                 d.Ocioso();
+
+                d.Desligar();
+                d.Entrar("ADMIN", "123");
+                d.Host.Botao("Sim");
+                for (int i = 0; i < 100 && !d.Host.AguardarOcioso(0.3); i++)
+                    if (d.Host.Dialogos.OfType<AlertDialog>().Any(x => x.Botoes.Contains("Cancelar")))
+                        d.Host.Botao("Cancelar");
+                Assert.StartsWith("Falha ao tentar CAPTURAR", d.Mensagem());
+                d.Host.Botao("OK");
+                d.Ligar();
 
                 RenomearNoServidor(d, "X-BURGUER", "X-BURGUER DUPLO");
                 d.Entrar("ADMIN", "123");
