@@ -376,7 +376,7 @@ namespace GalvaVan
                     pd.SetMessage("Enviando pessoas ...");
                     await Task.Delay(100);
                     var pessoas = new PessoaDTO().SelectList("CaminhoFoto", "=", " 'INSERT_CLIENTE'");
-                    pessoas.AddRange(new PessoaDTO().Todos().FindAll(l => l.CaminhoFoto == "UPDATE_CLIENTE"));
+                    pessoas.AddRange(new PessoaDTO().SelectList("CaminhoFoto", "=", " 'UPDATE_CLIENTE'"));
 
                     if (pessoas.Count > 0)
                     {

@@ -486,8 +486,10 @@ namespace Android.App
         string ImagemDe(View v)
         {
             var img = v as ImageView;
-            if (img != null && (img.Imagem != 0 || img.ImagemUri != null))
-                return img.Imagem != 0 ? RecursosApp.De(Aplicativo).NomeDoRecurso(img.Imagem) : img.ImagemUri?.ToString();
+            if (img != null && img.Imagem != 0)
+                return RecursosApp.De(Aplicativo).NomeDoRecurso(img.Imagem);
+            if (img?.ImagemUri != null)
+                return img.ImagemUri.ToString();
             var fundo = v.Background as Android.Graphics.Drawables.ResourceDrawable;
             return fundo != null ? RecursosApp.De(Aplicativo).NomeDoRecurso(fundo.ResourceId) : null;
         }
