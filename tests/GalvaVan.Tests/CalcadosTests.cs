@@ -80,13 +80,7 @@ namespace GalvaVan.Tests
             {
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
-                d.Host.Tocar("NOVO PEDIDO");
-                d.Ocioso();
-                d.Host.Digitar("txtCriterioPesquisa", "Maria");
-                d.Host.Tocar("btnLocalizarCliente");
-                d.Ocioso();
-                d.Host.Tocar("MARIA DA SILVA");
-                d.Ocioso();
+                d.LocalizarCliente("NOVO PEDIDO", "Maria", "MARIA DA SILVA");
                 Assert.Equal("MARIA DA SILVA", d.Texto("lblClientenomeCalcados"));
 
                 d.Host.Tocar("Runner");

@@ -2,7 +2,6 @@ using System.IO;
 using Android.App;
 using DTO;
 using Entidades;
-using GalvaVan.Localiza;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -22,22 +21,6 @@ namespace GalvaVan.Tests
             d.Host.Digitar("txtCpfCnpj", cpf);
             d.Host.Tocar("btnGravarMesa");
             d.Ocioso();
-        }
-
-        private static Activity Localizar(Dispositivo d, string tile, string busca, string nome, bool pressionar = false)
-        {
-            d.Host.Tocar(tile);
-            d.Ocioso();
-            Assert.IsType<actLocalizaCliente>(d.Host.Atividade);
-            d.Host.Digitar("txtCriterioPesquisa", busca);
-            d.Host.Tocar("btnLocalizarCliente");
-            d.Ocioso();
-            if (pressionar)
-                d.Host.Pressionar(nome);
-            else
-                d.Host.Tocar(nome);
-            d.Host.AguardarOcioso();
-            return d.Host.Atividade;
         }
 
         [Fact]
@@ -81,7 +64,7 @@ namespace GalvaVan.Tests
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
 
-                Activity venda = Localizar(d, "NOVO PEDIDO", "Maria", "MARIA DA SILVA");
+                Activity venda = d.LocalizarCliente("NOVO PEDIDO", "Maria", "MARIA DA SILVA");
                 Assert.IsType<ActVendas>(venda);
                 var pedido = JsonConvert.DeserializeObject<Entidades.Complex.Pedido>(venda.Intent.GetStringExtra("jsonItem"));
                 Assert.Equal(3, pedido.cab.CodPessoaDestina);
@@ -90,7 +73,7 @@ namespace GalvaVan.Tests
 
                 d.Host.Voltar();
                 d.Ocioso();
-                Activity menu = Localizar(d, "CREDIÁRIO", "joao", "JOAO SANTOS");
+                Activity menu = d.LocalizarCliente("CREDIÁRIO", "joao", "JOAO SANTOS");
                 Assert.IsType<ActMenuCrediario>(menu);
                 Assert.Equal(4, JsonConvert.DeserializeObject<Pessoas>(menu.Intent.GetStringExtra("pessoaJson")).Codigo);
             }
@@ -104,7 +87,7 @@ namespace GalvaVan.Tests
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
 
-                Assert.IsType<ActCadCliente>(Localizar(d, "NOVO PEDIDO", "Maria", "MARIA DA SILVA", true));
+                Assert.IsType<ActCadCliente>(d.LocalizarCliente("NOVO PEDIDO", "Maria", "MARIA DA SILVA", true));
                 d.Host.Digitar("txtEnderecoCad", "Rua Nova");
                 d.Host.Digitar("txtpontoRef", "PERTO DA PRACA");
                 d.Host.Digitar("txtCep", "40150000");

@@ -19,14 +19,7 @@ namespace GalvaVan.Tests
         {
             d.Configurar();
             d.Entrar("ADMIN", "123");
-            d.Host.Tocar("linCrediario");
-            d.Ocioso();
-            d.Host.Digitar("txtCriterioPesquisa", nome.Split(' ')[0]);
-            d.Host.Tocar("btnLocalizarCliente");
-            d.Ocioso();
-            d.Host.Tocar(nome);
-            d.Ocioso();
-            Assert.IsType<ActMenuCrediario>(d.Host.Atividade);
+            Assert.IsType<ActMenuCrediario>(d.LocalizarCliente("linCrediario", nome.Split(' ')[0], nome));
         }
 
         private static decimal TotalPago(int codigo)

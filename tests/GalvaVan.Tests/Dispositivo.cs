@@ -88,6 +88,26 @@ namespace GalvaVan.Tests
             Ocioso();
         }
 
+        /// <summary>
+        /// The client search from a tile: the search text, then a tap (or a long press) on the
+        /// client. The screen that opens is returned.
+        /// </summary>
+        public Activity LocalizarCliente(string tile, string busca, string nome, bool pressionar = false)
+        {
+            Host.Tocar(tile);
+            Ocioso();
+            Assert.IsType<GalvaVan.Localiza.actLocalizaCliente>(Host.Atividade);
+            Host.Digitar("txtCriterioPesquisa", busca);
+            Host.Tocar("btnLocalizarCliente");
+            Ocioso();
+            if (pressionar)
+                Host.Pressionar(nome);
+            else
+                Host.Tocar(nome);
+            Ocioso();
+            return Host.Atividade;
+        }
+
         public void Ocioso()
         {
             Host.AguardarOcioso(60);

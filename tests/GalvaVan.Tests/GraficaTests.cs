@@ -59,11 +59,7 @@ namespace GalvaVan.Tests
         /// </summary>
         private static void NovoDelivery(Dispositivo d)
         {
-            Tocar(d, "imgPesquisarCliente");
-            d.Host.Digitar("txtCriterioPesquisa", "MARIA");
-            Tocar(d, "btnLocalizarCliente");
-            Tocar(d, "MARIA DA SILVA");
-            Assert.IsType<ActGrafica>(d.Host.Atividade);
+            Assert.IsType<ActGrafica>(d.LocalizarCliente("imgPesquisarCliente", "MARIA", "MARIA DA SILVA"));
         }
 
         [Fact]

@@ -23,13 +23,7 @@ namespace GalvaVan.Tests
             {
                 d.Configurar();
                 d.Entrar("ADMIN", "123");
-                d.Host.Tocar("NOVO PEDIDO");
-                d.Ocioso();
-                d.Host.Digitar("txtCriterioPesquisa", "maria");
-                d.Host.Tocar("btnLocalizarCliente");
-                d.Ocioso();
-                d.Host.Tocar("MARIA DA SILVA");
-                d.Ocioso();
+                d.LocalizarCliente("NOVO PEDIDO", "maria", "MARIA DA SILVA");
                 foreach (var produto in new[] { "1", "101" })
                 {
                     d.Host.Digitar("txtCodProduto", produto);

@@ -20,14 +20,7 @@ namespace GalvaVan.Tests
 
         private static void NovaVenda(Dispositivo d, string cliente)
         {
-            d.Host.Tocar("NOVO PEDIDO");
-            d.Ocioso();
-            d.Host.Digitar("txtCriterioPesquisa", cliente.Split(' ')[0].ToLower());
-            d.Host.Tocar("btnLocalizarCliente");
-            d.Ocioso();
-            d.Host.Tocar(cliente);
-            d.Ocioso();
-            Assert.IsType<ActVendas>(d.Host.Atividade);
+            Assert.IsType<ActVendas>(d.LocalizarCliente("NOVO PEDIDO", cliente.Split(' ')[0].ToLower(), cliente));
         }
 
         private static void Adicionar(Dispositivo d, string codigo, string qtd)
