@@ -53,6 +53,8 @@ namespace GalvaVan
             FindViewById<Button>(Resource.Id.btnFinalizar).Click += BtnFinalizar_Click;
             spCor = FindViewById<Spinner>(Resource.Id.spCor1);
             txtValorUnit = FindViewById<EditText>(Resource.Id.txtValorUnitCalcado);
+            // Only a user allowed to change prices may change the list price.
+            txtValorUnit.Enabled = Pedido.usuarioLogado.AlteraProduto || Pedido.usuarioLogado.Ret_AlteraTabPreco.ToBool();
             txtQtde = FindViewById<EditText>(Resource.Id.txtQtdeCalcado);
             txtDesconto = FindViewById<EditText>(Resource.Id.txtDescAcrescCalcado);
 
@@ -115,6 +117,11 @@ namespace GalvaVan
                 return;
             }
             decimal qtd = txtQtde.Text.ToDecimalAndroid();
+            if (qtd <= 0)
+            {
+                ExtensionMisc.AlertMsg("Atenção", "Informe a quantidade.", "OK", this);
+                return;
+            }
             decimal valor = txtValorUnit.Text.ToDecimalAndroid();
             pedidoAtual.det.Add(new VendasDet
             {

@@ -318,6 +318,12 @@ namespace GalvaVan
 
         private void BtnImprimir_Click(object sender, EventArgs e)
         {
+            if (pedidoAtual.det.Count == 0)
+            {
+                "ATENÇÃO".AlertMsg("Não há itens adicionados.", "OK", this);
+                return;
+            }
+
             dadosImpressao dados = new PedidoDTO().dadosImpressaoCupom(pedidoAtual.cab.Codigo);
             // The header's instalment plan is not among what CarregaOrcamento reads.
             dados.cab.CodigoParcelamento = pedidoAtual.cab.CodigoParcelamento;

@@ -194,7 +194,7 @@ namespace GalvaVan
             // Each instalment gets an equal share. The last one takes whatever remains, so the
             // shares always add up to the full amount. Example: 100.00 over "30/60" gives 50.00
             // and 50.00.
-            decimal divide = valor2 / parcelas.Length.ToDecimalAndroid();
+            decimal divide = Math.Round(valor2 / parcelas.Length.ToDecimalAndroid(), 2);
 
             for (int i = 0; i < parcelas.Length; i++)
             {
@@ -213,9 +213,9 @@ namespace GalvaVan
 
                 string texto_Linha = listaDatas[i].ToDateTime().ToString("dd/MM/yyyy") + "  -  " + divide.ToString("N2");
 
-                // The running remainder falls by the unrounded share, so the last instalment
-                // absorbs the fractions. With 100.00 over three instalments, the first two print
-                // 33.33 and the last receives the exact remainder.
+                // The running remainder falls by the share rounded to cents, so the last
+                // instalment absorbs the fractions. With 100.00 over three instalments, the first
+                // two print 33.33 and the last receives the exact remainder, 33.34.
                 valor2 -= divide;
 
                 // Right-aligned to column 40. The date, separator and amount must stay within 40

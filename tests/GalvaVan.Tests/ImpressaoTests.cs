@@ -51,8 +51,9 @@ namespace GalvaVan.Tests
                 Assert.Contains("SUBTOTAL RS:        20,00", cupom);
                 Assert.Contains("N. PEDIDO: 1\r\n", cupom);
                 Assert.Contains("CREDIARIO    20,00\r\n", cupom);
+                // 20,00 over three: the last instalment takes what the rounded shares leave.
                 foreach (int mes in new[] { 1, 2, 3 })
-                    Assert.Contains(System.DateTime.Today.AddMonths(mes).ToString("dd/MM/yyyy") + "  -  6,67\r\n", cupom);
+                    Assert.Contains(System.DateTime.Today.AddMonths(mes).ToString("dd/MM/yyyy") + (mes < 3 ? "  -  6,67\r\n" : "  -  6,66\r\n"), cupom);
                 Assert.EndsWith("OBRIGADO E VOLTE SEMPRE!\r\n - \r\n - \r\n - \r\n - \r\n - \r\n", cupom);
             }
         }
