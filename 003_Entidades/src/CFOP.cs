@@ -142,14 +142,14 @@ namespace Entidades
         }
 
         /// <summary>
-        /// ListaCst becomes the very list passed in, so later additions land in the caller's list
-        /// as well.
+        /// ListaCst starts as a new empty list, so it holds only the codes that CstPermitido allows
+        /// and the caller's lookup list is left as it is.
         /// </summary>
         public void InicializaCst(List<CSTIcms> ListaCstIcms, int CRT, string _CstPermitido)
         {
             cstIcms = ListaCstIcms;
             _CRT = CRT;
-            ListaCst = ListaCstIcms;
+            ListaCst = new List<CSTIcms>();
             CstPermitido = _CstPermitido == null ? "" : _CstPermitido;
         }
 
