@@ -136,7 +136,7 @@ namespace Entidades
                     
                     // Sul or Sudeste selling to another region gives 7, within Sul and Sudeste
                     // gives 12.
-                    if ((UFEm.RegiaoUF != UFDt.RegiaoUF))
+                    if (UFDt.RegiaoUF != RegioesBrasil.Sul && UFDt.RegiaoUF != RegioesBrasil.Sudeste)
                     return 7; 
                     else
                     return 12;
