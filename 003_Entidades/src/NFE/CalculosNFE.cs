@@ -61,17 +61,17 @@ namespace Entidades.NFE
 
         public decimal obterValorIcms_ST(decimal valorBC_ST, decimal AliqInternaDestina, decimal ValorIcmsEmitente)
         {
-            // Adds the issuer's ICMS, it does not subtract it. 140 at 18% plus 10 gives 35.20.
-            return Math.Round(valorBC_ST*(AliqInternaDestina/100) + ValorIcmsEmitente, 2);
+            // Deducts the issuer's own ICMS. 140 at 18% minus 10 gives 15.20.
+            return Math.Round(valorBC_ST*(AliqInternaDestina/100) - ValorIcmsEmitente, 2);
         }
 
         /// <summary>
-        /// Adjusted MVA as a percentage. 40, 12 and 18 give 1.4×0.88/0.82×100 = 150.24. An
+        /// Adjusted MVA as a percentage. 40, 12 and 18 give (1.4×0.88/0.82 - 1)×100 = 50.24. An
         /// interstate rate of 100 divides by zero.
         /// </summary>
         public decimal obterMVA_Ajustada(decimal percMVA, decimal aliqInterEmit, decimal aliqInterDest)
         {
-            return Math.Round((1 + percMVA/100)*(1 - aliqInterEmit/100)/(1 - aliqInterDest/100)*100, 2);
+            return Math.Round(((1 + percMVA/100)*(1 - aliqInterEmit/100)/(1 - aliqInterDest/100) - 1)*100, 2);
         }
 
         public decimal obterBC_Reduzida(decimal valorBC, decimal percRedBC)
