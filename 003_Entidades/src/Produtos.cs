@@ -10,9 +10,8 @@ using System.Runtime.CompilerServices;
 namespace Entidades
 {
     /// <summary>
-    /// Nome and CodTipo raise the PropertyChanged event declared in this class, while Qtd and
-    /// Combustivel_CodigoANP go through SetProperty instead. When adding a notifying property, use
-    /// the same path its listeners subscribe to.
+    /// Nome and CodTipo notify through RaisePropertyChanged, and Qtd and Combustivel_CodigoANP
+    /// through SetProperty; both raise the PropertyChanged event inherited from NotifyBase.
     /// </summary>
     public class Produtos : NotifyBase
     {
@@ -171,8 +170,6 @@ namespace Entidades
         public decimal Qtd
         {
             get { return _qtd; }
-            // Qtd notifies through SetProperty, not through the PropertyChanged event declared in
-            // this class.
             set { SetProperty(ref _qtd, value); }
         }
 
@@ -229,17 +226,14 @@ namespace Entidades
 
 		#region propride inotifynotify
 
-		public event PropertyChangedEventHandler PropertyChanged;
-
 		/// <summary>
 		/// CallerMemberName fills prop with the calling member's name. A call from Nome's setter
 		/// therefore reports "Nome"; from anywhere else, pass the name explicitly.
 		/// </summary>
 		private void RaisePropertyChanged([CallerMemberName] string prop = "")
         {
-            // Does nothing when there are no subscribers. The delegate is read once, so an
-            // unsubscribe between the check and the call cannot cause a null reference.
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
+            // Raises the event inherited from NotifyBase, the one listeners subscribe to.
+            OnPropertyChanged(prop);
         }
 
         #endregion
