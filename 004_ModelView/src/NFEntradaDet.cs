@@ -113,15 +113,15 @@ namespace ModelView
             }
         }
         /// <summary>
-        /// While QtdTrib is still zero it copies the commercial quantity; after that it scales by
-        /// the stored factor, e.g. 2 boxes times 12 gives 24.
+        /// While the stored factor is still zero (in the constructor) it copies the commercial
+        /// quantity; after that it scales by the stored factor, e.g. 2 boxes times 12 gives 24.
         /// </summary>
         public decimal QtdCom
         {
             get { return _QtdCom; }
             set
             {
-                if (QtdTrib.Equals(decimal.Zero))
+                if (_FatorConversao.Equals(decimal.Zero))
                 {
                     QtdTrib = value;
                 }
@@ -253,9 +253,10 @@ namespace ModelView
             get { return _ValorUnitIPI; }
             set
             {
-                // Back-computes the rate as a whole percent, e.g. 0.15 on a cost of 1.00 gives 15.
-                // A zero cost is divided as if it were one.
-                var aliquota = Math.Round(value / (CustoTrib == decimal.Zero ? decimal.One : CustoTrib) * 100);
+                // Back-computes the rate from the per-commercial-unit IPI, to 2 places, e.g. 0.78
+                // per box of 12 on a tax-unit cost of 1.00 gives 6.5. A zero cost is divided as if
+                // it were one.
+                var aliquota = Math.Round(value / _FatorConversao / (CustoTrib == decimal.Zero ? decimal.One : CustoTrib) * 100, 2);
                 _AliqIPI = aliquota;
                 _ValorUnitIPI = value;
                 OnPropertyChanged("ValorUnitIPI");
@@ -264,8 +265,8 @@ namespace ModelView
 
         public decimal ValorIcmsUnitST
         {
-            // Returns the stored ST total divided by QtdTrib, so it throws while QtdTrib is zero.
-            get { return _ValorUnitIcmsST / QtdTrib; }
+            // Returns the stored ST total divided by QtdTrib, a zero QtdTrib taken as one.
+            get { return _ValorUnitIcmsST / (QtdTrib.Equals(decimal.Zero) ? decimal.One : QtdTrib); }
             set { SetProperty<decimal>(ref _ValorUnitIcmsST, value); }
         }
 
