@@ -11,7 +11,8 @@ namespace Entidades
 {
     /// <summary>
     /// Nome and CodTipo notify through RaisePropertyChanged, and Qtd and Combustivel_CodigoANP
-    /// through SetProperty; both raise the PropertyChanged event inherited from NotifyBase.
+    /// through SetProperty; both raise the PropertyChanged event inherited from NotifyBase, and
+    /// RaisePropertyChanged also the one declared in this class.
     /// </summary>
     public class Produtos : NotifyBase
     {
@@ -226,13 +227,18 @@ namespace Entidades
 
 		#region propride inotifynotify
 
+		public event PropertyChangedEventHandler PropertyChanged;
+
 		/// <summary>
 		/// CallerMemberName fills prop with the calling member's name. A call from Nome's setter
 		/// therefore reports "Nome"; from anywhere else, pass the name explicitly.
 		/// </summary>
 		private void RaisePropertyChanged([CallerMemberName] string prop = "")
         {
-            // Raises the event inherited from NotifyBase, the one listeners subscribe to.
+            // Does nothing when there are no subscribers. The delegate is read once, so an
+            // unsubscribe between the check and the call cannot cause a null reference.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(prop));
+            // The event inherited from NotifyBase, the one a bound view subscribes to.
             OnPropertyChanged(prop);
         }
 
