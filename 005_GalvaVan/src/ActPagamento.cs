@@ -151,9 +151,10 @@ namespace GalvaVan
                 decimal restante = valor;
                 decimal pagoTitulo = 0;
                 // Each pass of the for loop walks titles in list order, filling the earliest open
-                // title first; the outer while repeats only while money is left. Example: restante
-                // 150 against open balances 100 and 80 pays 100 to the first and 50 to the second.
-                while (restante > 0)
+                // title first; the outer while repeats only while money is left and a title is
+                // still open. Example: restante 150 against open balances 100 and 80 pays 100 to
+                // the first and 50 to the second.
+                while (restante > 0 && contas.Any(l => l.TotalPago < l.TotalTitulo))
                 {
                     for (int i = 0; i < contas.Count; i++)
                     {

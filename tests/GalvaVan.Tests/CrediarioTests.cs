@@ -104,6 +104,16 @@ namespace GalvaVan.Tests
                 var pgs = new Vendasz_CrediarioDTO().SelectList("SINCRONIZAR");
                 Assert.Equal(new[] { 100m, 90m }, pgs.Select(p => p.Valor));
                 Assert.All(pgs, p => Assert.Equal(3, p.CodigoOperacao));
+
+                // The titles move under the open screen, as a save whose insert failed leaves
+                // them: 60 due is shown, 30 is still open; the rest has no title to go to.
+                d.Host.Tocar("PAGAR VÁRIOS");
+                d.Ocioso();
+                Assert.Equal("60,00", d.Texto("txtSaldoDevedorP"));
+                new CrediarioDTO().updateConta(120, 2);
+                Pagar(d, "60");
+                Assert.IsType<ActMenuCrediario>(d.Host.Atividade);
+                Assert.Equal(150m, TotalPago(2));
             }
         }
 
