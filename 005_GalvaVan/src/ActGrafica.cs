@@ -770,8 +770,9 @@ namespace GalvaVan
 
 
                     // By total the amount of money is turned into a weight, e.g. 10.00 at 40.00
-                    // per kg gives QtdCom 0.25. By weight the typed number is the quantity.
-                    if (radioTotal.Checked)
+                    // per kg gives QtdCom 0.25; with no price the line keeps its quantity. By
+                    // weight the typed number is the quantity.
+                    if (radioTotal.Checked && item.Venda != 0)
                         item.QtdCom = txtValor.Text.ToDecimalAndroid() / item.Venda;
                     if (radioPeso.Checked)
                         item.QtdCom = txtValor.Text.ToDecimalAndroid();

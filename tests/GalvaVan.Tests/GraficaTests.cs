@@ -189,6 +189,28 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
+        public void Delivery_PesadoSemPreco_PeloTotalEntraNoPedido()
+        {
+            using (var d = new Dispositivo(dados =>
+            {
+                Dispositivo.Loja(dados, 7);
+                string precos = Path.Combine(dados, "ProdutosTBPrecoDet.json");
+                File.WriteAllText(precos, File.ReadAllText(precos).Replace("\"CodigoProduto\": 401, \"Valor\": 49.9", "\"CodigoProduto\": 401, \"Valor\": 0.0"));
+            }))
+            {
+                d.Configurar();
+                d.Entrar("ADMIN", "123");
+                NovoDelivery(d);
+
+                Tocar(d, "SELF-SERVICE");
+                Tocar(d, "REFEICAO SELF-SERVICE KG");
+                d.Host.Digitar("txtValor", "10");
+                Tocar(d, "btnConfirmar");
+                Assert.Equal(0m.ToString("N2"), ((TextView)NoPedido(d, "REFEICAO SELF-SERVICE KG", 4)).Text);
+            }
+        }
+
+        [Fact]
         public void Delivery_VendedorNaoAlteraPreco_ECodigoInexistenteAvisa()
         {
             using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 7)))
