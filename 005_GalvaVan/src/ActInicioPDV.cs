@@ -256,7 +256,7 @@ namespace GalvaVan
 
             #region Incluir Cliente
             // The client tile takes the full width of the footer row, with no margins.
-            LinearLayout.LayoutParams lp16 = new LinearLayout.LayoutParams(Extensions.Extension.ConvertPXtoPercent(LarguraTela, 100), Extensions.Extension.ConvertPXtoPercent(AlturaTela, 17));
+            LinearLayout.LayoutParams lp16 = new LinearLayout.LayoutParams(Extensions.Extension.ConvertPXtoPercent(lp13.Width, 100), Extensions.Extension.ConvertPXtoPercent(AlturaTela, 17));
             lp16.SetMargins(0, 0, 0, 0);
             LinearLayout linCliente = new LinearLayout(this);
             linCliente.LayoutParameters = lp16;
