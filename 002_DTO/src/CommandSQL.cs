@@ -284,9 +284,7 @@ namespace DTO
             }
             Consulta.Append(")");
 
-            // Catches the literal 'NULL' when a string value is exactly NULL and turns it into a
-            // real SQL NULL.
-            return Consulta.ToString().Replace("'NULL'", "NULL");
+            return Consulta.ToString();
         }
 
         /// <summary>
@@ -330,6 +328,7 @@ namespace DTO
                         {
                             Consulta.Append(F.FieldName).Append("=");
                             Consulta.Append((F.FieldValue.ToBool() ? "1" : "0"));
+                            break;
                         }
                         continue;
                     default:
@@ -401,7 +400,7 @@ namespace DTO
                 Consulta.Append(c2);
             }
             Consulta.Append(strCodicoWhere);
-            return Consulta.ToString().Replace("'NULL'", "NULL");
+            return Consulta.ToString();
         }
     }
 }

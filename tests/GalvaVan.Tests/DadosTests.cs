@@ -46,5 +46,19 @@ namespace GalvaVan.Tests
             Assert.Equal("Pao de lo", lido.OBS);
             Assert.Equal(1, new VendasCabDTO().obterQtdPedidosAndamento());
         }
+
+        [Fact]
+        public void Pessoa_TextoNULLFicaTexto_ExcluidoNoUpdate()
+        {
+            Pessoas p = new PessoaDTO().Insert(new Pessoas { Nome = "NULL" });
+            Assert.Equal("NULL", p.Nome);
+
+            p.Apelido = "NULL";
+            p.Excluido = true;
+            Assert.True(new PessoaDTO().Update(p));
+            p = new PessoaDTO().Select("", "", p.Codigo);
+            Assert.Equal("NULL", p.Apelido);
+            Assert.True(p.Excluido);
+        }
     }
 }
