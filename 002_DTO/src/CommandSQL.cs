@@ -116,6 +116,7 @@ namespace DTO
                                     {
                                         case "decimal":
                                         case "float":
+                                        case "single":
                                         case "double":
                                         case "int32":
                                         case "int64":
@@ -235,6 +236,7 @@ namespace DTO
                                         break;
                                     case "decimal":
                                     case "float":
+                                    case "single":
                                     case "double":
                                     case "int32":
                                     case "int64":
@@ -342,6 +344,7 @@ namespace DTO
                             {
                                 case "decimal":
                                 case "float":
+                                case "single":
                                 case "double":
                                 case "int32":
                                 case "int64":

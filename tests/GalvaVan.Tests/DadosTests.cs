@@ -60,5 +60,25 @@ namespace GalvaVan.Tests
             Assert.Equal("NULL", p.Apelido);
             Assert.True(p.Excluido);
         }
+
+        public class Medida
+        {
+            public int Codigo { get; set; }
+            public float Peso { get; set; }
+            public TimeSpan? Hora { get; set; }
+        }
+
+        [Fact]
+        public void Float_NasInstrucoes_TimeSpanNulo_NaLeitura()
+        {
+            var banco = new mySQLite();
+            banco.myExecute("CREATE TABLE Medida (Codigo INT, Peso REAL, Hora VARCHAR(25))");
+            Assert.IsNotType<string>(banco.myExecute(CommandSQL.InsertString(new Medida { Codigo = 1, Peso = 1.5f })));
+            Assert.IsNotType<string>(banco.myExecute(CommandSQL.UpdateString(new Medida { Codigo = 1, Peso = 2.5f })));
+            Assert.IsNotType<string>(banco.myExecute(CommandSQL.InsertListString(new List<Medida> { new Medida { Codigo = 2, Peso = 3.5f } })));
+            Assert.Equal(6.0, banco.Consulta("SELECT SUM(Peso) FROM Medida"));
+
+            Assert.Null(Assert.Single(banco.ListT<Medida>("SELECT Codigo, Hora FROM Medida WHERE Codigo=1")).Hora);
+        }
     }
 }

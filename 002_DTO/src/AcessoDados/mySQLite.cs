@@ -205,9 +205,11 @@ namespace DTO.AcessoDados
 
                                     if (mPropertyInfo.PropertyType == typeof(TimeSpan) || mPropertyInfo.PropertyType == typeof(TimeSpan?))
                                     {
-                                        // This runs even on NULL, and parsing that throws and
-                                        // makes the whole query fail.
-                                        eValue = TimeSpan.Parse(reader[i].ToString());
+                                        // A NULL stays null, as for dates.
+                                        if (reader[i] != DBNull.Value)
+                                        {
+                                            eValue = TimeSpan.Parse(reader[i].ToString());
+                                        }
                                     }
 
                                     // A NULL decimal? becomes 0, so sums and totals never see
