@@ -129,10 +129,9 @@ namespace DTO
                                             Consulta.Append("'").Append(objF.FieldValue.ToString()).Append("'");
                                             break;
                                         case "datetime":
-                                            // DateTime values keep only the date here, as
-                                            // dd/MM/yyyy, so any time part is dropped in bulk
-                                            // inserts.
-                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy")).Append("'");
+                                            // As in the single insert, a DateTime with a time of
+                                            // day keeps it; a bare date is written as dd/MM/yyyy.
+                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString(objF.FieldValue.ToDateTime().TimeOfDay > TimeSpan.Zero ? "dd/MM/yyyy HH:mm:ss" : "dd/MM/yyyy")).Append("'");
                                             break;
                                         case "string":
                                             // Blank or whitespace-only strings become NULL; other
@@ -247,9 +246,8 @@ namespace DTO
                                         Consulta.Append("'").Append(objF.FieldValue.ToString()).Append("'");
                                         break;
                                     case "datetime":
-                                        // A DateTime whose hour is zero is stored as a date only,
-                                        // so a time such as 00:30 loses its minutes.
-                                        if (objF.FieldValue.ToDateTime().Hour > 0)
+                                        // A DateTime with no time of day is stored as a date only.
+                                        if (objF.FieldValue.ToDateTime().TimeOfDay > TimeSpan.Zero)
                                         {
                                             Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
                                         }
@@ -358,7 +356,7 @@ namespace DTO
                                     Consulta.Append("'").Append(F.FieldValue.ToString()).Append("'");
                                     break;
                                 case "datetime":
-                                    if (F.FieldValue.ToDateTime().Hour > 0)
+                                    if (F.FieldValue.ToDateTime().TimeOfDay > TimeSpan.Zero)
                                     {
                                         Consulta.Append(F.FieldName).Append("=");
                                         Consulta.Append("'").Append((F.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");

@@ -45,6 +45,9 @@ namespace GalvaVan.Tests
             Assert.Equal(2.75m, lido.ValorDesconto);
             Assert.Equal("Pao de lo", lido.OBS);
             Assert.Equal(1, new VendasCabDTO().obterQtdPedidosAndamento());
+
+            Assert.True(new VendasCabDTO().InsertList(new List<VendasCab> { new VendasCab { Codigo = 2, CodigoOperacao = 5, DataVenda = new DateTime(2026, 12, 3, 14, 30, 15) } }));
+            Assert.Equal(new DateTime(2026, 12, 3, 14, 30, 15), new VendasCabDTO().Select(2).DataVenda);
         }
 
         [Fact]
