@@ -109,19 +109,16 @@ namespace DTO
                                 }
                                 if (oProperty.PropertyType == typeof(long))
                                 {
-                                    // long properties are read with GetInt, so values outside the
-                                    // int range do not survive.
-                                    objectValue = cursor.GetInt(j);
+                                    objectValue = cursor.GetLong(j);
                                 }
                                 if (oProperty.PropertyType == typeof(decimal))
                                 {
-                                    // Decimals pass through a float read, so precision beyond
-                                    // float is lost; e.g. large money totals may round.
-                                    objectValue = (decimal)(cursor.GetFloat(j));
+                                    // Decimals are read as double, so money keeps its cents.
+                                    objectValue = (decimal)(cursor.GetDouble(j));
                                 }
                                 if (oProperty.PropertyType == typeof(decimal?))
                                 {
-                                    objectValue = (decimal)(cursor.GetFloat(j));
+                                    objectValue = (decimal)(cursor.GetDouble(j));
                                 }
                                 if (oProperty.PropertyType == typeof(bool))
                                 {

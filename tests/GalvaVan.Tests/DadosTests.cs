@@ -83,5 +83,18 @@ namespace GalvaVan.Tests
 
             Assert.Null(Assert.Single(banco.ListT<Medida>("SELECT Codigo, Hora FROM Medida WHERE Codigo=1")).Hora);
         }
+
+        [Fact]
+        public void DAL_LeDecimalELongSemPerder()
+        {
+            var dal = new DAL();
+            Assert.True(dal.CriarDatabase());
+            Assert.True(dal.myExecSQL("CREATE TABLE Produtos (CodBarra INTEGER, Custo DECIMAL)"));
+            Assert.True(dal.myExecSQL("INSERT INTO Produtos VALUES (7891234567895, 123456.78)"));
+
+            Produtos p = Assert.Single(dal.ListT<Produtos>("SELECT CodBarra, Custo FROM Produtos"));
+            Assert.Equal(7891234567895, p.CodBarra);
+            Assert.Equal(123456.78m, p.Custo);
+        }
     }
 }
