@@ -116,6 +116,7 @@ namespace DTO
                                     {
                                         case "decimal":
                                         case "float":
+                                        case "single":
                                         case "double":
                                         case "int32":
                                         case "int64":
@@ -128,10 +129,9 @@ namespace DTO
                                             Consulta.Append("'").Append(objF.FieldValue.ToString()).Append("'");
                                             break;
                                         case "datetime":
-                                            // DateTime values keep only the date here, as
-                                            // dd/MM/yyyy, so any time part is dropped in bulk
-                                            // inserts.
-                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy")).Append("'");
+                                            // As in the single insert, a DateTime with a time of
+                                            // day keeps it; a bare date is written as dd/MM/yyyy.
+                                            Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString(objF.FieldValue.ToDateTime().TimeOfDay > TimeSpan.Zero ? "dd/MM/yyyy HH:mm:ss" : "dd/MM/yyyy")).Append("'");
                                             break;
                                         case "string":
                                             // Blank or whitespace-only strings become NULL; other
@@ -235,6 +235,7 @@ namespace DTO
                                         break;
                                     case "decimal":
                                     case "float":
+                                    case "single":
                                     case "double":
                                     case "int32":
                                     case "int64":
@@ -245,9 +246,8 @@ namespace DTO
                                         Consulta.Append("'").Append(objF.FieldValue.ToString()).Append("'");
                                         break;
                                     case "datetime":
-                                        // A DateTime whose hour is zero is stored as a date only,
-                                        // so a time such as 00:30 loses its minutes.
-                                        if (objF.FieldValue.ToDateTime().Hour > 0)
+                                        // A DateTime with no time of day is stored as a date only.
+                                        if (objF.FieldValue.ToDateTime().TimeOfDay > TimeSpan.Zero)
                                         {
                                             Consulta.Append("'").Append((objF.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
                                         }
@@ -284,9 +284,7 @@ namespace DTO
             }
             Consulta.Append(")");
 
-            // Catches the literal 'NULL' when a string value is exactly NULL and turns it into a
-            // real SQL NULL.
-            return Consulta.ToString().Replace("'NULL'", "NULL");
+            return Consulta.ToString();
         }
 
         /// <summary>
@@ -330,6 +328,7 @@ namespace DTO
                         {
                             Consulta.Append(F.FieldName).Append("=");
                             Consulta.Append((F.FieldValue.ToBool() ? "1" : "0"));
+                            break;
                         }
                         continue;
                     default:
@@ -343,6 +342,7 @@ namespace DTO
                             {
                                 case "decimal":
                                 case "float":
+                                case "single":
                                 case "double":
                                 case "int32":
                                 case "int64":
@@ -356,7 +356,7 @@ namespace DTO
                                     Consulta.Append("'").Append(F.FieldValue.ToString()).Append("'");
                                     break;
                                 case "datetime":
-                                    if (F.FieldValue.ToDateTime().Hour > 0)
+                                    if (F.FieldValue.ToDateTime().TimeOfDay > TimeSpan.Zero)
                                     {
                                         Consulta.Append(F.FieldName).Append("=");
                                         Consulta.Append("'").Append((F.FieldValue).ToString().ToDateTime().ToString("dd/MM/yyyy HH:mm:ss")).Append("'");
@@ -401,7 +401,7 @@ namespace DTO
                 Consulta.Append(c2);
             }
             Consulta.Append(strCodicoWhere);
-            return Consulta.ToString().Replace("'NULL'", "NULL");
+            return Consulta.ToString();
         }
     }
 }
