@@ -266,7 +266,8 @@ namespace GalvaVan
 
             Pedido.usuarioLogado = login;
             myGlobal.myConfig.ultimoUsuarioLogado = txtUsuario.Text;
-            myGlobal.myConfig.ultimaSenha = txtSenha.Text;
+            // The password is not kept: config.xml is on shared storage, readable by other apps.
+            myGlobal.myConfig.ultimaSenha = "";
 
             new Miscelania().GravarXML(myGlobal.myConfig, "", "");
 

@@ -52,7 +52,7 @@ namespace GalvaVan.Tests
                 d.Entrar("admin", "123");
                 Assert.IsType<ActInicioPDV>(d.Host.Atividade);
                 Assert.Equal("ADMIN", d.Texto("txtvwUsuario"));
-                Assert.Equal("123", new Misc.Miscelania().LerXML(new config(), "").ultimaSenha);
+                Assert.Equal("", new Misc.Miscelania().LerXML(new config(), "").ultimaSenha);
             }
         }
 
