@@ -164,7 +164,6 @@ namespace GalvaVan
             if (IOMod.File.Exists("/sdcard/VirtualStore/getConfig.xml"))
             {
                 myGlobal.myGetConfig = new Miscelania().LerXML(new Config.getConfig(), "");
-                myGlobal.myGetConfig.TipoPDV = tipoPDV.PDV;
             }
 
 

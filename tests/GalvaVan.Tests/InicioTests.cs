@@ -93,6 +93,21 @@ namespace GalvaVan.Tests
             }
         }
 
+        /// <summary>The store's type, read on the first start, stays on the next login.</summary>
+        [Fact]
+        public void Restaurante_NoLoginSeguinte_AbreDeNovoOInicioRestaurante()
+        {
+            using (var d = RestauranteTests.Restaurante())
+            {
+                d.Host.Tocar("bLogoff");
+                d.Ocioso();
+                d.Entrar("ADMIN", "123");
+                d.Host.Botao("Não");
+                d.Ocioso();
+                Assert.IsType<ActInicioRestaurante>(d.Host.Atividade);
+            }
+        }
+
         [Fact]
         public void InicioPDV_ContaPedidosEmAndamento_ELogoffLimpaOUsuario()
         {
