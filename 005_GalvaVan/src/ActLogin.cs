@@ -80,7 +80,7 @@ namespace GalvaVan
 
             txtUsuario = FindViewById<EditText>(Resource.Id.editUsuario);
             txtSenha = FindViewById<EditText>(Resource.Id.editSenha);
-            txtSenha.InputType = InputTypes.TextVariationPassword;
+            txtSenha.InputType = InputTypes.ClassText | InputTypes.TextVariationPassword;
 
             btnLogar = FindViewById<Button>(Resource.Id.btnEntrar);
             btnLogar.Click += btnLogar_Click;

@@ -44,6 +44,8 @@ namespace GalvaVan.Tests
             {
                 d.Configurar();
 
+                Assert.Equal(Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationPassword,
+                    d.Host.Executar(() => d.Host.AcharView<Android.Widget.EditText>("editSenha").InputType));
                 d.Entrar("ADMIN", "999");
                 Assert.Equal("Dados inválidos.", d.Mensagem());
                 d.Host.Botao("OK");
