@@ -107,6 +107,14 @@ namespace GalvaVan
             txtTel = FindViewById<EditText>(Resource.Id.txtTelefone);
             spUF = FindViewById<Spinner>(Resource.Id.spUF);
             spCidade = FindViewById<Spinner>(Resource.Id.spCidade);
+            // The cities follow the chosen state, so the city saved is one of that state.
+            spUF.ItemSelected += (sender, e) =>
+            {
+                if (listaCidades.Count > 0 && listaCidades[0].UF == (String)spUF.SelectedItem)
+                    return;
+                listaCidades = new CidadeDTO().SelectList((String)spUF.SelectedItem);
+                spCidade.SetAdapterStringSpinner(this, string.Concat(listaCidades.Select(l => l.Nome + ";")), listaCidades.FindIndex(l => l.CodigoIBGE == pessoaAtual?.CodigoIBGECidade));
+            };
             btnGravar = FindViewById<ImageButton>(Resource.Id.btnGravarMesa);
             btnGravar.Click += BtnGravar_Click;
             btnCancelar = FindViewById<ImageButton>(Resource.Id.btnCancelarGrafica);

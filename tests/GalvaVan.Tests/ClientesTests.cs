@@ -56,6 +56,26 @@ namespace GalvaVan.Tests
             }
         }
 
+        /// <summary>A shoe store offers every state; the cities follow the state chosen.</summary>
+        [Fact]
+        public void NovoCliente_DeOutroEstado_GravaUmaCidadeDoEstado()
+        {
+            using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 4)))
+            {
+                d.Configurar();
+                d.Entrar("ADMIN", "123");
+                d.Host.Tocar("NOVO CLIENTE");
+                d.Ocioso();
+                d.Host.Digitar("txtNome", "Paulo Dias");
+                d.Host.Escolher("spUF", "SP");
+                d.Ocioso();
+                d.Host.Escolher("spCidade", "Campinas");
+                d.Host.Tocar("btnGravarMesa");
+                d.Ocioso();
+                Assert.Equal(3509502, new PessoaDTO().Select("Nome", "'PAULO DIAS'").CodigoIBGECidade);
+            }
+        }
+
         [Fact]
         public void Localizar_NovoPedidoLevaAVenda_CrediarioAoMenuDoCliente()
         {
