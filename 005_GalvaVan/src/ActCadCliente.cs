@@ -90,9 +90,9 @@ namespace GalvaVan
             {
                 DateTime day = DateTime.Today;
                 DatePickerDialog dialog = new DatePickerDialog(this, OnDateSet, day.Year, day.Month - 1, day.Day);
-                // Millisecond is only the 0-999 part of the current time, not a date in
-                // milliseconds.
-                dialog.DatePicker.MinDate = day.Millisecond;
+                // The picker's own earliest date, 1 Jan 1900, in milliseconds from 1970, so birth
+                // dates before 1970 can be picked.
+                dialog.DatePicker.MinDate = (long)(new DateTime(1900, 1, 1) - new DateTime(1970, 1, 1)).TotalMilliseconds;
                 dialog.Show();
             };
             txtNome = FindViewById<EditText>(Resource.Id.txtNome);

@@ -33,6 +33,11 @@ namespace GalvaVan.Tests
 
                 Cadastrar(d, "", "12345678909");
                 Assert.IsType<ActCadCliente>(d.Host.Atividade);
+                d.Host.Tocar("btnCalendar");
+                d.Ocioso();
+                var picker = ((DatePickerDialog)d.Host.Dialogos[d.Host.Dialogos.Count - 1]).DatePicker;
+                Assert.True(picker.MinDate <= (long)(new System.DateTime(1950, 1, 1) - new System.DateTime(1970, 1, 1)).TotalMilliseconds);
+                d.Host.Botao("Cancelar");
                 d.Host.Digitar("txtNome", "Ana Souza");
                 d.Host.Digitar("txtCpfCnpj", "12345678900");
                 d.Host.Tocar("btnGravarMesa");
