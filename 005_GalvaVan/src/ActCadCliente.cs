@@ -370,15 +370,15 @@ namespace GalvaVan
             }
 
             // Origins that only needed a customer return early, resetting the shared flag so later
-            // screens do not inherit it.
-            if(Pedido.activityOrigem == Pedido.ActivityOrigem.CadastrarNovoCliente)
+            // screens do not inherit it. A failed insert (Codigo 0) goes on to the message below.
+            if(p.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.CadastrarNovoCliente)
             {
                 Pedido.activityOrigem = Pedido.ActivityOrigem.Indefinido;
                 this.Finish();
                 return;
             }
 
-            if (Pedido.activityOrigem == Pedido.ActivityOrigem.TelaCrediario)
+            if (p.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.TelaCrediario)
             {
                 Intent itCred = new Intent(this, typeof(ActMenuCrediario));
                 Pedido.activityOrigem = Pedido.ActivityOrigem.Indefinido;
