@@ -413,8 +413,9 @@ namespace GalvaVan
                     it = new Intent(this, typeof(ActListaCalcados));
                 }
 
-                // Assumes the screen was opened with an order; pedidoAtual is null when only a
-                // person or nothing was passed.
+                // Opened with only a person or nothing, the client goes on in a new order, as the
+                // client search does.
+                pedidoAtual = pedidoAtual ?? new Entidades.Complex.Pedido();
                 pedidoAtual.cab.CodPessoaDestina = p.Codigo;
                 pedidoAtual.cliente = p;
                 string jsonItem = JsonConvert.SerializeObject(pedidoAtual);
