@@ -173,6 +173,7 @@ namespace GalvaVan
         /// </summary>
         private async void LstPessoas_ItemSelected(object sender, ItemSelecionado e)
         {
+            if (e.IsColumnHeader) return;
             int numeroMesa = vendaLocacaoAt[e.RowIndex].numeroMesa;
             int codigoLoc = vendaLocacaoAt[e.RowIndex].Codigo;
             Intent it = new Intent(this, typeof(ActGrafica));

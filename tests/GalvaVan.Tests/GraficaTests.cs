@@ -109,6 +109,7 @@ namespace GalvaVan.Tests
                 Assert.IsType<ActAgendamentos>(d.Host.Atividade);
                 Assert.NotNull(d.Host.AcharView("14:00"));
                 Assert.NotNull(d.Host.AcharView("Atendendo"));
+                Tocar(d, "HORARIO");
 
                 Tocar(d, "JOAO SANTOS");
                 Assert.IsType<ActGrafica>(d.Host.Atividade);
