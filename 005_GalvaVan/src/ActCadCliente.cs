@@ -90,9 +90,9 @@ namespace GalvaVan
             {
                 DateTime day = DateTime.Today;
                 DatePickerDialog dialog = new DatePickerDialog(this, OnDateSet, day.Year, day.Month - 1, day.Day);
-                // Millisecond is only the 0-999 part of the current time, not a date in
-                // milliseconds.
-                dialog.DatePicker.MinDate = day.Millisecond;
+                // The picker's own earliest date, 1 Jan 1900, in milliseconds from 1970, so birth
+                // dates before 1970 can be picked.
+                dialog.DatePicker.MinDate = (long)(new DateTime(1900, 1, 1) - new DateTime(1970, 1, 1)).TotalMilliseconds;
                 dialog.Show();
             };
             txtNome = FindViewById<EditText>(Resource.Id.txtNome);
@@ -107,6 +107,14 @@ namespace GalvaVan
             txtTel = FindViewById<EditText>(Resource.Id.txtTelefone);
             spUF = FindViewById<Spinner>(Resource.Id.spUF);
             spCidade = FindViewById<Spinner>(Resource.Id.spCidade);
+            // The cities follow the chosen state, so the city saved is one of that state.
+            spUF.ItemSelected += (sender, e) =>
+            {
+                if (listaCidades.Count > 0 && listaCidades[0].UF == (String)spUF.SelectedItem)
+                    return;
+                listaCidades = new CidadeDTO().SelectList((String)spUF.SelectedItem);
+                spCidade.SetAdapterStringSpinner(this, string.Concat(listaCidades.Select(l => l.Nome + ";")), listaCidades.FindIndex(l => l.CodigoIBGE == pessoaAtual?.CodigoIBGECidade));
+            };
             btnGravar = FindViewById<ImageButton>(Resource.Id.btnGravarMesa);
             btnGravar.Click += BtnGravar_Click;
             btnCancelar = FindViewById<ImageButton>(Resource.Id.btnCancelarGrafica);
@@ -362,15 +370,15 @@ namespace GalvaVan
             }
 
             // Origins that only needed a customer return early, resetting the shared flag so later
-            // screens do not inherit it.
-            if(Pedido.activityOrigem == Pedido.ActivityOrigem.CadastrarNovoCliente)
+            // screens do not inherit it. A failed insert (Codigo 0) goes on to the message below.
+            if(p.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.CadastrarNovoCliente)
             {
                 Pedido.activityOrigem = Pedido.ActivityOrigem.Indefinido;
                 this.Finish();
                 return;
             }
 
-            if (Pedido.activityOrigem == Pedido.ActivityOrigem.TelaCrediario)
+            if (p.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.TelaCrediario)
             {
                 Intent itCred = new Intent(this, typeof(ActMenuCrediario));
                 Pedido.activityOrigem = Pedido.ActivityOrigem.Indefinido;
@@ -405,8 +413,9 @@ namespace GalvaVan
                     it = new Intent(this, typeof(ActListaCalcados));
                 }
 
-                // Assumes the screen was opened with an order; pedidoAtual is null when only a
-                // person or nothing was passed.
+                // Opened with only a person or nothing, the client goes on in a new order, as the
+                // client search does.
+                pedidoAtual = pedidoAtual ?? new Entidades.Complex.Pedido();
                 pedidoAtual.cab.CodPessoaDestina = p.Codigo;
                 pedidoAtual.cliente = p;
                 string jsonItem = JsonConvert.SerializeObject(pedidoAtual);

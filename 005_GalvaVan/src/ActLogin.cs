@@ -80,7 +80,7 @@ namespace GalvaVan
 
             txtUsuario = FindViewById<EditText>(Resource.Id.editUsuario);
             txtSenha = FindViewById<EditText>(Resource.Id.editSenha);
-            txtSenha.InputType = InputTypes.TextVariationPassword;
+            txtSenha.InputType = InputTypes.ClassText | InputTypes.TextVariationPassword;
 
             btnLogar = FindViewById<Button>(Resource.Id.btnEntrar);
             btnLogar.Click += btnLogar_Click;
@@ -164,7 +164,6 @@ namespace GalvaVan
             if (IOMod.File.Exists("/sdcard/VirtualStore/getConfig.xml"))
             {
                 myGlobal.myGetConfig = new Miscelania().LerXML(new Config.getConfig(), "");
-                myGlobal.myGetConfig.TipoPDV = tipoPDV.PDV;
             }
 
 
@@ -266,7 +265,8 @@ namespace GalvaVan
 
             Pedido.usuarioLogado = login;
             myGlobal.myConfig.ultimoUsuarioLogado = txtUsuario.Text;
-            myGlobal.myConfig.ultimaSenha = txtSenha.Text;
+            // The password is not kept: config.xml is on shared storage, readable by other apps.
+            myGlobal.myConfig.ultimaSenha = "";
 
             new Miscelania().GravarXML(myGlobal.myConfig, "", "");
 

@@ -33,6 +33,11 @@ namespace GalvaVan.Tests
 
                 Cadastrar(d, "", "12345678909");
                 Assert.IsType<ActCadCliente>(d.Host.Atividade);
+                d.Host.Tocar("btnCalendar");
+                d.Ocioso();
+                var picker = ((DatePickerDialog)d.Host.Dialogos[d.Host.Dialogos.Count - 1]).DatePicker;
+                Assert.True(picker.MinDate <= (long)(new System.DateTime(1950, 1, 1) - new System.DateTime(1970, 1, 1)).TotalMilliseconds);
+                d.Host.Botao("Cancelar");
                 d.Host.Digitar("txtNome", "Ana Souza");
                 d.Host.Digitar("txtCpfCnpj", "12345678900");
                 d.Host.Tocar("btnGravarMesa");
@@ -53,6 +58,26 @@ namespace GalvaVan.Tests
                 d.Ocioso();
                 Assert.Contains("ANA SOUZA", File.ReadAllText(Path.Combine(d.Dados, "Pessoas.json")));
                 Assert.Null(new PessoaDTO().Select("Nome", "'ANA SOUZA'").CaminhoFoto);
+            }
+        }
+
+        /// <summary>A shoe store offers every state; the cities follow the state chosen.</summary>
+        [Fact]
+        public void NovoCliente_DeOutroEstado_GravaUmaCidadeDoEstado()
+        {
+            using (var d = new Dispositivo(dados => Dispositivo.Loja(dados, 4)))
+            {
+                d.Configurar();
+                d.Entrar("ADMIN", "123");
+                d.Host.Tocar("NOVO CLIENTE");
+                d.Ocioso();
+                d.Host.Digitar("txtNome", "Paulo Dias");
+                d.Host.Escolher("spUF", "SP");
+                d.Ocioso();
+                d.Host.Escolher("spCidade", "Campinas");
+                d.Host.Tocar("btnGravarMesa");
+                d.Ocioso();
+                Assert.Equal(3509502, new PessoaDTO().Select("Nome", "'PAULO DIAS'").CodigoIBGECidade);
             }
         }
 

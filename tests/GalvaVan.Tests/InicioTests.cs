@@ -44,6 +44,8 @@ namespace GalvaVan.Tests
             {
                 d.Configurar();
 
+                Assert.Equal(Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationPassword,
+                    d.Host.Executar(() => d.Host.AcharView<Android.Widget.EditText>("editSenha").InputType));
                 d.Entrar("ADMIN", "999");
                 Assert.Equal("Dados inválidos.", d.Mensagem());
                 d.Host.Botao("OK");
@@ -52,7 +54,7 @@ namespace GalvaVan.Tests
                 d.Entrar("admin", "123");
                 Assert.IsType<ActInicioPDV>(d.Host.Atividade);
                 Assert.Equal("ADMIN", d.Texto("txtvwUsuario"));
-                Assert.Equal("123", new Misc.Miscelania().LerXML(new config(), "").ultimaSenha);
+                Assert.Equal("", new Misc.Miscelania().LerXML(new config(), "").ultimaSenha);
             }
         }
 
@@ -90,6 +92,21 @@ namespace GalvaVan.Tests
                 d.Ocioso();
                 Assert.Equal("X-SALADA ESPECIAL", NomeLocal(2));
                 Assert.IsType<ActInicioPDV>(d.Host.Atividade);
+            }
+        }
+
+        /// <summary>The store's type, read on the first start, stays on the next login.</summary>
+        [Fact]
+        public void Restaurante_NoLoginSeguinte_AbreDeNovoOInicioRestaurante()
+        {
+            using (var d = RestauranteTests.Restaurante())
+            {
+                d.Host.Tocar("bLogoff");
+                d.Ocioso();
+                d.Entrar("ADMIN", "123");
+                d.Host.Botao("Não");
+                d.Ocioso();
+                Assert.IsType<ActInicioRestaurante>(d.Host.Atividade);
             }
         }
 
