@@ -10,8 +10,9 @@ namespace DTO
     public class CrediarioDTO
     {
         /// <summary>
-        /// Records one payment entry and applies it to the oldest unpaid CR instalment of the
-        /// account. A zero caixa or zero transaction code is rejected before anything is written.
+        /// Records one payment entry and applies it to the unpaid instalments of the account,
+        /// oldest first, what exceeds one going on to the next. A zero caixa or zero transaction
+        /// code is rejected before anything is written.
         /// </summary>
         public retornoPagamento inserePgtoCrediario(Vendasz_Crediario itemPgto, int codigoTransacao, int CodigoCaixa, bool RecriarContas = false)
         {
@@ -24,9 +25,12 @@ namespace DTO
                 return retornoPagamento.SemCodigoTransacao;
             }
 
-            // Throws if no open title row exists, because the lookup indexes [0] on the result
-            // list.
+            // With no open title row, nothing is written.
             Vendasz_Crediario itemPgtoPrinc = ObterTituloCrediario(itemPgto.CodigoCab);
+            if (itemPgtoPrinc == null)
+            {
+                return retornoPagamento.NaoEncontrouParcela;
+            }
 
             decimal vrPgtoTotal = itemPgto.Valor;
             // This accumulated value is not used further in this method.
@@ -81,21 +85,21 @@ namespace DTO
                 {
                     if (itemPgto.CodigoOperacao == 2)
                     {
-                        ParcelaAtivaConta.TotalPago += ParcelaAtivaConta.TotalTitulo;
+                        ParcelaAtivaConta.TotalPago += vrAPagar;
                     }
-                    // vrAPagar is zeroed before the subtraction, so the excess payment stays
-                    // unchanged; the loop exits anyway at the break.
-                    vrAPagar = 0;
+                    if (itemPgto.CodigoOperacao == 3)
+                    {
+                        ParcelaAtivaConta.TotalPago += vrAPagar;
+                    }
+                    // The instalment is paid off and the excess goes on to the next open one.
                     vrPgtoTotal = vrPgtoTotal - vrAPagar;
+                    vrAPagar = 0;
                 }
 
                 if (!Update(ParcelaAtivaConta))
                 {
                     return retornoPagamento.ErroContasUpdate;
                 }
-
-                // Only one instalment is ever touched per call, whatever amount remains.
-                break;
             }
             return retornoPagamento.TudoOK;
         }
@@ -125,7 +129,12 @@ namespace DTO
         public Vendasz_Crediario ObterTituloCrediario(int codigoCab)
         {
             string strComando = $"SELECT * FROM Vendasz_Crediario WHERE (DataPgto IS NULL) AND (FormaPgto=3 OR FormaPgto=4) AND CodigoCab=" + codigoCab;
-            return new mySQLite().ListT<Vendasz_Crediario>(strComando.ToString())[0];
+            List<Vendasz_Crediario> Lista = new mySQLite().ListT<Vendasz_Crediario>(strComando.ToString());
+            if (Lista != null && Lista.Count > 0)
+            {
+                return Lista[0];
+            }
+            return null;
         }
 
         public decimal valorPagoCrediario(int CodigoCab)
@@ -136,15 +145,15 @@ namespace DTO
             }
             // Sums only non-deleted payments (operation 2) that are linked to a detail and dated.
             // An account code of zero returns 0 without a query.
-            string strComando = "SELECT ISNULL(SUM(Valor), 0) AS Valor FROM Vendasz_Crediario WHERE CodigoOperacao=2 AND (Excluido IS NULL) AND (CodigoDet IS NOT NULL) AND (DataPgto IS NOT NULL) AND CodigoCab= " + CodigoCab;
-            return new mySQLite().myExecute(strComando, false).ToDecimalAndroid();
+            string strComando = "SELECT IFNULL(SUM(Valor), 0) AS Valor FROM Vendasz_Crediario WHERE CodigoOperacao=2 AND (Excluido IS NULL) AND (CodigoDet IS NOT NULL) AND (DataPgto IS NOT NULL) AND CodigoCab= " + CodigoCab;
+            return new mySQLite().myExecute(strComando, true).ToDecimalAndroid();
         }
 
         private Contas01VM obterUltimaParcelaPaga(int codigoCab)
         {
-            // Despite its name, this picks the open instalment with the lowest Codigo: unpaid,
-            // type starting with CR, not deleted.
-            string strComando = string.Format("SELECT * FROM Contas01VM WHERE Codigo=(SELECT MIN(Codigo) FROM Contas01VM WHERE PgtoTitulo=0 AND SUBSTRING(Tipo,1,2)='CR' AND (Excluido IS NULL) AND CodigoCab={0})", codigoCab.ToString());
+            // Despite its name, this picks the open instalment with the lowest Codigo: one whose
+            // TotalPago is still below its TotalTitulo.
+            string strComando = string.Format("SELECT * FROM Contas01VM WHERE Codigo=(SELECT MIN(Codigo) FROM Contas01VM WHERE TotalPago<TotalTitulo AND CodigoCab={0})", codigoCab.ToString());
 
             List<Contas01VM> Lista = new mySQLite().ListT<Contas01VM>(strComando.ToString());
             if (Lista != null && Lista.Count > 0)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using DTO;
 using DTO.AcessoDados;
 using Entidades;
@@ -45,6 +46,25 @@ namespace GalvaVan.Tests
             Assert.Equal(2.75m, lido.ValorDesconto);
             Assert.Equal("Pao de lo", lido.OBS);
             Assert.Equal(1, new VendasCabDTO().obterQtdPedidosAndamento());
+        }
+
+        [Fact]
+        public void PagamentoDoCrediario_OExcessoVaiParaAParcelaSeguinte()
+        {
+            var dto = new CrediarioDTO();
+            var pg = new Vendasz_Crediario { CodigoCab = 1001, CodigoOperacao = 2, Valor = 200m, FormaPgto = 1, DataPgto = new DateTime(2026, 12, 3, 10, 0, 0) };
+            Assert.Equal(CrediarioDTO.retornoPagamento.NaoEncontrouParcela, dto.inserePgtoCrediario(pg, 1, 1));
+
+            Assert.True(dto.InsertList(new List<ModelView.Contas01VM>
+            {
+                new ModelView.Contas01VM { CodigoCab = 1001, TotalTitulo = 150m, TotalPago = 50m },
+                new ModelView.Contas01VM { CodigoCab = 1001, TotalTitulo = 150m }
+            }));
+            Assert.True(new Vendasz_CrediarioDTO().Insert(new Vendasz_Crediario { CodigoCab = 1001, CodigoOperacao = 1, FormaPgto = 3, Valor = 300m }));
+
+            Assert.Equal(CrediarioDTO.retornoPagamento.TudoOK, dto.inserePgtoCrediario(pg, 1, 1));
+            Assert.Equal(new[] { 150m, 100m }, dto.carregaTitulos().Select(t => t.TotalPago));
+            Assert.Equal(200m, dto.valorPagoCrediario(1001));
         }
     }
 }
