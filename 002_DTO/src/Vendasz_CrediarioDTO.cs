@@ -225,9 +225,8 @@ namespace DTO
 
             string SQLQuery = string.Format("UPDATE Vendasz_Crediario SET {0}={1} WHERE CodigoCab={2}", coluna.Name, valor, codigoCab);
 
-            // ListT returns either a list or null, never a string, so this comparison is always
-            // true. When the list is null, GetType throws instead.
-            return (new mySQLite().ListT<Vendasz_Crediario>(SQLQuery).GetType() != typeof(string)).ToBool();
+            // myExecute reports a failed update by returning a string.
+            return (new mySQLite().myExecute(SQLQuery).GetType() != typeof(string)).ToBool();
         }
 
         public bool UpdateCodigoCab(int codigoCabTemp, int codigoCabServer)
@@ -236,7 +235,7 @@ namespace DTO
             // should run before any lookup by the new CodigoCab.
             string SQLQuery = string.Format("UPDATE Vendasz_Crediario SET CodigoCab={0} WHERE CodigoCab={1}", codigoCabServer, codigoCabTemp);
 
-            return (new mySQLite().ListT<Vendasz_Crediario>(SQLQuery).GetType() != typeof(string)).ToBool();
+            return (new mySQLite().myExecute(SQLQuery).GetType() != typeof(string)).ToBool();
         }
     }
 }

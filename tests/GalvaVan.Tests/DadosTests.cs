@@ -66,5 +66,15 @@ namespace GalvaVan.Tests
             Assert.Equal(new[] { 150m, 100m }, dto.carregaTitulos().Select(t => t.TotalPago));
             Assert.Equal(200m, dto.valorPagoCrediario(1001));
         }
+
+        [Fact]
+        public void Vendasz_Crediario_UpdateQueFalha_DaFalse()
+        {
+            Assert.True(new Vendasz_CrediarioDTO().UpdateCodigoCab(1, 2));
+            File.Delete("/sdcard/VirtualStore/VS140.sqlite");
+
+            Assert.False(new Vendasz_CrediarioDTO().UpdateCodigoCab(1, 2));
+            Assert.False(new Vendasz_CrediarioDTO().Update("OBS", "x", 2));
+        }
     }
 }
