@@ -25,7 +25,7 @@ namespace DTO
         {
             string sql2 = string.Format("SELECT * FROM VendasCab WHERE (Excluido IS NULL) AND CodigoOperacao={0} AND Codigo={1}", CodOperacao, CodigoCab);
             var obj =new mySQLite().ListT<Entidades.VendasCab>(sql2);
-            if (obj != null)
+            if (obj != null && obj.Count > 0)
             {
                 return obj[0];
             }
@@ -98,10 +98,10 @@ namespace DTO
         }
         public bool UpdatePK(int CodigoAntigoAndroid, int CodigoNovo, int CodPessoa, int CodOperacao = 1, DateTime? DataHora = null)
         {
-            var _extra = (DataHora == null)? "" : " AND VC.DataVenda='{0}'" + DataHora.ToString();
+            var _extra = (DataHora == null)? "" : " AND DataVenda=@p0";
             string _u = string.Format("UPDATE VendasCab SET CodigoOperacao={0}, Codigo={1} WHERE Codigo={2}{3}",
                 CodOperacao, CodigoNovo, CodigoAntigoAndroid,_extra);
-            var obj = new mySQLite().myExecute(_u,false);
+            var obj = new mySQLite().myExecute(_u,false, DataHora?.ToString("dd/MM/yyyy HH:mm:ss"));
             if (obj.GetType() == typeof(String))
             {
                 return false;
@@ -120,7 +120,7 @@ namespace DTO
                 var obj = new mySQLite().myExecute(Query,false);
                 if (obj.GetType() == typeof(int))
                 {
-                    return Select(cab.Codigo);
+                    return Select(cab.Codigo, cab.CodigoOperacao);
                 }
                 else
                 {

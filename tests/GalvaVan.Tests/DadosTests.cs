@@ -46,6 +46,20 @@ namespace GalvaVan.Tests
             Assert.Equal(2.75m, lido.ValorDesconto);
             Assert.Equal("Pao de lo", lido.OBS);
             Assert.Equal(1, new VendasCabDTO().obterQtdPedidosAndamento());
+
+            // A header of another operation is read back too; UpdatePK finds it by its date and time.
+            DateTime hora = new DateTime(2026, 12, 3, 14, 30, 0);
+            Assert.Equal(2, new VendasCabDTO().Insert(new VendasCab { CodigoOperacao = 1, DataVenda = hora, OBS = "x" }).Codigo);
+            Assert.True(new VendasCabDTO().UpdatePK(2, 50, 0, 1, hora));
+            Assert.True(new VendasCabDTO().UpdatePK(1, 60, 0, 5));
+            Assert.NotNull(new VendasCabDTO().Select(50, 1));
+            Assert.NotNull(new VendasCabDTO().Select(60));
+        }
+
+        [Fact]
+        public void Select_SemLinha_DaNull()
+        {
+            Assert.Null(new VendasCabDTO().Select(99));
         }
 
         [Fact]
