@@ -64,7 +64,7 @@ namespace DTO
         {
             string sql2 = string.Format("SELECT * FROM UFs WHERE {0}={1}", CampoC, ValorC);
             var obj = new mySQLite().ListT<Entidades.UFs>(sql2);
-            if (obj != null)
+            if (obj != null && obj.Count > 0)
             {
                 return obj[0];
             }

@@ -78,7 +78,7 @@ namespace DTO
         {
             string sql2 = string.Format("SELECT * FROM Usuarios WHERE {0}={1}", CampoC, ValorC);
             var obj = new mySQLite().ListT<Entidades.Usuarios>(sql2);
-            if (obj != null)
+            if (obj != null && obj.Count > 0)
             {
                 return obj[0];
             }

@@ -32,6 +32,7 @@ namespace GalvaVan.Tests
             Assert.Equal("ADMINISTRADOR", u.funcaoUsuario);
             Assert.Null(new UsuarioDTO().Autenticar("ADMIN", "xyz"));
             Assert.Null(new UsuarioDTO().Autenticar("ADMIN", "' OR '1'='1"));
+            Assert.Null(new UsuarioDTO().Select("Codigo", "8"));
         }
 
         [Fact]
@@ -60,6 +61,7 @@ namespace GalvaVan.Tests
         public void Select_SemLinha_DaNull()
         {
             Assert.Null(new VendasCabDTO().Select(99));
+            Assert.Null(new UF_DTO().Select("CodUF", "99"));
         }
 
         [Fact]
