@@ -20,6 +20,8 @@ namespace DTO
                     Entidades.Complex.Pedido pedido = Helpers.XMLHelper.LerXML<Entidades.Complex.Pedido>(new Entidades.Complex.Pedido(), files[i]);
                     pedido.det.ForEach(x => {
                         Entidades.Produtos produto = Select(x.CodigoProduto);
+                        if (produto == null)
+                            return;
                         produto.Estoque = produto.Estoque - Math.Round(x.QtdCom);
                         // Estoque is not one of the fields Update writes, so it gets its own
                         // UPDATE, as in InsertList.
@@ -72,6 +74,10 @@ namespace DTO
                 {
                     var sql = CommandSQL.InsertListString<Entidades.Produtos>(itensGerar);
                     var obj = new mySQLite().myExecute(sql,false);
+                    if (obj.GetType() == typeof(String))
+                    {
+                        return false;
+                    }
                 }
                 
                 for (int x = 0; x < itens.Count; x++)
@@ -145,7 +151,7 @@ namespace DTO
                 .Append("WHERE TBD.CodigoCab=" + CodTabPreco.ToString())
                 .Append(strProduto);
             var obj = new mySQLite().ListT<Entidades.Produtos>(Sql.ToString());
-            if (obj == null)
+            if (obj == null || obj.Count == 0)
             {
                 return null;
             }

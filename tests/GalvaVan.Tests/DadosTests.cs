@@ -62,6 +62,7 @@ namespace GalvaVan.Tests
         {
             Assert.Null(new VendasCabDTO().Select(99));
             Assert.Null(new UF_DTO().Select("CodUF", "99"));
+            Assert.Null(new ProdutoDTO().Select(99));
         }
 
         [Fact]
