@@ -28,13 +28,17 @@ namespace DTO
             var familia = Pizza ? "PIZZA" : "LASANHA";
             string codTipoPessoa = String.Format("SELECT Codigo As CodigoPizzaSabor, Nome AS Sabor FROM Produtos WHERE (Nome LIKE '{0} %') AND (CodCategoria=1) AND (ItemCriadoPorSistema=1) ORDER BY Codigo", familia);
             var ls=new mySQLite().ListT<Pizza>(codTipoPessoa);
-            if (Pizza)
+            if (Pizza && ls.Count > 0)
                   ls.RemoveAt(0);
 
-            ls[0].QtdFatias =2;
-            ls[1].QtdFatias = 4;
-            ls[2].QtdFatias = 6;
-            ls[3].QtdFatias = 8;
+            if (ls.Count > 0)
+                ls[0].QtdFatias =2;
+            if (ls.Count > 1)
+                ls[1].QtdFatias = 4;
+            if (ls.Count > 2)
+                ls[2].QtdFatias = 6;
+            if (ls.Count > 3)
+                ls[3].QtdFatias = 8;
             if (Pizza)
             {
                 if (ls.Count > 3)

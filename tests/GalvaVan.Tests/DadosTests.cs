@@ -66,6 +66,18 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
+        public void TamanhosDaLasanha_SoDois()
+        {
+            Assert.True(new ProdutoDTO().InsertList(new List<Produtos>
+            {
+                new Produtos { Codigo = 300, Nome = "LASANHA MEDIA", CodCategoria = 1, ItemCriadoPorSistema = true },
+                new Produtos { Codigo = 301, Nome = "LASANHA GRANDE", CodCategoria = 1, ItemCriadoPorSistema = true }
+            }));
+
+            Assert.Equal(new[] { 2m, 4m }, new PizzaDTO().listaTamanhos(false).Select(t => t.QtdFatias));
+        }
+
+        [Fact]
         public void PagamentoDoCrediario_OExcessoVaiParaAParcelaSeguinte()
         {
             var dto = new CrediarioDTO();
