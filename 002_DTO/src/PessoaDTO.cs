@@ -145,7 +145,7 @@ namespace DTO
             ,string operador, string valueCriterio)
         {
             object obj = null;
-            string strSQL = string.Format("SELECT {0} FROM Pessoa WHERE {1}{2}{3}"
+            string strSQL = string.Format("SELECT {0} FROM Pessoas WHERE {1}{2}{3}"
                  , campoSelecao, campoCriterio, operador, valueCriterio);
 
             List<Pessoas> ent = new mySQLite().ListT<Pessoas>(strSQL);

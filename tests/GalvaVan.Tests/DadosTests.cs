@@ -78,6 +78,14 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
+        public void Pessoa_CampoAvulso()
+        {
+            Assert.True(new PessoaDTO().InsertList(new List<Pessoas> { new Pessoas { Codigo = 3, Nome = "MARIA" } }));
+
+            Assert.Equal("MARIA", new PessoaDTO().obterCampodAvulso("Nome", "Codigo", "=", "3"));
+        }
+
+        [Fact]
         public void PagamentoDoCrediario_OExcessoVaiParaAParcelaSeguinte()
         {
             var dto = new CrediarioDTO();
