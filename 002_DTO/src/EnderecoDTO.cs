@@ -63,7 +63,7 @@ namespace DTO
         }
         public Boolean Delete(int CodigoPK, int CodigoUsuario)
         {
-            string SQLCommand = string.Format("UPDATE Endereco SET Excluido=1, CodigoUsuario={0}, Agora=GetDate() WHERE Codigo={1}"
+            string SQLCommand = string.Format("UPDATE Endereco SET Excluido=1, CodigoUsuario={0}, Agora=datetime('now','localtime') WHERE Codigo={1}"
                         , CodigoUsuario
                         , CodigoPK);
             var ret = new mySQLite().myExecute(SQLCommand, false);
@@ -97,7 +97,6 @@ namespace DTO
         }
         public Boolean apagarRegistros()
         {
-            new mySQLite().myExecute("DELETE FROM EnderecoTipo", false);
             var ret=new mySQLite().myExecute("DELETE FROM Endereco", false);
             if (ret.GetType() == typeof(string))
             {
@@ -148,7 +147,7 @@ namespace DTO
         }
         public Boolean InsertListEndTipo(List<Entidades.EnderecoTipo> itens)
         {
-            apagarRegistros();
+            new mySQLite().myExecute("DELETE FROM EnderecoTipo", false);
             var SQLCommand = CommandSQL.InsertListString<Entidades.EnderecoTipo>(itens);
             var ret = new mySQLite().myExecute(SQLCommand, false);
             if (ret.GetType() == typeof(string))

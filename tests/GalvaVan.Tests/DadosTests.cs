@@ -86,6 +86,18 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
+        public void Enderecos_EOsTipos_UmNaoApagaOOutro_EDeleteMarcaExcluido()
+        {
+            var dto = new EnderecoDTO();
+            Assert.True(dto.InsertListEndTipo(new List<EnderecoTipo> { new EnderecoTipo { Codigo = 2, Nome = "ENTREGA" } }));
+            Assert.True(dto.InsertList(new List<Endereco> { new Endereco { Codigo = 1, CodPessoa = 3, CodTipo = 2, Nome = "RUA DO MERCADO" } }));
+            Assert.Single(dto.TodosTipo());
+
+            Assert.True(dto.Delete(1, 7));
+            Assert.True(dto.Select(1).Excluido);
+        }
+
+        [Fact]
         public void PagamentoDoCrediario_OExcessoVaiParaAParcelaSeguinte()
         {
             var dto = new CrediarioDTO();

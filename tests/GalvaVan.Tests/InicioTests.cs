@@ -34,6 +34,7 @@ namespace GalvaVan.Tests
                 Assert.Equal("X-BURGUER", NomeLocal(1));
                 Assert.Equal(1, new DTO.UsuarioDTO().Select("Codigo", "1").Codigo);
                 Assert.NotEmpty(new DTO.FormasPgtoDTO().Todos(true));
+                Assert.Equal("RUA DO MERCADO", new DTO.EnderecoDTO().SelectList(3).Single().Endereco);
             }
         }
 
