@@ -26,7 +26,7 @@ namespace DTO
                 .Append("vDet.CodTabPreco, vDet.CodigoProduto AS CodProd, P.Nome AS Produto, P.CodBarra, U.CodigoIdentificacao AS CodIDVend, VC.Agora, ")
                 .Append("vDet.CodigoUsuario, vDet.Custo AS valorCusto, vDet.Venda AS valorVenda, vDet.TipoSaida, vDet.Desconto, vDet.Acrescimo, ABS(vDet.Qtd) AS Qtd, vDet.TotalItem, ")
                 .Append("vDet.Frete, vDet.Seguro, vDet.Outro, VC.CodigoOperacao, vDet.SeqItem, VC.NumeroCupom, IFNULL(vDet.OBS,'') AS OBSitem, IFNULL(VC.OBS,'') AS OBSvenda, ")
-                .Append("vDet.UnMedCom, vDet.UnMedTrib, vDet.QtdCom ")
+                .Append("vDet.UnMedCom, vDet.UnMedTrib, vDet.QtdCom, VC.NumeroNotaE ")
                 .Append("FROM Usuarios AS U INNER JOIN ")
                 .Append("VendasCab AS VC ON ((CASE WHEN VC.CodigoVendedor=0 THEN VC.CodigoUsuario ELSE VC.CodigoVendedor END) = U.Codigo) INNER JOIN ")
                 .Append("VendasDet AS vDet ON VC.Codigo = vDet.CodigoCab INNER JOIN ")
@@ -50,6 +50,7 @@ namespace DTO
                 ped.Cab.ValorDesconto = dt.Rows[0]["TotalDesconto"].ToDecimalAndroid();
                 ped.Cab.CodigoOperacao = dt.Rows[0]["CodigoOperacao"].ToObjectInt32();
                 ped.Cab.NumeroCupom = dt.Rows[0]["NumeroCupom"].ToObjectInt32();
+                ped.Cab.NumeroNotaE = dt.Rows[0]["NumeroNotaE"].ToObjectInt32();
                 ped.Cab.CodIdentVendedor = dt.Rows[0]["CodIDVend"].ToObjectInt32();
                 ped.Cab.tipoNotaE = dt.Rows[0]["tipoNotaE"].ToString();
                 ped.Cab.Agora = dt.Rows[0]["Agora"].ToDateTime();

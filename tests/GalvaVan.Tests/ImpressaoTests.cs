@@ -55,6 +55,10 @@ namespace GalvaVan.Tests
                 foreach (int mes in new[] { 1, 2, 3 })
                     Assert.Contains(System.DateTime.Today.AddMonths(mes).ToString("dd/MM/yyyy") + (mes < 3 ? "  -  6,67\r\n" : "  -  6,66\r\n"), cupom);
                 Assert.EndsWith("OBRIGADO E VOLTE SEMPRE!\r\n - \r\n - \r\n - \r\n - \r\n - \r\n", cupom);
+
+                // A sale with an electronic note prints the note's number.
+                new DTO.AcessoDados.mySQLite().myExecute("UPDATE VendasCab SET tipoNotaE='65', NumeroNotaE=321 WHERE Codigo=1");
+                Assert.Equal("321", new DTO.PedidoDTO().dadosImpressaoCupom(1).NumeroNota);
             }
         }
 
