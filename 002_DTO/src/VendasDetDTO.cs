@@ -78,8 +78,8 @@ namespace DTO
         }
 
         /// <summary>
-        /// Deleta um item vendido de um pedido pelo SeqItem e/ou CodigoCab.
-        /// Apenas popula 1 parâmetro de cada vez.
+        /// Deleta um item vendido de um pedido pelo SeqItem e CodigoCab,
+        /// ou todos os itens do pedido apenas pelo CodigoCab.
         /// </summary>
         /// <param name="CodigoCab"> Codigo da Venda </param>
         /// <param name="seqItem"> Sequencia do item vendido </param>
@@ -87,17 +87,13 @@ namespace DTO
         {
             string QueryDelet = "";
 
-            // If both arguments are given, the CodigoCab branch runs second and wins, so the whole
-            // sale is cancelled rather than one item. If both are 0, the text is empty and only
-            // ";" is executed.
+            // SeqItem numbers the items within one sale, so an item is found by both. If both
+            // are 0, the text is empty and only ";" is executed.
             if (seqItem > 0)
             {
-                // This filters on SeqItem alone, with no CodigoCab, so every item with that
-                // sequence number is marked, whichever sale it belongs to.
-                QueryDelet = string.Format(@"UPDATE VendasDet SET Cancelado=1 WHERE SeqItem={0}", seqItem);
+                QueryDelet = string.Format(@"UPDATE VendasDet SET Cancelado=1 WHERE SeqItem={0} AND CodigoCab={1}", seqItem, CodigoCab);
             }
-
-            if (CodigoCab > 0)
+            else if (CodigoCab > 0)
             {
                 QueryDelet = string.Format(@"UPDATE VendasDet SET Cancelado=1 WHERE CodigoCab={0}", CodigoCab);
             }
@@ -206,9 +202,9 @@ namespace DTO
             for (int i = 0; i < det.Count; i++)
             {
                 // This only fills rows whose Codigo is still NULL, matching each one by sale and
-                // product. If a sale has two pending rows for the same product, both take the
-                // first item's Codigo.
-                sb.AppendFormat(@"UPDATE VendasDet SET Agora = '{0}', Codigo = {1} WHERE CodigoCab = {2} AND CodigoProduto = {3} AND (Codigo IS NULL); ",
+                // product. Each statement fills one row, the first still pending, so two pending
+                // rows for the same product take the two items' Codigos in turn.
+                sb.AppendFormat(@"UPDATE VendasDet SET Agora = '{0}', Codigo = {1} WHERE rowid = (SELECT rowid FROM VendasDet WHERE CodigoCab = {2} AND CodigoProduto = {3} AND (Codigo IS NULL) ORDER BY rowid LIMIT 1); ",
                     (Convert.ToString(det[i].Agora) ?? "").Replace("'", "''"), det[i].Codigo, det[i].CodigoCab, det[i].CodigoProduto);
             }
 

@@ -117,6 +117,33 @@ namespace GalvaVan.Tests
         }
 
         [Fact]
+        public void ItensDaVenda_DeleteDeUmItem_EUpdateRetDeDoisDoMesmoProduto()
+        {
+            var dto = new VendasDetDTO();
+            Assert.True(dto.InsertList(new List<VendasDet>
+            {
+                new VendasDet { Codigo = 1, CodigoCab = 1, SeqItem = 1, CodigoProduto = 1 },
+                new VendasDet { Codigo = 2, CodigoCab = 1, SeqItem = 2, CodigoProduto = 1 },
+                new VendasDet { Codigo = 3, CodigoCab = 2, SeqItem = 1, CodigoProduto = 1 }
+            }));
+            Assert.True(dto.Delete(1, 1));
+            Assert.Null(dto.Select(1));
+            Assert.NotNull(dto.Select(2));
+            Assert.NotNull(dto.Select(3));
+
+            // Two lines of one product still without their key take the two keys.
+            new mySQLite().myExecute("INSERT INTO VendasDet (CodigoCab, CodigoProduto) VALUES (7, 1), (7, 1)");
+            DateTime agora = new DateTime(2026, 12, 3, 10, 0, 0);
+            Assert.True(dto.UpdateRet(new List<VendasDet>
+            {
+                new VendasDet { Codigo = 11, CodigoCab = 7, CodigoProduto = 1, Agora = agora },
+                new VendasDet { Codigo = 12, CodigoCab = 7, CodigoProduto = 1, Agora = agora }
+            }));
+            Assert.NotNull(dto.Select(11));
+            Assert.NotNull(dto.Select(12));
+        }
+
+        [Fact]
         public void Vendasz_Crediario_UpdateQueFalha_DaFalse()
         {
             Assert.True(new Vendasz_CrediarioDTO().UpdateCodigoCab(1, 2));
