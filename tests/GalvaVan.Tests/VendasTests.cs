@@ -80,6 +80,8 @@ namespace GalvaVan.Tests
                 Assert.Equal("45,00", d.Texto("txtSubTotal"));
                 Assert.Equal("45,00", d.Texto("txtTotal"));
                 Assert.Single(Pedidos());
+                MudarQuantidade(d, "X-BURGUER", "1,5");
+                Assert.Equal("37,50", d.Texto("txtTotal"));
 
                 MudarQuantidade(d, "X-BURGUER", "40");   // 615,00: over MARIA's credit limit of 500
                 Finalizar(d, "CREDIARIO", "30/60/90", "Limite de crédito excedido.");
