@@ -17,7 +17,10 @@ namespace DTO
         {
             try
             {
-                this.apagarRegistros();
+                if (!this.apagarRegistros())
+                {
+                    return false;
+                }
 
                 int contTotal = 0;
                 List<cidades> listaItem = new List<cidades>();
