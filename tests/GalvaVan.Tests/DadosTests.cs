@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using DTO;
 using DTO.AcessoDados;
 using Entidades;
@@ -31,6 +32,7 @@ namespace GalvaVan.Tests
             Assert.Equal("ADMINISTRADOR", u.funcaoUsuario);
             Assert.Null(new UsuarioDTO().Autenticar("ADMIN", "xyz"));
             Assert.Null(new UsuarioDTO().Autenticar("ADMIN", "' OR '1'='1"));
+            Assert.Null(new UsuarioDTO().Select("Codigo", "8"));
         }
 
         [Fact]
@@ -46,8 +48,16 @@ namespace GalvaVan.Tests
             Assert.Equal("Pao de lo", lido.OBS);
             Assert.Equal(1, new VendasCabDTO().obterQtdPedidosAndamento());
 
-            Assert.True(new VendasCabDTO().InsertList(new List<VendasCab> { new VendasCab { Codigo = 2, CodigoOperacao = 5, DataVenda = new DateTime(2026, 12, 3, 14, 30, 15) } }));
-            Assert.Equal(new DateTime(2026, 12, 3, 14, 30, 15), new VendasCabDTO().Select(2).DataVenda);
+            // A header of another operation is read back too; UpdatePK finds it by its date and time.
+            DateTime hora = new DateTime(2026, 12, 3, 14, 30, 0);
+            Assert.Equal(2, new VendasCabDTO().Insert(new VendasCab { CodigoOperacao = 1, DataVenda = hora, OBS = "x" }).Codigo);
+            Assert.True(new VendasCabDTO().UpdatePK(2, 50, 0, 1, hora));
+            Assert.True(new VendasCabDTO().UpdatePK(1, 60, 0, 5));
+            Assert.NotNull(new VendasCabDTO().Select(50, 1));
+            Assert.NotNull(new VendasCabDTO().Select(60));
+
+            Assert.True(new VendasCabDTO().InsertList(new List<VendasCab> { new VendasCab { Codigo = 3, CodigoOperacao = 5, DataVenda = new DateTime(2026, 12, 3, 14, 30, 15) } }));
+            Assert.Equal(new DateTime(2026, 12, 3, 14, 30, 15), new VendasCabDTO().Select(3).DataVenda);
         }
 
         [Fact]
@@ -95,6 +105,102 @@ namespace GalvaVan.Tests
             Produtos p = Assert.Single(dal.ListT<Produtos>("SELECT CodBarra, Custo FROM Produtos"));
             Assert.Equal(7891234567895, p.CodBarra);
             Assert.Equal(123456.78m, p.Custo);
+        }
+
+        [Fact]
+        public void Select_SemLinha_DaNull()
+        {
+            Assert.Null(new VendasCabDTO().Select(99));
+            Assert.Null(new UF_DTO().Select("CodUF", "99"));
+            Assert.Null(new ProdutoDTO().Select(99));
+        }
+
+        [Fact]
+        public void TamanhosDaLasanha_SoDois()
+        {
+            Assert.True(new ProdutoDTO().InsertList(new List<Produtos>
+            {
+                new Produtos { Codigo = 300, Nome = "LASANHA MEDIA", CodCategoria = 1, ItemCriadoPorSistema = true },
+                new Produtos { Codigo = 301, Nome = "LASANHA GRANDE", CodCategoria = 1, ItemCriadoPorSistema = true }
+            }));
+
+            Assert.Equal(new[] { 2m, 4m }, new PizzaDTO().listaTamanhos(false).Select(t => t.QtdFatias));
+        }
+
+        [Fact]
+        public void Pessoa_CampoAvulso()
+        {
+            Assert.True(new PessoaDTO().InsertList(new List<Pessoas> { new Pessoas { Codigo = 3, Nome = "MARIA" } }));
+
+            Assert.Equal("MARIA", new PessoaDTO().obterCampodAvulso("Nome", "Codigo", "=", "3"));
+        }
+
+        [Fact]
+        public void Enderecos_EOsTipos_UmNaoApagaOOutro_EDeleteMarcaExcluido()
+        {
+            var dto = new EnderecoDTO();
+            Assert.True(dto.InsertListEndTipo(new List<EnderecoTipo> { new EnderecoTipo { Codigo = 2, Nome = "ENTREGA" } }));
+            Assert.True(dto.InsertList(new List<Endereco> { new Endereco { Codigo = 1, CodPessoa = 3, CodTipo = 2, Nome = "RUA DO MERCADO" } }));
+            Assert.Single(dto.TodosTipo());
+
+            Assert.True(dto.Delete(1, 7));
+            Assert.True(dto.Select(1).Excluido);
+        }
+
+        [Fact]
+        public void PagamentoDoCrediario_OExcessoVaiParaAParcelaSeguinte()
+        {
+            var dto = new CrediarioDTO();
+            var pg = new Vendasz_Crediario { CodigoCab = 1001, CodigoOperacao = 2, Valor = 200m, FormaPgto = 1, DataPgto = new DateTime(2026, 12, 3, 10, 0, 0) };
+            Assert.Equal(CrediarioDTO.retornoPagamento.NaoEncontrouParcela, dto.inserePgtoCrediario(pg, 1, 1));
+
+            Assert.True(dto.InsertList(new List<ModelView.Contas01VM>
+            {
+                new ModelView.Contas01VM { CodigoCab = 1001, TotalTitulo = 150m, TotalPago = 50m },
+                new ModelView.Contas01VM { CodigoCab = 1001, TotalTitulo = 150m }
+            }));
+            Assert.True(new Vendasz_CrediarioDTO().Insert(new Vendasz_Crediario { CodigoCab = 1001, CodigoOperacao = 1, FormaPgto = 3, Valor = 300m }));
+
+            Assert.Equal(CrediarioDTO.retornoPagamento.TudoOK, dto.inserePgtoCrediario(pg, 1, 1));
+            Assert.Equal(new[] { 150m, 100m }, dto.carregaTitulos().Select(t => t.TotalPago));
+            Assert.Equal(200m, dto.valorPagoCrediario(1001));
+        }
+
+        [Fact]
+        public void ItensDaVenda_DeleteDeUmItem_EUpdateRetDeDoisDoMesmoProduto()
+        {
+            var dto = new VendasDetDTO();
+            Assert.True(dto.InsertList(new List<VendasDet>
+            {
+                new VendasDet { Codigo = 1, CodigoCab = 1, SeqItem = 1, CodigoProduto = 1 },
+                new VendasDet { Codigo = 2, CodigoCab = 1, SeqItem = 2, CodigoProduto = 1 },
+                new VendasDet { Codigo = 3, CodigoCab = 2, SeqItem = 1, CodigoProduto = 1 }
+            }));
+            Assert.True(dto.Delete(1, 1));
+            Assert.Null(dto.Select(1));
+            Assert.NotNull(dto.Select(2));
+            Assert.NotNull(dto.Select(3));
+
+            // Two lines of one product still without their key take the two keys.
+            new mySQLite().myExecute("INSERT INTO VendasDet (CodigoCab, CodigoProduto) VALUES (7, 1), (7, 1)");
+            DateTime agora = new DateTime(2026, 12, 3, 10, 0, 0);
+            Assert.True(dto.UpdateRet(new List<VendasDet>
+            {
+                new VendasDet { Codigo = 11, CodigoCab = 7, CodigoProduto = 1, Agora = agora },
+                new VendasDet { Codigo = 12, CodigoCab = 7, CodigoProduto = 1, Agora = agora }
+            }));
+            Assert.NotNull(dto.Select(11));
+            Assert.NotNull(dto.Select(12));
+        }
+
+        [Fact]
+        public void Vendasz_Crediario_UpdateQueFalha_DaFalse()
+        {
+            Assert.True(new Vendasz_CrediarioDTO().UpdateCodigoCab(1, 2));
+            File.Delete("/sdcard/VirtualStore/VS140.sqlite");
+
+            Assert.False(new Vendasz_CrediarioDTO().UpdateCodigoCab(1, 2));
+            Assert.False(new Vendasz_CrediarioDTO().Update("OBS", "x", 2));
         }
     }
 }
