@@ -43,15 +43,20 @@ namespace GalvaVan
 
 			byte[] inputbuffer = new byte[1024];
 			int bytesread;
+			// The decoder keeps the first bytes of a multi-byte character split across two reads
+			// until the rest arrives.
+			Decoder decodificador = Encoding.UTF8.GetDecoder();
+			char[] caracteres = new char[Encoding.UTF8.GetMaxCharCount(inputbuffer.Length)];
 
 			while (true)
 			{
 				try
 				{
 					bytesread = input.Read(inputbuffer, 0, inputbuffer.Length);
-					// Only the bytes just read are decoded, so a multi-byte character split across
-					// two reads does not decode intact.
-					string result = Encoding.UTF8.GetString(inputbuffer, 0, bytesread);
+					// Zero bytes: the stream has ended (the remote side closed the connection).
+					if (bytesread <= 0)
+						break;
+					string result = new string(caracteres, 0, decodificador.GetChars(inputbuffer, 0, bytesread, caracteres, 0));
 
 
 						StreamReadEventArgs args = new StreamReadEventArgs(result);
@@ -60,7 +65,8 @@ namespace GalvaVan
 				}
 				catch (Java.IO.IOException)
 				{
-					// Only a Java IOException ends the loop; any other exception escapes Run.
+					// Besides the end of the stream, only a Java IOException ends the loop; any other
+					// exception escapes Run.
 					break;
 				}
 			}
