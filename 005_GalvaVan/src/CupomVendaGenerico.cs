@@ -741,9 +741,10 @@ namespace GalvaVan
                         string frm = pgt.Forma_Pgto;
                         string vlr = pgt.Valor.FormataMoeda();
 
-                        // Payment names are right-aligned to 35 columns and amounts to 8.
+                        // Payment names are right-aligned to 35 columns and amounts to 8; a longer
+                        // amount (10.000,00 or more) is printed whole.
                         frm = new string(' ', 35 - frm.Length) + frm;
-                        vlr = new string(' ', 8 - vlr.Length) + vlr;
+                        vlr = vlr.PadLeft(8);
 
                         LinhasImpressao.Add(frm + " " + vlr);
 

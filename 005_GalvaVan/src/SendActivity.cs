@@ -17,6 +17,7 @@ namespace GalvaVan
         const int buf_size = 1024;
         byte[] inputbuffer = new byte[buf_size];
         System.Threading.Timer timer;
+        bool imprimindo;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -34,7 +35,11 @@ namespace GalvaVan
         {
             base.OnResume();
 
-            // Printing runs on every resume, not only after creation.
+            // Printing starts on the first resume only; a later resume (after a pause) finds it
+            // already running.
+            if (imprimindo)
+                return;
+            imprimindo = true;
             Imprimir();
         }
 
@@ -48,8 +53,17 @@ namespace GalvaVan
                     {
                         // Each document line is UTF-8 encoded and ended with CR LF.
                         byte[] buf_zero = Encoding.UTF8.GetBytes(Pedido.DocumentoImpressao[i] + "\r\n");
-                        // Awaiting each write keeps the lines in document order.
-                        await MainActivity.MySocket.OutputStream.WriteAsync(buf_zero, 0, buf_zero.Length);
+                        try
+                        {
+                            // Awaiting each write keeps the lines in document order.
+                            await MainActivity.MySocket.OutputStream.WriteAsync(buf_zero, 0, buf_zero.Length);
+                        }
+                        catch (System.Exception) when (IsFinishing)
+                        {
+                            // Back has closed the socket and finished the activity: the lines left
+                            // are not sent.
+                            return;
+                        }
                     }
 
                     // The socket is closed only after the last line has been written.
@@ -61,13 +75,11 @@ namespace GalvaVan
 
         void Reading_StreamRead(object sender, ReadThread.StreamReadEventArgs e)
         {
-            // The view is touched here, so this must run on the UI thread.
+            // The view is touched here, so this must run on the UI thread. What the device sends
+            // is only shown, not written back to the printer.
             RunOnUiThread(() =>
             {
                 TextView txtReceive = FindViewById<TextView>(Resource.Id.txtReceive);
-                string code = "Received data: " + e.Data + "\r\n";
-                byte[] codeBytes = Encoding.UTF8.GetBytes(code);
-                MainActivity.MySocket.OutputStream.Write(codeBytes, 0, codeBytes.Length);
                 txtReceive.Append(e.Data);
             });
         }

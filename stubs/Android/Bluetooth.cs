@@ -1,7 +1,8 @@
 // Stand-in for the Android host (not the real Android API): Android.Bluetooth. The adapter has
 // one paired device, a receipt printer. Its socket's output stream appends what it receives to
-// the file AndroidHost.ArquivoImpressora names; its input stream receives nothing, blocks, and
-// throws Java.IO.IOException once the socket is closed.
+// the file AndroidHost.ArquivoImpressora names, waiting while AndroidHost.ImpressoraOcupada; its
+// input stream receives the printer's answer (AndroidHost.RespostaImpressora, none by default),
+// then blocks, and throws Java.IO.IOException once the socket is closed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -68,6 +69,7 @@ namespace Android.Bluetooth
         readonly bool impressora;
         readonly ManualResetEventSlim fechado = new ManualResetEventSlim();
         string arquivo;
+        byte[] resposta;
 
         internal BluetoothSocket(BluetoothDevice device, bool impressora)
         {
@@ -91,6 +93,8 @@ namespace Android.Bluetooth
                 ?? Environment.GetEnvironmentVariable("ANDROID_PRINTER_FILE") ?? "/sdcard/VirtualStore/impressora.txt";
             var pasta = Path.GetDirectoryName(Path.GetFullPath(arquivo));
             if (!Directory.Exists(pasta)) Directory.CreateDirectory(pasta);
+            var texto = AndroidHost.Atual?.RespostaImpressora;
+            if (!string.IsNullOrEmpty(texto)) resposta = System.Text.Encoding.UTF8.GetBytes(texto);
             IsConnected = true;
         }
 
@@ -110,9 +114,15 @@ namespace Android.Bluetooth
 
             public Entrada(BluetoothSocket socket) { this.socket = socket; }
 
-            /// <summary>The printer sends nothing: blocks until the socket is closed, then throws.</summary>
+            /// <summary>The printer's answer, if it has one; then blocks until the socket is closed and throws.</summary>
             public override int Read(byte[] buffer, int offset, int count)
             {
+                var r = Interlocked.Exchange(ref socket.resposta, null);
+                if (r != null && !socket.fechado.IsSet)
+                {
+                    Array.Copy(r, 0, buffer, offset, Math.Min(r.Length, count));
+                    return Math.Min(r.Length, count);
+                }
                 socket.fechado.Wait();
                 throw new Java.IO.IOException("bt socket closed, read return: -1");
             }
@@ -134,9 +144,10 @@ namespace Android.Bluetooth
 
             public Saida(BluetoothSocket socket) { this.socket = socket; }
 
-            /// <summary>What the printer receives is appended to its file.</summary>
+            /// <summary>What the printer receives is appended to its file; a busy printer makes it wait.</summary>
             public override void Write(byte[] buffer, int offset, int count)
             {
+                AndroidHost.Atual?.AguardarImpressora();
                 if (!socket.IsConnected) throw new Java.IO.IOException("Broken pipe");
                 lock (socket)
                     using (var f = new FileStream(socket.arquivo, FileMode.Append, FileAccess.Write))

@@ -76,6 +76,23 @@ namespace Android.App
         public string ArquivoImpressora { get; set; } =
             Environment.GetEnvironmentVariable("ANDROID_PRINTER_FILE") ?? "/sdcard/VirtualStore/impressora.txt";
 
+        /// <summary>What the paired printer sends back once connected (a status answer); null: nothing.</summary>
+        public string RespostaImpressora { get; set; }
+
+        readonly ManualResetEventSlim impressoraLivre = new ManualResetEventSlim(true);
+
+        /// <summary>
+        /// While true the paired printer takes no data (busy): its socket's writes wait, and throw
+        /// Java.IO.IOException if the socket has been closed meanwhile.
+        /// </summary>
+        public bool ImpressoraOcupada
+        {
+            get { return !impressoraLivre.IsSet; }
+            set { if (value) impressoraLivre.Reset(); else impressoraLivre.Set(); }
+        }
+
+        internal void AguardarImpressora() { impressoraLivre.Wait(); }
+
         public bool NaThreadPrincipal { get { return Thread.CurrentThread == principal; } }
 
         // ---------------------------------------------------------------- start

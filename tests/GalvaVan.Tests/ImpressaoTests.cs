@@ -1,4 +1,9 @@
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
 using Xunit;
 
 namespace GalvaVan.Tests
@@ -14,6 +19,24 @@ namespace GalvaVan.Tests
             d.Host.Tocar("Impressora BT");
             d.Ocioso();
             return File.ReadAllText("/sdcard/VirtualStore/impressora.txt");
+        }
+
+        /// <summary>
+        /// Prints the sale again with the printer busy (taking no line) until acao has run on the
+        /// printing screen.
+        /// </summary>
+        private static void ImprimirComImpressoraOcupada(Dispositivo d, System.Action acao)
+        {
+            d.Host.Tocar("btnImprimir");
+            d.Ocioso();
+            d.Host.ImpressoraOcupada = true;
+            d.Host.Tocar("Impressora BT");
+            while (!(d.Host.Atividade is SendActivity))
+                Thread.Sleep(10);
+            acao();
+            d.Host.ImpressoraOcupada = false;
+            d.Ocioso();
+            Assert.IsType<ActVendas>(d.Host.Atividade);
         }
 
         [Fact]
@@ -41,9 +64,11 @@ namespace GalvaVan.Tests
                 d.Host.Tocar("btnImprimir");
                 d.Ocioso();
                 Assert.IsType<MainActivity>(d.Host.Atividade);
+                d.Host.RespostaImpressora = "OK";
                 string cupom = Imprimir(d);
 
                 Assert.IsType<ActVendas>(d.Host.Atividade);
+                Assert.DoesNotContain("Received", cupom);
                 Assert.Contains("LOJA EXEMPLO", cupom);
                 Assert.Contains("MARIA DA SILVA", cupom);
                 Assert.Contains("Bairro: BARRA, SALVADOR", cupom);
@@ -56,6 +81,51 @@ namespace GalvaVan.Tests
                     Assert.Contains(System.DateTime.Today.AddMonths(mes).ToString("dd/MM/yyyy") + (mes < 3 ? "  -  6,67\r\n" : "  -  6,66\r\n"), cupom);
                 Assert.EndsWith("OBRIGADO E VOLTE SEMPRE!\r\n - \r\n - \r\n - \r\n - \r\n - \r\n", cupom);
             }
+        }
+
+        /// <summary>
+        /// A cash sale of 10.005,00 prints its payment whole. Printed again: a pause and resume of
+        /// the printing screen prints it once, and back stops it.
+        /// </summary>
+        [Fact]
+        public void CupomADinheiroDeDezMil_PausaEVoltaNaImpressao()
+        {
+            using (var d = new Dispositivo())
+            {
+                d.Configurar();
+                d.Entrar("ADMIN", "123");
+                d.LocalizarCliente("NOVO PEDIDO", "maria", "MARIA DA SILVA");
+                d.Host.Digitar("txtCodProduto", "1");
+                d.Host.Digitar("txtQuantidade", "667");
+                d.Host.Tocar("btnAddItem");
+                d.Ocioso();
+                d.Host.Tocar("btnFinalizar");
+                d.Ocioso();
+                d.Host.Escolher("spFormaPgto", "DINHEIRO");
+                d.Host.Escolher("cboParcelamento", "0");
+                d.Host.Tocar("btnConfirmar");
+                d.Ocioso();
+                d.Host.Botao("OK");
+                d.Host.Tocar("btnImprimir");
+                d.Ocioso();
+                Assert.Contains(" DINHEIRO 10.005,00\r\n", Imprimir(d));
+
+                // Another screen over the printing one, then back to it.
+                ImprimirComImpressoraOcupada(d, () => { d.Host.Iniciar(typeof(Activity)); d.Host.Voltar(); });
+                ImprimirComImpressoraOcupada(d, d.Host.Voltar);
+                Assert.Equal(2, Regex.Matches(File.ReadAllText("/sdcard/VirtualStore/impressora.txt"), "LOJA EXEMPLO").Count);
+            }
+        }
+
+        /// <summary>The printer's answer ends (it closed the connection): the reading stops.</summary>
+        [Fact]
+        public void LeituraDaImpressora_ParaNoFimDaResposta()
+        {
+            var leitura = new ReadThread(new MemoryStream(Encoding.UTF8.GetBytes("OK")));
+            string recebido = "";
+            leitura.StreamRead += (s, e) => recebido += e.Data;
+            Assert.True(Task.Run(() => leitura.Run()).Wait(5000));
+            Assert.Equal("OK", recebido);
         }
 
         [Fact]
