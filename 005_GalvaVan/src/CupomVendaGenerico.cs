@@ -290,8 +290,9 @@ namespace GalvaVan
         }
         /// <summary>
         /// Formats each non-null phone as area-digit groups: ten digits such as 1132345678 become
-        /// 11-3234-5678. The formatted value is written back onto the customer object, so a second
-        /// call sees the dashes and leaves them unchanged.
+        /// 11-3234-5678, eleven such as 71988887777 become 71-98888-7777. The formatted value is
+        /// written back onto the customer object, so a second call sees the dashes and leaves them
+        /// unchanged.
         /// </summary>
         private string obterTelefones()
         {
@@ -299,25 +300,25 @@ namespace GalvaVan
 
             if (DadosImpressao.cliente.TelComercial != null)
             {
-                DadosImpressao.cliente.TelComercial = Regex.Replace(DadosImpressao.cliente.TelComercial, @"(\d{2})(\d{4})(\d{4})", "$1-$2-$3");
+                DadosImpressao.cliente.TelComercial = Regex.Replace(DadosImpressao.cliente.TelComercial, @"(\d{2})(\d{4,5})(\d{4})", "$1-$2-$3");
                 sb.Append(DadosImpressao.cliente.TelComercial).Append(" ");
             }
 
             if (DadosImpressao.cliente.TelResid != null)
             {
-                DadosImpressao.cliente.TelResid = Regex.Replace(DadosImpressao.cliente.TelResid, @"(\d{2})(\d{4})(\d{4})", "$1-$2-$3");
+                DadosImpressao.cliente.TelResid = Regex.Replace(DadosImpressao.cliente.TelResid, @"(\d{2})(\d{4,5})(\d{4})", "$1-$2-$3");
                 sb.Append(DadosImpressao.cliente.TelResid).Append(" ");
             }
 
             if (DadosImpressao.cliente.Celular1 != null)
             {
-                DadosImpressao.cliente.Celular1 = Regex.Replace(DadosImpressao.cliente.Celular1, @"(\d{2})(\d{4})(\d{4})", "$1-$2-$3");
+                DadosImpressao.cliente.Celular1 = Regex.Replace(DadosImpressao.cliente.Celular1, @"(\d{2})(\d{4,5})(\d{4})", "$1-$2-$3");
                 sb.Append(DadosImpressao.cliente.Celular1).Append(" ");
             }
 
             if (DadosImpressao.cliente.Celular2 != null)
             {
-                DadosImpressao.cliente.Celular2 = Regex.Replace(DadosImpressao.cliente.Celular2, @"(\d{2})(\d{4})(\d{4})", "$1-$2-$3");
+                DadosImpressao.cliente.Celular2 = Regex.Replace(DadosImpressao.cliente.Celular2, @"(\d{2})(\d{4,5})(\d{4})", "$1-$2-$3");
                 sb.Append(DadosImpressao.cliente.Celular2).Append(" ");
             }
 
