@@ -307,7 +307,7 @@ namespace GalvaVan
 			}
 			catch(Exception ex)
 			{
-				var erro = ex.Message;
+				throw;
 			}
 
 
@@ -393,7 +393,7 @@ namespace GalvaVan
 
 						if (Columns[x].HiddenDefaultValue == true)
 						{
-							if (CellValue.ToString().Trim().Length.Equals(0))
+							if ((CellValue ?? "").ToString().Trim().Length.Equals(0))
 							{
 								CellValue = "";
 							}
@@ -509,7 +509,7 @@ namespace GalvaVan
 						break;
 					case TypeCode.Object:
 						// Converte imagem do Resource em Drawable
-						if (Columns[x].Key.ToLower().Substring(0, 3) == "img")
+						if (Columns[x].Key.ToLower().StartsWith("img"))
 						{
 							if (CellValue != null)
 							{
@@ -527,8 +527,15 @@ namespace GalvaVan
 								imagem.Click += Cell_Click;
 								d.AddView(imagem);
 								tableRow.AddView(d);
+								break;
 							}
 						}
+						// No image (a null one, or a column of another type): an empty cell of the
+						// column's width keeps the later cells under their headers.
+						var tVazio = new TextView(_contextExt);
+						tVazio.SetWidth(ConvertPXtoPercent(Columns[x].Width));
+						tVazio.SetHeight(automaticRowHeight);
+						tableRow.AddView(tVazio);
 						break;
 				}
 			}
@@ -558,7 +565,7 @@ namespace GalvaVan
 					th.SetWidth(Width);
 					// The "img" prefix is removed from the header text only when Text still equals
 					// Key, so a caption set by the caller is kept.
-					if (Columns[x].Key.ToLower().Substring(0, 3) == "img" && Columns[x].Text == Columns[x].Key)
+					if (Columns[x].Key.ToLower().StartsWith("img") && Columns[x].Text == Columns[x].Key)
 					{
 						Columns[x].Text = Columns[x].Key.Substring(3);
 					}
@@ -770,7 +777,7 @@ namespace GalvaVan
 			// the rebuilt cells match the highlighted row. It is then restored.
 			Color s = this.foreColorLines;
 			this.foreColorLines = foreColorSelected;
-			PreencherCelula(this.RowIndex, tRow, _RowHeight);
+			PreencherCelula(this.RowIndex, tRow, _rowHeightLines);
 			this.foreColorLines = s;
 
 		}
@@ -778,7 +785,6 @@ namespace GalvaVan
 		public void SetForeColorCell(Color color, int IdRow, int IdColumn)
 		{
 			TableRow tRow = _activity.FindViewById<TableRow>(IsSufixRow + IdRow);
-			tRow.SetBackgroundColor(color);
 			tRow.RefreshDrawableState();
 			for (int col = 0; col < tRow.ChildCount; col++)
 			{

@@ -48,7 +48,8 @@ namespace Android.Widget
         public InputTypes InputType { get; set; } = InputTypes.ClassText;
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public int MaxHeight { get; private set; }
+        public int MinHeight { get; private set; }
+        public int MaxHeight { get; private set; } = int.MaxValue;
         public bool AllCaps { get; private set; }
 
         public void SetText(string text, BufferType type) { Text = text; }
@@ -76,7 +77,9 @@ namespace Android.Widget
         }
 
         public void SetWidth(int pixels) { Width = pixels; }
-        public void SetHeight(int pixels) { Height = pixels; }
+        /// <summary>As on Android, exactly that tall: the minimum and the maximum height.</summary>
+        public void SetHeight(int pixels) { Height = MinHeight = MaxHeight = pixels; }
+        public void SetMinHeight(int minHeight) { MinHeight = minHeight; }
         public void SetMaxHeight(int maxHeight) { MaxHeight = maxHeight; }
         public void SetAllCaps(bool allCaps) { AllCaps = allCaps; }
 

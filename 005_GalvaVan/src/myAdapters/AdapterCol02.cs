@@ -48,9 +48,14 @@ namespace GalvaVan.myAdapters
 
             if(string.IsNullOrEmpty(objList[position].myCol02))
             {
-                // An empty note shrinks the field to 20 pixels. The height is never restored, so a
-                // reused row keeps it even when a later position has a note.
+                // An empty note shrinks the field to 20 pixels.
                 txtValor.SetHeight(20);
+            }
+            else
+            {
+                // A reused row may still carry those 20 pixels: the field wraps its note again.
+                txtValor.SetMinHeight(0);
+                txtValor.SetMaxHeight(int.MaxValue);
             }
 
             return view;
