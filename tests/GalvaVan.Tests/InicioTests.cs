@@ -90,6 +90,34 @@ namespace GalvaVan.Tests
                 d.Ocioso();
                 Assert.Equal("X-SALADA ESPECIAL", NomeLocal(2));
                 Assert.IsType<ActInicioPDV>(d.Host.Atividade);
+
+                // A server name that does not resolve: the sync says the server is not reached.
+                d.Host.Tocar("btnLogoff");
+                d.Ocioso();
+                d.Host.Tocar("ic_settings");
+                d.Ocioso();
+                d.Host.Digitar("txtIp", "servidor.invalid");
+                d.Host.Tocar("btnSalvarConfig");
+                d.Ocioso();
+                d.Entrar("ADMIN", "123");
+                d.Host.Botao("Sim");
+                d.Ocioso();
+                Assert.Equal("Não foi possível contatar o servidor.", d.Mensagem());
+            }
+        }
+
+        /// <summary>The server-failure question, awaited as soon as it opens, answers the button pressed.</summary>
+        [Fact]
+        public void PerguntaDeFalha_AguardaOBotao()
+        {
+            using (var host = new AndroidHost())
+            {
+                host.Iniciar(typeof(actDialog));
+                var resposta = actDialog.AguardaResposta();
+                Assert.False(resposta.IsCompleted);
+                host.Botao("Repetir");
+                Assert.True(resposta.Wait(5000));
+                Assert.Equal(true, resposta.Result);
             }
         }
 

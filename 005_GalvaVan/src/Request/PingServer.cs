@@ -1,5 +1,6 @@
 using System.Text;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 
 
 using GalvaVan.Misc;
@@ -24,8 +25,26 @@ namespace GalvaVan.Request
 			// The timeout is in milliseconds, so a slow but live server counts as down.
 			int timeout = 120;
 
-			PingReply reply = pingSender.Send(myGlobal.myConfig.ipServidor, timeout, buffer, options);
-			return reply.Status;
+			try
+			{
+				PingReply reply = pingSender.Send(myGlobal.myConfig.ipServidor, timeout, buffer, options);
+				return reply.Status;
+			}
+			catch (PingException)
+			{
+				// The server's name cannot be resolved or the network is down: no answer.
+				return IPStatus.Unknown;
+			}
+			catch (SocketException)
+			{
+				// The same on Mono, which does not wrap the name lookup's failure.
+				return IPStatus.Unknown;
+			}
+			finally
+			{
+				// The ping's handle is released now, not at finalization.
+				pingSender.Dispose();
+			}
 		}
 
 		public static bool ServidorAtivo()
