@@ -23,6 +23,11 @@ namespace GalvaVan
         /// Set once any button is pressed; callers should check this before trusting ResultDialog.
         /// </summary>
         public static Boolean Respondeu;
+        /// <summary>
+        /// Completed with ResultDialog by the next button press, which puts a new one in its place
+        /// for the next dialog; AguardaResposta hands out its task.
+        /// </summary>
+        private static TaskCompletionSource<object> resposta = new TaskCompletionSource<object>();
         private bool Perguntou;
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -52,6 +57,7 @@ namespace GalvaVan
         {
             Respondeu = true;
             ResultDialog = true;
+            System.Threading.Interlocked.Exchange(ref resposta, new TaskCompletionSource<object>()).SetResult(ResultDialog);
             Finish();
         }
 
@@ -59,13 +65,14 @@ namespace GalvaVan
         {
             Respondeu = true;
             ResultDialog = false;
+            System.Threading.Interlocked.Exchange(ref resposta, new TaskCompletionSource<object>()).SetResult(ResultDialog);
             Finish();
         }
 
         public static Task<object> AguardaResposta()
         {
-            // Returns the current value immediately without waiting for an answer.
-            return Task.FromResult<object>(ResultDialog);
+            // Completes when the user presses a button of the dialog, with that choice.
+            return resposta.Task;
         }
 
         protected override void OnResume()
