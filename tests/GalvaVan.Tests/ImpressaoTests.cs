@@ -22,6 +22,34 @@ namespace GalvaVan.Tests
         }
 
         /// <summary>
+        /// After a login: a sale for MARIA DA SILVA of the products (with the quantity typed, if
+        /// given), finished with the payment and plan, then IMPRIMIR.
+        /// </summary>
+        private static void VenderEImprimir(Dispositivo d, string formaPgto, string parcelamento, string quantidade, params string[] produtos)
+        {
+            d.Configurar();
+            d.Entrar("ADMIN", "123");
+            d.LocalizarCliente("NOVO PEDIDO", "maria", "MARIA DA SILVA");
+            foreach (var produto in produtos)
+            {
+                d.Host.Digitar("txtCodProduto", produto);
+                if (quantidade != null)
+                    d.Host.Digitar("txtQuantidade", quantidade);
+                d.Host.Tocar("btnAddItem");
+                d.Ocioso();
+            }
+            d.Host.Tocar("btnFinalizar");
+            d.Ocioso();
+            d.Host.Escolher("spFormaPgto", formaPgto);
+            d.Host.Escolher("cboParcelamento", parcelamento);
+            d.Host.Tocar("btnConfirmar");
+            d.Ocioso();
+            d.Host.Botao("OK");
+            d.Host.Tocar("btnImprimir");
+            d.Ocioso();
+        }
+
+        /// <summary>
         /// Prints the sale again with the printer busy (taking no line) until acao has run on the
         /// printing screen.
         /// </summary>
@@ -44,25 +72,7 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                d.Configurar();
-                d.Entrar("ADMIN", "123");
-                d.LocalizarCliente("NOVO PEDIDO", "maria", "MARIA DA SILVA");
-                foreach (var produto in new[] { "1", "101" })
-                {
-                    d.Host.Digitar("txtCodProduto", produto);
-                    d.Host.Tocar("btnAddItem");
-                    d.Ocioso();
-                }
-                d.Host.Tocar("btnFinalizar");
-                d.Ocioso();
-                d.Host.Escolher("spFormaPgto", "CREDIARIO");
-                d.Host.Escolher("cboParcelamento", "30/60/90");
-                d.Host.Tocar("btnConfirmar");
-                d.Ocioso();
-                d.Host.Botao("OK");
-
-                d.Host.Tocar("btnImprimir");
-                d.Ocioso();
+                VenderEImprimir(d, "CREDIARIO", "30/60/90", null, "1", "101");
                 Assert.IsType<MainActivity>(d.Host.Atividade);
                 d.Host.RespostaImpressora = "OK";
                 string cupom = Imprimir(d);
@@ -96,22 +106,7 @@ namespace GalvaVan.Tests
         {
             using (var d = new Dispositivo())
             {
-                d.Configurar();
-                d.Entrar("ADMIN", "123");
-                d.LocalizarCliente("NOVO PEDIDO", "maria", "MARIA DA SILVA");
-                d.Host.Digitar("txtCodProduto", "1");
-                d.Host.Digitar("txtQuantidade", "667");
-                d.Host.Tocar("btnAddItem");
-                d.Ocioso();
-                d.Host.Tocar("btnFinalizar");
-                d.Ocioso();
-                d.Host.Escolher("spFormaPgto", "DINHEIRO");
-                d.Host.Escolher("cboParcelamento", "0");
-                d.Host.Tocar("btnConfirmar");
-                d.Ocioso();
-                d.Host.Botao("OK");
-                d.Host.Tocar("btnImprimir");
-                d.Ocioso();
+                VenderEImprimir(d, "DINHEIRO", "0", "667", "1");
                 Assert.Contains(" DINHEIRO 10.005,00\r\n", Imprimir(d));
 
                 // Another screen over the printing one, then back to it.
