@@ -38,13 +38,7 @@ namespace GalvaVan.Tests
                 d.Host.Tocar("btnAddItem");
                 d.Ocioso();
             }
-            d.Host.Tocar("btnFinalizar");
-            d.Ocioso();
-            d.Host.Escolher("spFormaPgto", formaPgto);
-            d.Host.Escolher("cboParcelamento", parcelamento);
-            d.Host.Tocar("btnConfirmar");
-            d.Ocioso();
-            d.Host.Botao("OK");
+            VendasTests.Finalizar(d, formaPgto, parcelamento);
             d.Host.Tocar("btnImprimir");
             d.Ocioso();
         }

@@ -40,7 +40,7 @@ namespace GalvaVan.Tests
             d.Ocioso();
         }
 
-        private static void Finalizar(Dispositivo d, string formaPgto, string parcelamento, string mensagem = "Venda finalizada.")
+        internal static void Finalizar(Dispositivo d, string formaPgto, string parcelamento, string mensagem = "Venda finalizada.")
         {
             d.Host.Tocar("btnFinalizar");
             d.Ocioso();
