@@ -20,11 +20,11 @@ namespace Config
         /// <summary>
         /// Construtor setando o objeto para salvar
         /// </summary>
-        /// <param name="_object"></param>
-        public ConfigUpdate(getConfig _object)
+        /// <param name="config"></param>
+        public ConfigUpdate(getConfig config)
         {
             //setar para usar
-            myConfig = _object;
+            myConfig = config;
         }
 
         /// <summary>
@@ -84,12 +84,11 @@ namespace Config
             // a successful call never returns null.
             getConfig Config = null;
 
-            String _filename = FileName;
             XmlSerializer myDeserializeXml = new  XmlSerializer(typeof(getConfig));
             // XmlReader.Create throws if the file is missing, and Deserialize throws
             // InvalidOperationException on malformed XML; neither is caught here, so the caller
             // must handle a first run or a damaged file.
-            using (XmlReader reader = XmlReader.Create(_filename))
+            using (XmlReader reader = XmlReader.Create(FileName))
             {
                 // Elements absent from the file keep the values set by the constructors and field
                 // initializers, so a file saved before a property existed still loads, with that
