@@ -10,8 +10,8 @@ namespace DTO
         {
             try
             {
-                string codTabPreco = string.Format("SELECT * FROM FormasPgto {0} ORDER BY Ordem",Avista ? "WHERE Avista=1":"");
-                return new mySQLite().ListT<FormasPgto>(codTabPreco);
+                string sql = string.Format("SELECT * FROM FormasPgto {0} ORDER BY Ordem",Avista ? "WHERE Avista=1":"");
+                return new mySQLite().ListT<FormasPgto>(sql);
             }
             catch (Exception ex) {
                 return null;

@@ -53,8 +53,8 @@ namespace DTO
         }
         public List<Mesas> Todos(string Grupo= "MESA")
         {
-            string codTabPreco = string.Format("SELECT * FROM Mesas WHERE SUBSTR(Grupo, 1, {0})='{1}' ORDER BY NumeroMesa",Grupo.Length, Grupo.Replace("'", "''")); 
-            return new mySQLite().ListT<Mesas>(codTabPreco);
+            string sql = string.Format("SELECT * FROM Mesas WHERE SUBSTR(Grupo, 1, {0})='{1}' ORDER BY NumeroMesa",Grupo.Length, Grupo.Replace("'", "''")); 
+            return new mySQLite().ListT<Mesas>(sql);
         }
 
         public Boolean apagarRegistros()

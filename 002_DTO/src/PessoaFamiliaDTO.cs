@@ -9,8 +9,8 @@ namespace DTO
     {
         public List<Entidades.PessoasFamilia> Todos()
         {
-            string codTabPreco = "SELECT * FROM PessoasFamilia ORDER BY Nome";
-            return new mySQLite().ListT<Entidades.PessoasFamilia>(codTabPreco);
+            string sql = "SELECT * FROM PessoasFamilia ORDER BY Nome";
+            return new mySQLite().ListT<Entidades.PessoasFamilia>(sql);
         }
         public Boolean apagarRegistros()
         {

@@ -9,8 +9,8 @@ namespace DTO
     {
         public List<Entidades.PessoasTipo> Todos()
         {
-            string codTabPreco = "SELECT * FROM PessoasTipo ORDER BY Nome";
-            return new mySQLite().ListT<Entidades.PessoasTipo>(codTabPreco);
+            string sql = "SELECT * FROM PessoasTipo ORDER BY Nome";
+            return new mySQLite().ListT<Entidades.PessoasTipo>(sql);
         }
         public Boolean apagarRegistros()
         {

@@ -13,7 +13,7 @@ namespace DTO
     {
         public List<Pizza> listaSabores(string tamanho)
         {
-            var usado = new StringBuilder()
+            var Sql = new StringBuilder()
             .Append("SELECT P.Codigo AS CodigoPizzaSabor, P.Nome AS Sabor, P.Custo AS CustoSabor, TBD.Valor AS ValorSabor ")
             .Append("FROM Produtos AS P INNER JOIN ")
             .Append("ProdutosTBPrecoDet AS TBD ON P.Codigo = TBD.CodigoProduto ")
@@ -21,13 +21,13 @@ namespace DTO
             .AppendFormat("P.Nome LIKE '{0}%'",(tamanho ?? "").Replace("'", "''"))
             .Append(" ORDER BY P.Nome");
 
-            return new mySQLite().ListT<Pizza>(usado.ToString());
+            return new mySQLite().ListT<Pizza>(Sql.ToString());
         }
         public List<Pizza> listaTamanhos(bool Pizza)
         {
             var familia = Pizza ? "PIZZA" : "LASANHA";
-            string codTipoPessoa = String.Format("SELECT Codigo As CodigoPizzaSabor, Nome AS Sabor FROM Produtos WHERE (Nome LIKE '{0} %') AND (CodCategoria=1) AND (ItemCriadoPorSistema=1) ORDER BY Codigo", familia);
-            var ls=new mySQLite().ListT<Pizza>(codTipoPessoa);
+            string sql = String.Format("SELECT Codigo As CodigoPizzaSabor, Nome AS Sabor FROM Produtos WHERE (Nome LIKE '{0} %') AND (CodCategoria=1) AND (ItemCriadoPorSistema=1) ORDER BY Codigo", familia);
+            var ls=new mySQLite().ListT<Pizza>(sql);
             if (Pizza && ls.Count > 0)
                   ls.RemoveAt(0);
 
