@@ -106,10 +106,9 @@ namespace DTO
                     {
                         if (!Impressao)
                         {
-                            var xx = new List<string>();
-                            xx.Add("PIZZA");
-                            xx.Add("LASANHA");
-                            List<string> pizza = xx;
+                            var pizza = new List<string>();
+                            pizza.Add("PIZZA");
+                            pizza.Add("LASANHA");
                             for (int x = 0; x < pizza.Count; x++)
                             {
                                 if (item.nomeProduto.Contains(pizza[x]))

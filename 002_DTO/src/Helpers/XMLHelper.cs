@@ -11,13 +11,13 @@ namespace DTO.Helpers
         {
             try
             {
-                XmlSerializer xz = new XmlSerializer(obj.GetType());
+                XmlSerializer serializer = new XmlSerializer(obj.GetType());
                 var ms = new MemoryStream();
                 // With UTF-16 (Encoding.Unicode), the serializer's XML declaration states utf-16.
                 // The StreamWriter is never flushed, so ms.Length can be smaller than the full
                 // document.
                 StreamWriter sw = new StreamWriter(ms, Encoding.Unicode);
-                xz.Serialize(sw, obj);
+                serializer.Serialize(sw, obj);
                 int msLength = (int)ms.Length;
                 byte[] byteArray = new byte[msLength];
 
@@ -77,8 +77,7 @@ namespace DTO.Helpers
             }
             catch (System.Exception ex)
             {
-                var Importacao = obj;
-                return Importacao;
+                return obj;
             }
 
         }
