@@ -60,7 +60,7 @@ namespace DTO
 
             while (vrPgtoTotal > 0)
             {
-                ModelView.Contas01VM ParcelaAtivaConta = obterUltimaParcelaPaga(itemPgto.CodigoCab);
+                ModelView.Contas01VM ParcelaAtivaConta = obterParcelaEmAberto(itemPgto.CodigoCab);
                 if (ParcelaAtivaConta == null)
                 {
                     return retornoPagamento.NaoEncontrouParcela;
@@ -129,7 +129,7 @@ namespace DTO
         public Vendasz_Crediario ObterTituloCrediario(int codigoCab)
         {
             string strComando = $"SELECT * FROM Vendasz_Crediario WHERE (DataPgto IS NULL) AND (FormaPgto=3 OR FormaPgto=4) AND CodigoCab=" + codigoCab;
-            List<Vendasz_Crediario> Lista = new mySQLite().ListT<Vendasz_Crediario>(strComando.ToString());
+            List<Vendasz_Crediario> Lista = new mySQLite().ListT<Vendasz_Crediario>(strComando);
             if (Lista != null && Lista.Count > 0)
             {
                 return Lista[0];
@@ -149,13 +149,13 @@ namespace DTO
             return new mySQLite().myExecute(strComando, true).ToDecimalAndroid();
         }
 
-        private Contas01VM obterUltimaParcelaPaga(int codigoCab)
+        private Contas01VM obterParcelaEmAberto(int codigoCab)
         {
-            // Despite its name, this picks the open instalment with the lowest Codigo: one whose
+            // Picks the open instalment with the lowest Codigo: one whose
             // TotalPago is still below its TotalTitulo.
             string strComando = string.Format("SELECT * FROM Contas01VM WHERE Codigo=(SELECT MIN(Codigo) FROM Contas01VM WHERE TotalPago<TotalTitulo AND CodigoCab={0})", codigoCab.ToString());
 
-            List<Contas01VM> Lista = new mySQLite().ListT<Contas01VM>(strComando.ToString());
+            List<Contas01VM> Lista = new mySQLite().ListT<Contas01VM>(strComando);
             if (Lista != null && Lista.Count > 0)
             {
                 return Lista[0];
@@ -220,7 +220,7 @@ namespace DTO
             // With no client code, the query looks for CodPessoaDestina = 0. The optional Codigo
             // narrows it to one title.
             string strComando = $"SELECT * FROM Contas01VM WHERE CodPessoaDestina = {CodClientePK}" + strTituloPendete;
-            return new mySQLite().ListT<Contas01VM>(strComando.ToString());
+            return new mySQLite().ListT<Contas01VM>(strComando);
         }
 
         public bool updateConta(decimal valorPago, int CodigoPK)

@@ -16,7 +16,7 @@ namespace DTO
 
         /// <summary>
         /// Opens an existing database only and never creates one. Missing files and exceptions both
-        /// return false. Flags 0 opens the file read-write.
+        /// return false. OpenReadwrite opens the file read-write.
         /// </summary>
         private bool OpenDataBase()
         {
@@ -25,7 +25,7 @@ namespace DTO
                 string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.Create), "VS140.db");
                 if (System.IO.File.Exists(path))
                 {
-                    _sqldb = SQLiteDatabase.OpenDatabase(path, null, 0);
+                    _sqldb = SQLiteDatabase.OpenDatabase(path, null, DatabaseOpenFlags.OpenReadwrite);
                     if (_sqldb.IsOpen)
                     {
                         return true;
@@ -139,7 +139,7 @@ namespace DTO
                                     }
                                     else
                                     {
-                                        objectValue = cursor.GetString(j).ToString().ToDateTime();
+                                        objectValue = cursor.GetString(j).ToDateTime();
                                     }
                                 }
                                 oProperty.SetValue(clsT, objectValue, null);

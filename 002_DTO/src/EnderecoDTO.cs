@@ -14,7 +14,7 @@ namespace DTO
             , tipoEndereco CodTipo = tipoEndereco.Todos
             , bool IncluirEndPadrao = false)
         {
-            var codTipoEndereco = "SELECT E.Codigo, ET.Nome AS Tipo, "
+            var sql = "SELECT E.Codigo, ET.Nome AS Tipo, "
                  + "IFNULL(E.Nome,'') AS Endereco, IFNULL(E.Numero, '') AS Numero, IFNULL(E.PontoRef, '') AS PontoRef,  "
                  + "IFNULL(E.Bairro, '') AS Bairro, IFNULL(E.CEP, '') AS CEP, IFNULL(C.Nome, '') AS Cidade, "
                  + "IFNULL(UF.UF, '') AS UF "
@@ -24,7 +24,7 @@ namespace DTO
                  + "UFs AS UF ON E.CodigoUF = UF.CodUF "
                  + "WHERE (E.Excluido IS NULL) AND "
                  + " E.CodPessoa=" + CodPessoa + (CodTipo == tipoEndereco.Todos ? "" : " AND E.CodTipo=" + (int)CodTipo) + " ORDER BY E.CodTipo";
-            var ls = new mySQLite().ListT<EnderecoMV>(codTipoEndereco.ToString());
+            var ls = new mySQLite().ListT<EnderecoMV>(sql);
             if (IncluirEndPadrao)
             {
                 var pessoa = new PessoaDTO().Select("", "", CodPessoa);
@@ -47,8 +47,8 @@ namespace DTO
         }
         public Entidades.Endereco Select(int CodigoPK)
         {
-            string codTipoEndereco = "SELECT * FROM Endereco WHERE Codigo=" + CodigoPK;
-            var ls = new mySQLite().ListT<Entidades.Endereco>(codTipoEndereco);
+            string sql = "SELECT * FROM Endereco WHERE Codigo=" + CodigoPK;
+            var ls = new mySQLite().ListT<Entidades.Endereco>(sql);
             if (ls.Count > 0)
             {
                 return ls[0];
@@ -57,8 +57,8 @@ namespace DTO
         }
         public List<Entidades.EnderecoTipo> TodosTipo()
         {
-            string codTipoEndereco = "SELECT * FROM EnderecoTipo WHERE (Excluido IS NULL) ORDER BY Codigo";
-            var ls = new mySQLite().ListT<Entidades.EnderecoTipo>(codTipoEndereco);
+            string sql = "SELECT * FROM EnderecoTipo WHERE (Excluido IS NULL) ORDER BY Codigo";
+            var ls = new mySQLite().ListT<Entidades.EnderecoTipo>(sql);
             return ls;
         }
         public Boolean Delete(int CodigoPK, int CodigoUsuario)

@@ -12,11 +12,11 @@ namespace DTO
     {
         public Entidades.Pessoas Select(string CampoC, string ValorC, int codigo=0)
         {
-            string codTipoPessoa = "";
+            string sql = "";
             List<Entidades.Pessoas> ls = new List<Entidades.Pessoas>();
             if (codigo > 0)
             {
-                var vendasRap = new StringBuilder()
+                var consulta = new StringBuilder()
                 .Append("SELECT Pes.*, ")
                 .Append("IFNULL(C.Nome, '') AS nomeCidade, IFNULL(U.UF,'') AS UF ")
                 .Append("FROM Pessoas AS Pes LEFT JOIN ")
@@ -25,12 +25,12 @@ namespace DTO
                 .Append("WHERE Pes.Codigo=")
                 .Append(codigo);
 
-                ls = new mySQLite().ListT<Entidades.Pessoas>(vendasRap.ToString());
+                ls = new mySQLite().ListT<Entidades.Pessoas>(consulta.ToString());
             }
             else
             {
-                codTipoPessoa = string.Format("SELECT * FROM Pessoas WHERE {0}={1}", CampoC, ValorC);
-                ls = new mySQLite().ListT<Entidades.Pessoas>(codTipoPessoa);
+                sql = string.Format("SELECT * FROM Pessoas WHERE {0}={1}", CampoC, ValorC);
+                ls = new mySQLite().ListT<Entidades.Pessoas>(sql);
                 if (ls.Count == 0)
                     return null;
             }
@@ -44,8 +44,8 @@ namespace DTO
         public List<Entidades.Pessoas> SelectList(string CampoC, string Operador, string ValorC)
         {
             
-            string codTipoPessoa = string.Format("SELECT * FROM Pessoas WHERE {0} {1} {2}", CampoC, Operador, ValorC);
-            return new mySQLite().ListT<Entidades.Pessoas>(codTipoPessoa);
+            string sql = string.Format("SELECT * FROM Pessoas WHERE {0} {1} {2}", CampoC, Operador, ValorC);
+            return new mySQLite().ListT<Entidades.Pessoas>(sql);
         }
         public List<Entidades.Pessoas> SelectListFull(string NomePessoa = ""
             , int CodigoPK = 0
@@ -129,8 +129,8 @@ namespace DTO
         }
         public List<Pessoas> Todos()
         {
-            string codTabPreco = "SELECT * FROM Pessoas ORDER BY Nome";
-            return new mySQLite().ListT<Pessoas>(codTabPreco);
+            string sql = "SELECT * FROM Pessoas ORDER BY Nome";
+            return new mySQLite().ListT<Pessoas>(sql);
         }
         public string obterCNPJ(int CodCliente)
         {
@@ -172,7 +172,7 @@ namespace DTO
         }
         public int obterNovoID()
         {
-            return (int)((long)new mySQLite().ConsultaMax("Pessoas", "Codigo") + 1);
+            return new mySQLite().ConsultaMax("Pessoas", "Codigo") + 1;
         }
         public Boolean Update(Entidades.Pessoas obj)
         {

@@ -33,8 +33,8 @@ namespace DTO
         public bool Update(Entidades.Produtos obj)
         {
             var sql = CommandSQL.UpdateString<Entidades.Produtos>(obj);
-            var objobj = new mySQLite().myExecute(sql,false);
-            if (objobj.GetType() == typeof(String))
+            var ret = new mySQLite().myExecute(sql,false);
+            if (ret.GetType() == typeof(String))
             {
                 return false;
             }
@@ -165,7 +165,7 @@ namespace DTO
             string Sql = string.Format("SELECT P.*, TBD.Valor as valorVenda FROM Produtos AS P INNER JOIN " +
                                "ProdutosTBPrecoDet AS TBD ON TBD.CodigoProduto=P.Codigo " +
                                "WHERE TBD.CodigoCab=2 AND {0}={1}", Campo, Valor);
-            var obj = new mySQLite().ListT<Entidades.Produtos>(Sql.ToString());
+            var obj = new mySQLite().ListT<Entidades.Produtos>(Sql);
             if (obj == null)
             {
                 return null;

@@ -173,11 +173,10 @@ namespace DTO
         }
 
         /// <summary>
-        /// ConsultaMax already returns int, so the conversion only changes the type. An empty table
-        /// gives 1.
+        /// An empty table gives 1.
         /// </summary>
         public int obterMaxCodigo()
-        { return Extensions.Extension.ToObjectInt32(new mySQLite().ConsultaMax("VendasDet", "Codigo") + 1); }
+        { return new mySQLite().ConsultaMax("VendasDet", "Codigo") + 1; }
 
         public bool InsertList(List<VendasDet> itens)
         {

@@ -116,7 +116,7 @@ namespace DTO
         /// <summary>
         /// Retorna o ultimo código primário da Vendasz_Crediario
         /// </summary>
-        public int obterCodigoMax() => new mySQLite().ConsultaMax("Vendasz_Crediario", "Codigo").ToObjectInt32();
+        public int obterCodigoMax() => new mySQLite().ConsultaMax("Vendasz_Crediario", "Codigo");
 
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace DTO
             string SQLQuery = string.Format("UPDATE Vendasz_Crediario SET {0}={1} WHERE CodigoCab={2}", coluna.Name, valor, codigoCab);
 
             // myExecute reports a failed update by returning a string.
-            return (new mySQLite().myExecute(SQLQuery).GetType() != typeof(string)).ToBool();
+            return new mySQLite().myExecute(SQLQuery).GetType() != typeof(string);
         }
 
         public bool UpdateCodigoCab(int codigoCabTemp, int codigoCabServer)
@@ -235,7 +235,7 @@ namespace DTO
             // should run before any lookup by the new CodigoCab.
             string SQLQuery = string.Format("UPDATE Vendasz_Crediario SET CodigoCab={0} WHERE CodigoCab={1}", codigoCabServer, codigoCabTemp);
 
-            return (new mySQLite().myExecute(SQLQuery).GetType() != typeof(string)).ToBool();
+            return new mySQLite().myExecute(SQLQuery).GetType() != typeof(string);
         }
     }
 }
