@@ -199,7 +199,7 @@ namespace DTO
            , string FiltrarTipoSaida = "V")
         {
             var ped = new Entidades.Complex.Pedido();
-            ped.cab = new VendasCabDTO().Select(CodigoVC, 5);
+            ped.cab = new VendasCabDTO().Select(CodigoVC, (int)CodOPVenda.VendaAndamento);
             ped.det = new VendasDetDTO().SelectList(CodigoVC);
             ped.formasPgto= new Vendasz_CrediarioDTO().SelectList(CodigoVC);
             ped.cliente= new PessoaDTO().Select("", "", ped.cab.CodPessoaDestina);

@@ -21,7 +21,7 @@ namespace DTO
 
             }
         }
-        public Entidades.VendasCab Select(int CodigoCab, int CodOperacao = 5)
+        public Entidades.VendasCab Select(int CodigoCab, int CodOperacao = (int)Entidades.CodOPVenda.VendaAndamento)
         {
             string sql2 = string.Format("SELECT * FROM VendasCab WHERE (Excluido IS NULL) AND CodigoOperacao={0} AND Codigo={1}", CodOperacao, CodigoCab);
             var obj =new mySQLite().ListT<Entidades.VendasCab>(sql2);
@@ -96,7 +96,7 @@ namespace DTO
                 return true;
             }
         }
-        public bool UpdatePK(int CodigoAntigoAndroid, int CodigoNovo, int CodPessoa, int CodOperacao = 1, DateTime? DataHora = null)
+        public bool UpdatePK(int CodigoAntigoAndroid, int CodigoNovo, int CodPessoa, int CodOperacao = (int)Entidades.CodOPVenda.VendaFinalizada, DateTime? DataHora = null)
         {
             var _extra = (DataHora == null)? "" : " AND DataVenda=@p0";
             string _u = string.Format("UPDATE VendasCab SET CodigoOperacao={0}, Codigo={1} WHERE Codigo={2}{3}",

@@ -853,7 +853,7 @@ namespace GalvaVan
                 pedidoAtual.cab.CodigoParcelamento = 1;
                 pedidoAtual.cab.CodPessoaEmissor = 1;
                 pedidoAtual.cab.CodPessoaDestina = pedidoAtual.cliente.Codigo;
-                pedidoAtual.cab.CodigoOperacao = 5;
+                pedidoAtual.cab.CodigoOperacao = (int)CodOPVenda.VendaAndamento;
                 pedidoAtual.cab.Agora = DateTime.Now;
                 pedidoAtual.cab.VendaPrazo = false;
                 pedidoAtual.cab.DataVenda = DateTime.Now;

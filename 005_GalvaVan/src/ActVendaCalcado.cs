@@ -193,7 +193,7 @@ namespace GalvaVan
             pedidoAtual.cab.CodigoParcelamento = 1;
             pedidoAtual.cab.CodPessoaEmissor = 1;
             pedidoAtual.cab.CodPessoaDestina = pedidoAtual.cliente.Codigo;
-            pedidoAtual.cab.CodigoOperacao = 5;
+            pedidoAtual.cab.CodigoOperacao = (int)Entidades.CodOPVenda.VendaAndamento;
             pedidoAtual.cab.Agora = DateTime.Now;
             pedidoAtual.cab.DataVenda = DateTime.Now;
             pedidoAtual.cab.ValorBruto = pedidoAtual.TotalItens - pedidoAtual.TotalDescontos;
