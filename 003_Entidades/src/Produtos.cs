@@ -456,11 +456,10 @@ namespace Entidades
             if (totalItem == null) throw new Exception("Total do item não pode ser nulo");
 
             #region impostos
-            var total = totalItem.Value;
 
             // NcmIncidente is a percentage. Math.Round rounds halves to even, so a total of 12.50
             // at 4.2 gives 0.525 and then 0.52, not 0.53.
-            ValorTotTributo = Math.Round((total * NcmIncidente / 100), 2);
+            ValorTotTributo = Math.Round((totalItem.Value * NcmIncidente / 100), 2);
             Origem = 0;
             CSTipi = "00";
             ValorBCIpi = 0;

@@ -28,10 +28,9 @@ namespace Entidades
             if (!IgnorarValorZero)
                 if (totalItem == 0)
                     throw new Exception("Total do item não pode ser nulo");
-            var total = totalItem;
             // Approximate tax burden as a percentage of the item total, rounded to 2 places:
             // 150.00 at 31.45 gives 47.1750, stored as 47.18.
-            ValorTotTributo = Math.Round(total*NcmIncidente/100, 2);
+            ValorTotTributo = Math.Round(totalItem*NcmIncidente/100, 2);
 
             // Origem is Required, so the constructor always fills it.
             Origem = "0";
