@@ -63,9 +63,9 @@ namespace Entidades
                     string[] str = value.Replace(" ", "").Split(',');
                     for (int i = 0; i < str.Length; i++)
                     {
-                        // Regime 3 adds each listed code as it stands; other regimes map each code
-                        // to its CSOSN group through CorrelacaoCSOSN.
-                        if (_CRT == 3)
+                        // The normal regime adds each listed code as it stands; other regimes map
+                        // each code to its CSOSN group through CorrelacaoCSOSN.
+                        if (_CRT == (int)CodRegimeTributario.Normal)
                         {
                             AdicionaCst(str[i]);
                         }
