@@ -63,8 +63,7 @@ namespace Entidades.Complex
 
         public decimal ValorOpcional {
             get {
-                // Ten percent of the subtotal: 123.45 gives 12.35 (12.345 rounds to even, 12.34 —
-                // actually 12.34).
+                // Ten percent of the subtotal: 123.45 gives 12.34 (12.345 rounds to even).
                 return Math.Round(SubTotal*10/100,2);
             }
         }
