@@ -20,7 +20,6 @@ using ModelView;
 using GalvaVan.Misc;
 using GalvaVan.Request;
 using DTO.AcessoDados;
-using IOMod = System.IO;
 
 namespace GalvaVan
 {
@@ -66,7 +65,7 @@ namespace GalvaVan
 
             LarguraTela = Resources.DisplayMetrics.WidthPixels;
 
-            LinearLayout.LayoutParams LayoutParamsEmpresa = new LinearLayout.LayoutParams(Convert.ToInt32((Extension.ConvertPXtoPercent(LarguraTela, 100)).ToString()), 100);
+            LinearLayout.LayoutParams LayoutParamsEmpresa = new LinearLayout.LayoutParams(Extension.ConvertPXtoPercent(LarguraTela, 100), 100);
             LayoutParamsEmpresa.SetMargins(0, 5, 5, 0);
 
             var LinearConfig = FindViewById<LinearLayout>(Resource.Id.LinearConfigLogin);
@@ -90,9 +89,9 @@ namespace GalvaVan
             try
             {
                 var Diretorio = "/sdcard/VirtualStore/";
-                if (!IOMod.Directory.Exists(Diretorio))
+                if (!Directory.Exists(Diretorio))
                 {
-                    IOMod.Directory.CreateDirectory(Diretorio);
+                    Directory.CreateDirectory(Diretorio);
                 }
 
                 Configuracao = new Miscelania().LerXML(new config(), "");
@@ -120,7 +119,7 @@ namespace GalvaVan
 
             try
             {
-                if (!IOMod.File.Exists("/sdcard/VirtualStore/getConfig.xml"))
+                if (!File.Exists("/sdcard/VirtualStore/getConfig.xml"))
                 {
                     dynamic _myServerConfig = await new CallWS(this, 30).Get<Config.getConfig>("myConfig/consulta");
 
@@ -161,7 +160,7 @@ namespace GalvaVan
 
             #endregion
 
-            if (IOMod.File.Exists("/sdcard/VirtualStore/getConfig.xml"))
+            if (File.Exists("/sdcard/VirtualStore/getConfig.xml"))
             {
                 myGlobal.myGetConfig = new Miscelania().LerXML(new Config.getConfig(), "");
             }
@@ -347,7 +346,7 @@ namespace GalvaVan
             pd.SetMessage("Aplicativo sincronizando as informações com o servidor! ");
             pd.Show();
 
-            CallWS obj = new CallWS(this, 10);
+            CallWS ws = new CallWS(this, 10);
 
             try
             {
@@ -370,7 +369,7 @@ namespace GalvaVan
                     //Envio de Crediarios
                     pd.SetMessage("Enviando titulos ...");
                     await Task.Delay(100);
-                    _Contas = await obj.Post<List<Vendasz_Crediario>>("Conta/inserePgtoCrediario", Titulos, false);
+                    _Contas = await ws.Post<List<Vendasz_Crediario>>("Conta/inserePgtoCrediario", Titulos, false);
 
 
                     pd.SetMessage("Enviando pessoas ...");
@@ -380,12 +379,12 @@ namespace GalvaVan
 
                     if (pessoas.Count > 0)
                     {
-                        var x = await obj.Post<List<Pessoas>>("pessoas/crudpessoa", pessoas, true);
-                        if (x.GetType() == typeof(List<Pessoas>))
+                        var retorno = await ws.Post<List<Pessoas>>("pessoas/crudpessoa", pessoas, true);
+                        if (retorno.GetType() == typeof(List<Pessoas>))
                         {
                             var count = 0;
 
-                            List<Entidades.Pessoas> _pessoas = x;
+                            List<Entidades.Pessoas> _pessoas = retorno;
                             _pessoas.ForEach(l =>
                             {
                                 if(l.CaminhoFoto == "OK")
@@ -411,13 +410,13 @@ namespace GalvaVan
 
                     _Produtos = await new CallWS(this, 2000).Get<List<Produtos>>("produtos/consulta?todos=true");
 
-                    _Familias = await obj.Get<List<ProdutosFamilia>>("produtos/familias");
-                    _Categorias = await obj.Get<List<ProdutosCategorias>>("produtos/categorias");
-                    _Mesas = await obj.Get<List<Mesas>>("mesas/consulta?todos=true");
+                    _Familias = await ws.Get<List<ProdutosFamilia>>("produtos/familias");
+                    _Categorias = await ws.Get<List<ProdutosCategorias>>("produtos/categorias");
+                    _Mesas = await ws.Get<List<Mesas>>("mesas/consulta?todos=true");
 
                     pd.SetMessage("Obtendo Preços ...");
                     await Task.Delay(100);
-                    _TBC = await obj.Get<List<ProdutosTBPrecoCab>>("produtos/tabpreco");
+                    _TBC = await ws.Get<List<ProdutosTBPrecoCab>>("produtos/tabpreco");
                     _TBD = await new CallWS(this, 2000).Get<List<ProdutosTBPrecoDet>>("produtos/precos");
 
                     pd.SetMessage("Obtendo Composições ...");
@@ -438,47 +437,47 @@ namespace GalvaVan
                 dynamic _Pessoas = await new CallWS(this, 2000).Get<List<Pessoas>>("pessoas/consultaTodos");
                 dynamic _PessoasFam = await new CallWS(this, 2000).Get<List<PessoasFamilia>>("pessoas/todosTiposFamilia");
                 dynamic _PessoasTipo = await new CallWS(this, 2000).Get<List<PessoasTipo>>("pessoas/todosTiposPessoa");
-                dynamic _FP = await obj.Get<List<FormasPgto>>("formaspgto/consulta");
+                dynamic _FP = await ws.Get<List<FormasPgto>>("formaspgto/consulta");
 
                 //Cidade
                 pd.SetMessage("Obtendo Cidades ...");
                 await Task.Delay(50);
-                dynamic _UF = await obj.Get<List<UFs>>("cidades/ufs");
+                dynamic _UF = await ws.Get<List<UFs>>("cidades/ufs");
                 dynamic _Cidades = await new CallWS(this, 2000).Get<List<cidades>>("cidades/consulta" + UrlCidades);
 
                 //Usuários
                 pd.SetMessage("Obtendo Usuários ...");
                 await Task.Delay(50);
 
-                dynamic _Usuarios = await obj.Get<List<Usuarios>>("usuarios/todos");
+                dynamic _Usuarios = await ws.Get<List<Usuarios>>("usuarios/todos");
 
-                dynamic _UsuariosFuncao = await obj.Get<List<UsuariosFuncao>>("usuarios/funcoes");
-                dynamic _myConfig = await obj.Get<Config.getConfig>("myConfig/consulta");
-                dynamic _VendasCabOP = await obj.Get<List<VendasCab_Operacoes>>("vendasCab/todasOP");
+                dynamic _UsuariosFuncao = await ws.Get<List<UsuariosFuncao>>("usuarios/funcoes");
+                dynamic _myConfig = await ws.Get<Config.getConfig>("myConfig/consulta");
+                dynamic _VendasCabOP = await ws.Get<List<VendasCab_Operacoes>>("vendasCab/todasOP");
                 dynamic _Crediario = await new CallWS(this, 2000).Get<List<Contas01VM>>("crediario/consulta");
 
                 //Endereco
                 pd.SetMessage("Obtendo Endereços ...");
                 await Task.Delay(50);
-                dynamic _Endereco = await obj.Get<List<Endereco>>("Enderecos/consulta");
-                dynamic _EnderecoTipo = await obj.Get<List<EnderecoTipo>>("Enderecos/consultaTipo");
+                dynamic _Endereco = await ws.Get<List<Endereco>>("Enderecos/consulta");
+                dynamic _EnderecoTipo = await ws.Get<List<EnderecoTipo>>("Enderecos/consultaTipo");
 
                 StringBuilder Erros = new StringBuilder();
 
-                dynamic clock;
+                dynamic _Imagens;
                 if (myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
                 {
                     pd.SetMessage("Obtendo Imagens ...");
                     await Task.Delay(100);
-                    clock = await new CallWS(this, 2000).Get<List<ImgFile>>("produtos/obterimgCalcados");
+                    _Imagens = await new CallWS(this, 2000).Get<List<ImgFile>>("produtos/obterimgCalcados");
 
-                    if (clock.GetType() == typeof(MsgError))
+                    if (_Imagens.GetType() == typeof(MsgError))
                     {
-                        Erros.Append("Erro ao obter Imagens: " + ((MsgError)clock).Descricao);
+                        Erros.Append("Erro ao obter Imagens: " + ((MsgError)_Imagens).Descricao);
                     }
                     else
                     {
-                        List<ImgFile> imagens = (List<ImgFile>)clock;
+                        List<ImgFile> imagens = (List<ImgFile>)_Imagens;
                         String local = "/sdcard/VirtualStore/Imagens/";
                         if (Directory.Exists(local))
                         {
@@ -512,8 +511,8 @@ namespace GalvaVan
                             //Preparar Tamanho das imagens //
                             using (Bitmap BMP = BitmapFactory.DecodeByteArray(imagens[i].BytesImg, 0, imagens[i].BytesImg.Length))
                             {
-                                int width = Convert.ToInt32((Extension.ConvertPXtoPercent(BMP.Width, 30)).ToString());
-                                int height = Convert.ToInt32((Extension.ConvertPXtoPercent(BMP.Height, 30)).ToString());
+                                int width = Extension.ConvertPXtoPercent(BMP.Width, 30);
+                                int height = Extension.ConvertPXtoPercent(BMP.Height, 30);
 
                                 byte[] imagem = ExtensionMisc.ResizeImageAndroid(imagens[i].BytesImg, width, height);
 
@@ -568,8 +567,7 @@ namespace GalvaVan
                 }
                 else
                 {
-                    var c = _Contas.ToString().ToLower();
-                    if (c.Contains("pagamentos inseridos com sucesso"))
+                    if (_Contas.ToString().ToLower().Contains("pagamentos inseridos com sucesso"))
                     {
                         new Vendasz_CrediarioDTO().DeleteSincronizar("SINCRONIZAR");
                     }
@@ -717,9 +715,9 @@ namespace GalvaVan
 
         private static bool DentroDaPasta(string caminho, string pastaBase)
         {
-            char sep = IOMod.Path.DirectorySeparatorChar;
-            string baseCompleta = IOMod.Path.GetFullPath(pastaBase).TrimEnd(sep) + sep;
-            string completo = IOMod.Path.GetFullPath(caminho).TrimEnd(sep) + sep;
+            char sep = System.IO.Path.DirectorySeparatorChar;
+            string baseCompleta = System.IO.Path.GetFullPath(pastaBase).TrimEnd(sep) + sep;
+            string completo = System.IO.Path.GetFullPath(caminho).TrimEnd(sep) + sep;
             return completo.StartsWith(baseCompleta, StringComparison.Ordinal);
         }
 
