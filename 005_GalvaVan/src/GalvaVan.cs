@@ -125,7 +125,7 @@ namespace GalvaVan
 
 		public int _rowHeightLines { get; set; }
 
-		int IsSufixRow { get; set; }
+		int SufixRow { get; set; }
 
 		#endregion
 
@@ -183,7 +183,7 @@ namespace GalvaVan
 				};
 				Columns = new List<Column>();
 
-				Type x = GetListType(objList);
+				Type tipo = GetListType(objList);
 
 				DataSource = objList;
 
@@ -191,7 +191,7 @@ namespace GalvaVan
 
 				// One column is created per public property of T, in reflection order. ColOrder
 				// tracks the index of the column just added.
-				foreach (var column in x.GetProperties())
+				foreach (var column in tipo.GetProperties())
 				{
 					Columns.Add(new Column
 					{
@@ -255,14 +255,12 @@ namespace GalvaVan
 				// A new offset is taken on every load, and ids from an earlier load no longer
 				// match. IdRowAnterior is reset to -1 at the same time, so no stale row gets
 				// restored.
-				IsSufixRow = DateTime.Now.Millisecond;
+				SufixRow = DateTime.Now.Millisecond;
 				int operacionalFactorDensity = myConfig.DensidadeResolucao;
 
 				// myConfig.DensidadeResolucao is used as a percentage. For example, 70 * 150 / 100
 				// = 105 px. Integer division truncates the result.
-				int taxaDensidade = (_RowHeight * operacionalFactorDensity) / 100;
-
-				int automaticRowHeight = taxaDensidade;
+				int automaticRowHeight = (_RowHeight * operacionalFactorDensity) / 100;
 
 				_rowHeightLines = automaticRowHeight;
 
@@ -292,7 +290,7 @@ namespace GalvaVan
 					// index, for example 437 + 3 = 440. PintarLinha, SetBackGroundColorRow,
 					// SetForeColorCell and RefreshDataRow find rows through FindViewById with the
 					// same sum, so the offset must stay fixed until the next load.
-					tRow.Id = IsSufixRow + rowId;
+					tRow.Id = SufixRow + rowId;
 					isPar = !isPar;
 
 					PreencherCelula(rowId, tRow, automaticRowHeight);
@@ -314,13 +312,10 @@ namespace GalvaVan
 			return Contexto;
 		}
 
-		private void PreencherCelula(int idRow, TableRow tRow, int rowHeight)
+		private void PreencherCelula(int rowId, TableRow tableRow, int automaticRowHeight)
 		{
 		
 
-			int rowId = idRow;
-			int automaticRowHeight = rowHeight;
-			TableRow tableRow = tRow;
 			tableRow.RemoveAllViews();
 
 
@@ -513,10 +508,10 @@ namespace GalvaVan
 						{
 							if (CellValue != null)
 							{
-								Android.Widget.LinearLayout d = new Android.Widget.LinearLayout(_contextExt);
-								d.SetGravity(GravityFlags.Center);
-								d.SetMinimumWidth(ConvertPXtoPercent(Columns[x].Width));
-								d.SetMinimumHeight(automaticRowHeight);
+								Android.Widget.LinearLayout linImagem = new Android.Widget.LinearLayout(_contextExt);
+								linImagem.SetGravity(GravityFlags.Center);
+								linImagem.SetMinimumWidth(ConvertPXtoPercent(Columns[x].Width));
+								linImagem.SetMinimumHeight(automaticRowHeight);
 
 								var imagem = new ImageButton(_contextExt);
 								imagem.SetImageResource(Int32.Parse(CellValue.ToString()));
@@ -525,8 +520,8 @@ namespace GalvaVan
 								imagem.SetPadding(10, 0, 0, 0);
 								imagem.SetBackgroundColor(Color.Transparent);
 								imagem.Click += Cell_Click;
-								d.AddView(imagem);
-								tableRow.AddView(d);
+								linImagem.AddView(imagem);
+								tableRow.AddView(linImagem);
 								break;
 							}
 						}
@@ -688,7 +683,7 @@ namespace GalvaVan
 
 		public void SetBackGroundColorRow(Color color, int IdRow)
 		{
-			TableRow tRow = _activity.FindViewById<TableRow>(IsSufixRow + IdRow);
+			TableRow tRow = _activity.FindViewById<TableRow>(SufixRow + IdRow);
 			tRow.SetBackgroundColor(color);
 			tRow.RefreshDrawableState();
 			for (int col = 0; col < tRow.ChildCount; col++)
@@ -734,7 +729,7 @@ namespace GalvaVan
 				return;
 			}
 
-			TableRow tRow = _activity.FindViewById<TableRow>(IsSufixRow + RowId);
+			TableRow tRow = _activity.FindViewById<TableRow>(SufixRow + RowId);
 			tRow.SetBackgroundColor(backGroundColorSelected);
 			tRow.RefreshDrawableState();
 			for (int col = 0; col < tRow.ChildCount; col++)
@@ -753,7 +748,7 @@ namespace GalvaVan
 				// Retorna ao default a linha anterior
 				int par = (IdRowAnterior + 1) % 2;
 				Color color = (par == 0 ? cor2 : cor1);
-				TableRow tRow2 = _activity.FindViewById<TableRow>(IsSufixRow + IdRowAnterior);
+				TableRow tRow2 = _activity.FindViewById<TableRow>(SufixRow + IdRowAnterior);
 				tRow2.SetBackgroundColor(color);
 				tRow2.RefreshDrawableState();
 				for (int col = 0; col < tRow2.ChildCount; col++)
@@ -772,19 +767,19 @@ namespace GalvaVan
 
 		public void RefreshDataRow()
 		{
-			TableRow tRow = _activity.FindViewById<TableRow>(IsSufixRow + RowIndex);
+			TableRow tRow = _activity.FindViewById<TableRow>(SufixRow + RowIndex);
 			// foreColorLines is swapped for the selected colour only while the row is rebuilt, so
 			// the rebuilt cells match the highlighted row. It is then restored.
-			Color s = this.foreColorLines;
+			Color corOriginal = this.foreColorLines;
 			this.foreColorLines = foreColorSelected;
 			PreencherCelula(this.RowIndex, tRow, _rowHeightLines);
-			this.foreColorLines = s;
+			this.foreColorLines = corOriginal;
 
 		}
 
 		public void SetForeColorCell(Color color, int IdRow, int IdColumn)
 		{
-			TableRow tRow = _activity.FindViewById<TableRow>(IsSufixRow + IdRow);
+			TableRow tRow = _activity.FindViewById<TableRow>(SufixRow + IdRow);
 			tRow.RefreshDrawableState();
 			for (int col = 0; col < tRow.ChildCount; col++)
 			{
