@@ -33,8 +33,7 @@ namespace GalvaVan
 
             LinhasImpressao = new List<string>();
 
-            ModeloImpressaoVenda modeloImpressao_Venda = config.Impressao.modeloImpressao;
-            _modeloImpressao = modeloImpressao_Venda;
+            _modeloImpressao = config.Impressao.modeloImpressao;
 
             // Tipo DELIVRY, Força impressão COMPACTA
             // Já formata os dados para a pre-conta
@@ -190,11 +189,11 @@ namespace GalvaVan
 
             DateTime dia = DadosImpressao.cab.DataVenda;
 
-            decimal valor2 = valor;
+            decimal valorRestante = valor;
             // Each instalment gets an equal share. The last one takes whatever remains, so the
             // shares always add up to the full amount. Example: 100.00 over "30/60" gives 50.00
             // and 50.00.
-            decimal divide = Math.Round(valor2 / parcelas.Length.ToDecimalAndroid(), 2);
+            decimal divide = Math.Round(valorRestante / parcelas.Length.ToDecimalAndroid(), 2);
 
             for (int i = 0; i < parcelas.Length; i++)
             {
@@ -209,14 +208,14 @@ namespace GalvaVan
                 }
 
                 if ((i + 1).Equals(parcelas.Length))
-                    divide = valor2;
+                    divide = valorRestante;
 
                 string texto_Linha = listaDatas[i].ToDateTime().ToString("dd/MM/yyyy") + "  -  " + divide.ToString("N2");
 
                 // The running remainder falls by the share rounded to cents, so the last
                 // instalment absorbs the fractions. With 100.00 over three instalments, the first
                 // two print 33.33 and the last receives the exact remainder, 33.34.
-                valor2 -= divide;
+                valorRestante -= divide;
 
                 // Right-aligned to column 40. The date, separator and amount must stay within 40
                 // characters.
@@ -420,8 +419,7 @@ namespace GalvaVan
                     // quantity plus the full surcharge.
                     imprimir_venda = (produto.Venda + produto.Acrescimo / produto.QtdCom).ToString("N2");
 
-                    decimal venda2 = produto.Venda + produto.Acrescimo / produto.QtdCom;
-                    imprimir_vlTotal = (venda2 * produto.QtdCom).ToString("N2");
+                    imprimir_vlTotal = ((produto.Venda + produto.Acrescimo / produto.QtdCom) * produto.QtdCom).ToString("N2");
                 }
 
                 if (_modeloImpressao == ModeloImpressaoVenda.NfceVendaComDesconto)
@@ -516,8 +514,7 @@ namespace GalvaVan
             if (myConfig.Delivery.ImprimirComposicaoProduto)
             {
 
-                VendasDet vendaDet = itemAtual;
-                string observacaoPizza = vendaDet.OBS;
+                string observacaoPizza = itemAtual.OBS;
 
                 if (observacaoPizza == null)
                 {
@@ -553,17 +550,17 @@ namespace GalvaVan
                                         anota[1] = " - " + anota[1];
 
                                     }
-                                    largura_Observacao = anota[0] + removeNomeFamilia(itemAtual.MateriaPrima[i].nomeProduto.ToUpper()).ToString() + acomp + anota[1];
+                                    largura_Observacao = anota[0] + removeNomeFamilia(itemAtual.MateriaPrima[i].nomeProduto.ToUpper()) + acomp + anota[1];
 
                                 }
                                 else
                                 {
-                                    largura_Observacao = removeNomeFamilia(itemAtual.MateriaPrima[i].nomeProduto.ToUpper()).ToString() + acomp + " - " + observacaoPizza;
+                                    largura_Observacao = removeNomeFamilia(itemAtual.MateriaPrima[i].nomeProduto.ToUpper()) + acomp + " - " + observacaoPizza;
                                 }
                             }
                             else
                             {
-                                largura_Observacao = removeNomeFamilia(itemAtual.MateriaPrima[i].nomeProduto.ToUpper()).ToString() + acomp;
+                                largura_Observacao = removeNomeFamilia(itemAtual.MateriaPrima[i].nomeProduto.ToUpper()) + acomp;
                             }
 
                             // The "XX - " marker is removed from the finished text.
@@ -750,7 +747,7 @@ namespace GalvaVan
                         LinhasImpressao.Add(frm + " " + vlr);
 
                         //imprimir parcelamento
-                        if (DadosImpressao.formasPgto[i].FormaPgto == 3)
+                        if (DadosImpressao.formasPgto[i].FormaPgto == (int)FormasPgtoEnum.Crediario)
                             ImprimirParcelamento(pgt.Valor);
                     }
                 }
@@ -803,16 +800,16 @@ namespace GalvaVan
 
         private string removeNomeFamilia(string nomeProduto)
         {
-            string tamanhoSemTamanho = removeTamanho(nomeProduto);
+            string nomeSemTamanho = removeTamanho(nomeProduto);
 
             // Family words and labels are removed so that only the flavour remains. Size words are
             // removed first by removeTamanho.
-            return tamanhoSemTamanho.Replace("PIZZA", "")
-                                    .Replace("LASANHA", "")
-                                    .Replace("ACARAJE", "")
-                                    .Replace("MACARRAO", "")
-                                    .Replace("SABOR: ", "")
-                                    .Replace("COBERTURA: ", "").Trim();
+            return nomeSemTamanho.Replace("PIZZA", "")
+                                 .Replace("LASANHA", "")
+                                 .Replace("ACARAJE", "")
+                                 .Replace("MACARRAO", "")
+                                 .Replace("SABOR: ", "")
+                                 .Replace("COBERTURA: ", "").Trim();
 
         }
         private string removeTamanho(string nome)
@@ -825,14 +822,14 @@ namespace GalvaVan
         }
 
         //LAYOUT NOVO
-        public string LinhaImpressao(string input, out string outPut)
+        public string LinhaImpressao(string input, out string restante)
         {
             int lenInput = input.Length;
 
             string output = "";
 
             // Lines of 46 or more characters are split after 45 characters, leaving a free column.
-            // Example: 100 characters print as 45, 45 and 10. The remainder returned in outPut is
+            // Example: 100 characters print as 45, 45 and 10. The remainder returned in restante is
             // empty once all the text has been printed.
             int tamMaxLinha = 46;
 
@@ -841,12 +838,12 @@ namespace GalvaVan
             if (lenInput < quebra)
             {
                 output = input;
-                outPut = "";
+                restante = "";
             }
             else
             {
                 output = input.Substring(0, quebra - 1);
-                outPut = input.Substring(quebra - 1);
+                restante = input.Substring(quebra - 1);
             }
 
             return output;
