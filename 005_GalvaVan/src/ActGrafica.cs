@@ -573,7 +573,7 @@ namespace GalvaVan
         {
             if (e.IsColumnHeader) return;
 
-            var r = pedidoAtual.det.FirstOrDefault(l => l.SeqItem == gridPed.SelectedItem.SeqItem);
+            var itemPedido = pedidoAtual.det.FirstOrDefault(l => l.SeqItem == gridPed.SelectedItem.SeqItem);
 
             TableLayout gridAux = FindViewById<TableLayout>(Resource.Id.gridProdutoWrapper);
             gridAux.RemoveAllViews();
@@ -582,21 +582,21 @@ namespace GalvaVan
             {
                 case 1:
                 case 2:
-                    InserirObsItem(r);
+                    InserirObsItem(itemPedido);
                     break;
 
                 case 3:
                     {
-                        AlteraPrecoVenda(r);
+                        AlteraPrecoVenda(itemPedido);
                         break;
                     }
 
                 case 5:
-                    DiminuirQtd(r);
+                    DiminuirQtd(itemPedido);
                     break;
 
                 case 6:
-                    AumentarQtd(r);
+                    AumentarQtd(itemPedido);
                     break;
             }
 
@@ -817,7 +817,6 @@ namespace GalvaVan
             btnConcluir.Visibility = ViewStates.Invisible;
 
             ProgressDialog pd = new ProgressDialog(this);
-            pd = new ProgressDialog(this);
                     pd.SetCancelable(false);
                     pd.SetTitle("Contatando o servidor ...");
                     pd.Indeterminate = true;
@@ -922,7 +921,7 @@ namespace GalvaVan
                     vl.CodigoCliente = pedidoAtual.cab.CodPessoaDestina;
                     vl.StatusLocacao = statusLocacao.Ocupada;
 
-                    var retornoAgenda = await new CallWS(this, 30).Post<VendasLocacao>("Agenda/insere", vl);
+                    await new CallWS(this, 30).Post<VendasLocacao>("Agenda/insere", vl);
                 }
             }
 

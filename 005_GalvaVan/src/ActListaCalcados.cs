@@ -149,7 +149,7 @@ namespace GalvaVan
                     // Splitting "/sdcard/VirtualStore/Imagens/Runner" on '/' gives "", "sdcard",
                     // "VirtualStore", "Imagens", "Runner". Index 4 is the line folder. This holds
                     // only while the base path keeps these three segments.
-                    var nomedaLinha = linha[4].ToString().ToLower();
+                    var nomedaLinha = linha[4].ToLower();
 
                     // A folder becomes a button only if some product name contains the folder
                     // name, compared in lower case. The first match wins, and its Codigo goes into
@@ -365,8 +365,7 @@ namespace GalvaVan
             {
                 return;
             }
-            var diretorio = ((ImageView)sender).Tag;
-            var nomeDiretorio = diretorio.ToString();
+            var nomeDiretorio = ((ImageView)sender).Tag.ToString();
 
             string[] nomeRef = nomeDiretorio.Split('/');
             // The Tag holds the full image path, so index 4 is the line and index 5 the file.
@@ -526,8 +525,7 @@ namespace GalvaVan
                     }
                     gallery.ItemClick += (sender, args) =>
                     {
-                        var itemSelecionado = args.View.Tag;
-                        var nomeSelecionado = (string)itemSelecionado;
+                        var nomeSelecionado = (string)args.View.Tag;
 
                         string[] divDir = nomeSelecionado.Split('/');
                         // The clicked view's Tag is read as a path string and split like the
