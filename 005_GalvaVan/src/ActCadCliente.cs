@@ -207,16 +207,15 @@ namespace GalvaVan
         private void OcultarCampos()
         {
             TextView lblCpfCNPJ = FindViewById<TextView>(Resource.Id.lblCpfCNPJ);
-            TextView txtRgInsc = FindViewById<TextView>(Resource.Id.lblRgInsc);
-            TextView txtCep = FindViewById<TextView>(Resource.Id.lblCep);
-            // The locals shadow the same-named fields, so both the edit boxes (via this.) and
-            // their labels get hidden.
+            TextView lblRgInsc = FindViewById<TextView>(Resource.Id.lblRgInsc);
+            TextView lblCep = FindViewById<TextView>(Resource.Id.lblCep);
+            // Both the edit boxes and their labels get hidden.
             txtCpfCNPJ.Visibility = ViewStates.Invisible;
             this.txtRgInsc.Visibility = ViewStates.Invisible;
             this.txtDataNasc.Visibility = ViewStates.Invisible;
             this.txtCep.Visibility = ViewStates.Invisible;
-            txtRgInsc.Visibility = ViewStates.Invisible;
-            txtCep.Visibility = ViewStates.Invisible;
+            lblRgInsc.Visibility = ViewStates.Invisible;
+            lblCep.Visibility = ViewStates.Invisible;
             btnCalendar.Visibility = ViewStates.Invisible;
         }
         private void SetDefaultValuesDelivery()
@@ -246,7 +245,7 @@ namespace GalvaVan
             // An empty name only moves focus, with no message shown.
             if(txtNome.Text.Length == 0)
             {
-                ((View)txtNome).RequestFocus();
+                txtNome.RequestFocus();
                 return;
             }
 
@@ -254,7 +253,7 @@ namespace GalvaVan
             // passed to the DTO selects.
             string ufSel = ((String)this.spUF.SelectedItem)?.Replace("'", "''");
             string cidadeSel = ((String)this.spCidade.SelectedItem)?.Replace("'", "''");
-            Entidades.UFs uFs = new UF_DTO().Select("UF", $"'{ufSel}'");
+            Entidades.UFs uf = new UF_DTO().Select("UF", $"'{ufSel}'");
             Entidades.cidades cidade = new CidadeDTO().SelectList((String)this.spUF.SelectedItem).Find(l => l.Nome == (String)this.spCidade.SelectedItem);
 
             if (!this.txtDataNasc.Text.IsDate())
@@ -322,23 +321,23 @@ namespace GalvaVan
             }
 
             // An edit starts from the stored client, so what the form doesn't show is kept.
-            Pessoas p = pessoaAtual ?? new Pessoas() { CodRegimeTribut = 1, CodFamilia = 1, CodTipo = 1 };
-            p.PJ = pj;
-            p.Nome = this.txtNome.Text.LimparTexto();
-            p.CNPJ = this.txtCpfCNPJ.Text;
-            p.CPF = pj ? this.txtCpfCNPJ.Text.Substring(0, 11) : this.txtCpfCNPJ.Text;
-            p.RG = this.txtRgInsc.Text;
-            p.Endereco = this.txtEndereco.Text.LimparTexto();
-            p.Numero = this.txtNumero.Text;
-            p.Bairro = this.txtBairro.Text;
-            p.CEP = this.txtCep.Text;
-            p.PontoReferencia = this.txtPontoRef.Text;
-            p.DataNasc = this.txtDataNasc.Text.ToDateTime();
-            p.CodigoUF = uFs.CodUF.ToObjectInt32();
-            p.CodigoIBGECidade = cidade.CodigoIBGE;
-            p.CodigoUsuario = Pedido.usuarioLogado.Codigo;
-            p.TelComercial = this.txtTel.Text;
-            p.Celular1 = this.txtCel.Text;
+            Pessoas cliente = pessoaAtual ?? new Pessoas() { CodRegimeTribut = 1, CodFamilia = 1, CodTipo = 1 };
+            cliente.PJ = pj;
+            cliente.Nome = this.txtNome.Text.LimparTexto();
+            cliente.CNPJ = this.txtCpfCNPJ.Text;
+            cliente.CPF = pj ? this.txtCpfCNPJ.Text.Substring(0, 11) : this.txtCpfCNPJ.Text;
+            cliente.RG = this.txtRgInsc.Text;
+            cliente.Endereco = this.txtEndereco.Text.LimparTexto();
+            cliente.Numero = this.txtNumero.Text;
+            cliente.Bairro = this.txtBairro.Text;
+            cliente.CEP = this.txtCep.Text;
+            cliente.PontoReferencia = this.txtPontoRef.Text;
+            cliente.DataNasc = this.txtDataNasc.Text.ToDateTime();
+            cliente.CodigoUF = uf.CodUF.ToObjectInt32();
+            cliente.CodigoIBGECidade = cidade.CodigoIBGE;
+            cliente.CodigoUsuario = Pedido.usuarioLogado.Codigo;
+            cliente.TelComercial = this.txtTel.Text;
+            cliente.Celular1 = this.txtCel.Text;
 
             bool atualizar = false;
             if (pessoaAtual != null)
@@ -350,12 +349,12 @@ namespace GalvaVan
             {
                 pessoaAtual.CaminhoFoto = pessoaAtual.CaminhoFoto ?? "";
                 // The CaminhoFoto field carries a pending-sync marker. A record still marked
-                // INSERT_CLIENTE keeps that mark (p is pessoaAtual), so it is still sent as new.
+                // INSERT_CLIENTE keeps that mark (cliente is pessoaAtual), so it is still sent as new.
                 if (!pessoaAtual.CaminhoFoto.Contains("INSERT_CLIENTE"))
                 {
-                    p.CaminhoFoto = "UPDATE_CLIENTE";
+                    cliente.CaminhoFoto = "UPDATE_CLIENTE";
                 }
-                if (!new PessoaDTO().Update(p))
+                if (!new PessoaDTO().Update(cliente))
                 {
                     ExtensionMisc.AlertMsg("Atenção", "Não foi possível atualizar os dados.", "OK", this);
                     return;
@@ -363,33 +362,33 @@ namespace GalvaVan
             }
             else
             {
-                p.CaminhoFoto = "INSERT_CLIENTE";
+                cliente.CaminhoFoto = "INSERT_CLIENTE";
                 // The insert returns the record; Codigo stays 0 on failure, which is checked
                 // below.
-                p = new PessoaDTO().Insert(p);
+                cliente = new PessoaDTO().Insert(cliente);
             }
 
             // Origins that only needed a customer return early, resetting the shared flag so later
             // screens do not inherit it. A failed insert (Codigo 0) goes on to the message below.
-            if(p.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.CadastrarNovoCliente)
+            if(cliente.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.CadastrarNovoCliente)
             {
                 Pedido.activityOrigem = Pedido.ActivityOrigem.Indefinido;
                 this.Finish();
                 return;
             }
 
-            if (p.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.TelaCrediario)
+            if (cliente.Codigo != 0 && Pedido.activityOrigem == Pedido.ActivityOrigem.TelaCrediario)
             {
                 Intent itCred = new Intent(this, typeof(ActMenuCrediario));
                 Pedido.activityOrigem = Pedido.ActivityOrigem.Indefinido;
-                string jsonPessoaCred = JsonConvert.SerializeObject(p);
+                string jsonPessoaCred = JsonConvert.SerializeObject(cliente);
                 itCred.PutExtra("pessoaJson", jsonPessoaCred);
                 StartActivity(itCred);
                 this.Finish();
                 return;
             }
 
-            if (p.Codigo == 0)
+            if (cliente.Codigo == 0)
             {
                 ExtensionMisc.AlertMsg("ATENÇÃO!", "Erro ao tentar gravar dados.", "OK", this);
             }
@@ -416,8 +415,8 @@ namespace GalvaVan
                 // Opened with only a person or nothing, the client goes on in a new order, as the
                 // client search does.
                 pedidoAtual = pedidoAtual ?? new Entidades.Complex.Pedido();
-                pedidoAtual.cab.CodPessoaDestina = p.Codigo;
-                pedidoAtual.cliente = p;
+                pedidoAtual.cab.CodPessoaDestina = cliente.Codigo;
+                pedidoAtual.cliente = cliente;
                 string jsonItem = JsonConvert.SerializeObject(pedidoAtual);
                 it.PutExtra("jsonItem", jsonItem);
                 if(fileNameXML.Length > 0) 
