@@ -46,9 +46,9 @@ namespace GalvaVan
             MostrarPag = Intent.GetBooleanExtra("MostrarPag", false);
             LarguraTela = Resources.DisplayMetrics.WidthPixels;
             AlturaTela = Resources.DisplayMetrics.HeightPixels;
-            ImageButton btnVoltarMesa = FindViewById<ImageButton>(Resource.Id.btnVoltarP);
-            btnVoltarMesa.SetBackgroundResource(Resource.Drawable.sair);
-            btnVoltarMesa.Click += BtnVoltar_Click;
+            ImageButton btnVoltar = FindViewById<ImageButton>(Resource.Id.btnVoltarP);
+            btnVoltar.SetBackgroundResource(Resource.Drawable.sair);
+            btnVoltar.Click += BtnVoltar_Click;
 
             // Sizes are percentages of the screen pixels: 94% wide with 3% side margins leaves the
             // header centred.
@@ -99,14 +99,13 @@ namespace GalvaVan
         private void LstContas_ItemSelected(object sender, ItemSelecionado e)
         {
             if (e.IsColumnHeader) return;
-            Intent activityAdicionarProdutos = new Intent(this, typeof(ActPagamento));
+            Intent it = new Intent(this, typeof(ActPagamento));
             // Passing ListarTitulos true makes the payment screen handle just this title instead
             // of spreading the value over several.
-            activityAdicionarProdutos.PutExtra("CodigoContaVM", lstContas.SelectedItem.Codigo);
-            activityAdicionarProdutos.PutExtra("ListarTitulos", true);
-            string pessoaAtual = JsonConvert.SerializeObject(this.pessoaAtual);
-            activityAdicionarProdutos.PutExtra("pessoaJson", pessoaAtual);
-            StartActivity(activityAdicionarProdutos);
+            it.PutExtra("CodigoContaVM", lstContas.SelectedItem.Codigo);
+            it.PutExtra("ListarTitulos", true);
+            it.PutExtra("pessoaJson", JsonConvert.SerializeObject(pessoaAtual));
+            StartActivity(it);
             // This screen closes so that going back from the payment returns to the menu, which
             // then reloads the list when reopened.
             Finish();

@@ -34,9 +34,9 @@ namespace GalvaVan
             LarguraTela = Resources.DisplayMetrics.WidthPixels;
             AlturaTela = Resources.DisplayMetrics.HeightPixels;
 
-            ImageButton btnVoltarMesa = FindViewById<ImageButton>(Resource.Id.btnVoltarP);
-            btnVoltarMesa.SetBackgroundResource(Resource.Drawable.sair);
-            btnVoltarMesa.Click += BtnVoltar_Click;
+            ImageButton btnVoltar = FindViewById<ImageButton>(Resource.Id.btnVoltarP);
+            btnVoltar.SetBackgroundResource(Resource.Drawable.sair);
+            btnVoltar.Click += BtnVoltar_Click;
 
             // Width 94% plus 3% margins each side fills the screen width; heights are percentages
             // of screen height.
@@ -125,23 +125,21 @@ namespace GalvaVan
 
         private void LinMostrarPag_Click(object sender, EventArgs e)
         {
-            Intent activityAdicionarProdutos = new Intent(this, typeof(ActListarTitulos));
-            string pessoaAtual = JsonConvert.SerializeObject(this.pessoaAtual);
-            activityAdicionarProdutos.PutExtra("pessoaJson", pessoaAtual);
+            Intent it = new Intent(this, typeof(ActListarTitulos));
+            it.PutExtra("pessoaJson", JsonConvert.SerializeObject(pessoaAtual));
             // True lists titles already paid, partly or fully; without it the list shows titles
             // still open.
-            activityAdicionarProdutos.PutExtra("MostrarPag", true);// false p listar
-            StartActivity(activityAdicionarProdutos);
+            it.PutExtra("MostrarPag", true);// false p listar
+            StartActivity(it);
         }
 
         private void LinPagarParcelas_Click(object sender, EventArgs e)
         {
-            Intent activityAdicionarProdutos = new Intent(this, typeof(ActListarTitulos));
-            string pessoaAtual = JsonConvert.SerializeObject(this.pessoaAtual);
-            activityAdicionarProdutos.PutExtra("pessoaJson", pessoaAtual);
+            Intent it = new Intent(this, typeof(ActListarTitulos));
+            it.PutExtra("pessoaJson", JsonConvert.SerializeObject(pessoaAtual));
             // Without MostrarPag the list shows open titles, and picking one opens the
             // single-title payment.
-            StartActivity(activityAdicionarProdutos);
+            StartActivity(it);
         }
 
         private void BtnVoltar_Click(object sender, EventArgs e)
@@ -153,10 +151,9 @@ namespace GalvaVan
         {
             // No ListarTitulos extra is sent, so the payment screen spreads the value over all
             // open titles.
-            Intent activityAdicionarProdutos = new Intent(this, typeof(ActPagamento));
-            string pessoaAtual = JsonConvert.SerializeObject(this.pessoaAtual);
-            activityAdicionarProdutos.PutExtra("pessoaJson", pessoaAtual);
-            StartActivity(activityAdicionarProdutos);
+            Intent it = new Intent(this, typeof(ActPagamento));
+            it.PutExtra("pessoaJson", JsonConvert.SerializeObject(pessoaAtual));
+            StartActivity(it);
         }
     }
 }

@@ -47,9 +47,9 @@ namespace GalvaVan
             ListarTitulos = Intent.GetBooleanExtra("ListarTitulos", false);//true lista apenas o código da venda
             LarguraTela = Resources.DisplayMetrics.WidthPixels;
             AlturaTela = Resources.DisplayMetrics.HeightPixels;
-            ImageButton btnVoltarMesa = FindViewById<ImageButton>(Resource.Id.btnVoltarP);
-            btnVoltarMesa.SetBackgroundResource(Resource.Drawable.sair);
-            btnVoltarMesa.Click += BtnVoltar_Click;
+            ImageButton btnVoltar = FindViewById<ImageButton>(Resource.Id.btnVoltarP);
+            btnVoltar.SetBackgroundResource(Resource.Drawable.sair);
+            btnVoltar.Click += BtnVoltar_Click;
 
             if (ListarTitulos)
             {
@@ -61,12 +61,12 @@ namespace GalvaVan
                 contas = new CrediarioDTO().carregaTitulos(pessoaAtual.Codigo, 0);
             }
             // Only the two totals are copied, so carregaConta works from amounts alone.
-            List<Contas01VM> conataLimpa = new List<Contas01VM>();
+            List<Contas01VM> contasLimpas = new List<Contas01VM>();
             for (int i = 0; i < contas.Count; i++)
             {
-                conataLimpa.Add(new Contas01VM { TotalPago = contas[i].TotalPago, TotalTitulo = contas[i].TotalTitulo });
+                contasLimpas.Add(new Contas01VM { TotalPago = contas[i].TotalPago, TotalTitulo = contas[i].TotalTitulo });
             }
-            carregaConta(conataLimpa);//carrega os valores o cliente irar pagar
+            carregaConta(contasLimpas);//carrega os valores o cliente irar pagar
         }
         public override void OnBackPressed()
         {
@@ -142,7 +142,7 @@ namespace GalvaVan
             decimal valor = txtValoraPagar.Text.ToDecimalAndroid() - txtDesconto.Text.ToDecimalAndroid();//valor pago
             Vendasz_Crediario crediario = new Vendasz_Crediario();
             bool gravar = false;
-            bool gravar2 = false;
+            bool atualizou = false;
 
             //1==trazer todos os titulos nao quitados do cliente e pagar em ordem quitar o primeiro e jogar o restante nos outros
             contas = new CrediarioDTO().carregaTitulos(pessoaAtual.Codigo, 0);
@@ -179,7 +179,7 @@ namespace GalvaVan
                         }
                         // The title's new running total is written before its payment record is
                         // inserted, one update and one insert per title touched.
-                        gravar2 = new CrediarioDTO().updateConta(contas[i].TotalPago, contas[i].Codigo);
+                        atualizou = new CrediarioDTO().updateConta(contas[i].TotalPago, contas[i].Codigo);
 
                         // The same Vendasz_Crediario instance is reused for every title, so each
                         // field is set again on every iteration.
@@ -243,9 +243,9 @@ namespace GalvaVan
                 // Example: 30 already paid plus 50 typed minus 10 discount stores 70 as the
                 // title's total paid.
                 valor += valorantes;
-                gravar2 = new CrediarioDTO().updateConta(valor, CodigoContaVM);
+                atualizou = new CrediarioDTO().updateConta(valor, CodigoContaVM);
                 // Only the title update's result decides the success message, not the insert's.
-                if (gravar2)
+                if (atualizou)
                 {
                     ExtensionMisc.AlertMsg("ATENÇÃO", "DADOS GRAVADOS COM SUCESSO", "OK", this);
                     Finish();
