@@ -148,7 +148,7 @@ namespace GalvaVan
             myListView<Agenda> mLinhas = new myListView<Agenda>(
                 lista, this, 90, 12, false, false, myListView<Agenda>.LinesColor.Blue)
                 .carregaList(tblAgendamentos, new int[] { 300, 250, 300, 300, 0, 0 });
-            mLinhas.ItemSelected += LstPessoas_ItemSelected;
+            mLinhas.ItemSelected += LstAgendamentos_ItemSelected;
 
         }
 
@@ -171,17 +171,16 @@ namespace GalvaVan
         /// <summary>
         /// Opens the order for the selected row's table; the order is looked up by table number.
         /// </summary>
-        private async void LstPessoas_ItemSelected(object sender, ItemSelecionado e)
+        private async void LstAgendamentos_ItemSelected(object sender, ItemSelecionado e)
         {
             if (e.IsColumnHeader) return;
             int numeroMesa = vendaLocacaoAt[e.RowIndex].numeroMesa;
-            int codigoLoc = vendaLocacaoAt[e.RowIndex].Codigo;
             Intent it = new Intent(this, typeof(ActGrafica));
 
             // The result is serialized as returned, with no check for a failed lookup.
-            var pedidoX = await new PedidoAPI().obterPedido(this, 0, numeroMesa);
+            var pedido = await new PedidoAPI().obterPedido(this, 0, numeroMesa);
 
-            string jsonItem = Newtonsoft.Json.JsonConvert.SerializeObject(pedidoX);
+            string jsonItem = Newtonsoft.Json.JsonConvert.SerializeObject(pedido);
             it.PutExtra("jsonItem", jsonItem);
             StartActivity(it);
         }

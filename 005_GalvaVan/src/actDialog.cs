@@ -50,7 +50,6 @@ namespace GalvaVan
         void Builder_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Respondeu = true;
-            int p = e.Position;
         }
 
         void Repetir()

@@ -49,7 +49,7 @@ namespace GalvaVan.Request
                     {
                         // The local person row is located by its old code and given the code the
                         // server assigned.
-                        dynamic retPessoa = new PessoaDTO().updateField("Codigo", Cab.pessoa.Codigo.ToString(),CodPessoaTemp);
+                        new PessoaDTO().updateField("Codigo", Cab.pessoa.Codigo.ToString(),CodPessoaTemp);
                         new VendasCabDTO().UpdatePK(CodCabAntigo, Cab.Codigo, Cab.CodPessoaDestina);
                     }
                     return await Task.FromResult(Cab);
@@ -105,9 +105,7 @@ namespace GalvaVan.Request
                 // the stamped list is returned without contacting the server.
                 if (myGlobal.myConfig.trabalharOnline || myGlobal.myGetConfig.TipoPDV == tipoPDV.Crediario || myGlobal.myGetConfig.TipoPDV == tipoPDV.CALCADOS)
                 {
-                    List<VendasDet> temp = new List<VendasDet>();
-                    temp = ListaPedidosTemp;
-                    dynamic retorno = await new CallWS(contexto, 10).Post<List<VendasDet>>("Pedidos/insereItens", temp, true);
+                    dynamic retorno = await new CallWS(contexto, 10).Post<List<VendasDet>>("Pedidos/insereItens", ListaPedidosTemp, true);
                     if (retorno.GetType() == typeof(MsgError))
                     {
                         throw new Exception(retorno.ToString());

@@ -50,24 +50,24 @@ namespace GalvaVan.Activitys.Dellivery
             // than its prefix makes Substring throw.
             var cobertura = new ProdutoDTO().SelectList("COBERTURA:", 0, 0, 2, false, "");
             var sabores = new ProdutoDTO().SelectList("SABOR:", 0, 0, 2, false, "");
-            var grid = cobertura.Select(c => new ProdutoCat01
+            var linhasCoberturas = cobertura.Select(c => new ProdutoCat01
             {
                 Codigo = c.Codigo,
                 Nome = c.Nome.Substring(10)
             }).ToList();
-            var grid1 = sabores.Select(c => new ProdutoCat01
+            var linhasSabores = sabores.Select(c => new ProdutoCat01
             {
                 Codigo = c.Codigo,
                 Nome = c.Nome.Substring(6)
             }).ToList();
-            gridSabores = new myListView<ProdutoCat01>(grid1, this, 70, 12, false, false, myListView<ProdutoCat01>.LinesColor.Blue);
+            gridSabores = new myListView<ProdutoCat01>(linhasSabores, this, 70, 12, false, false, myListView<ProdutoCat01>.LinesColor.Blue);
             gridSabores.Columns[2].Text = "SABORES";
             // Column widths are given per column, so the first two columns take no width here. The
             // chosen-item grids give column 0 a width of 10 for the tap-to-remove cell.
             gridSabores.carregaList(tblSabores, new int[] { 0, 0, 50 });
             gridSabores.ItemSelected += GridSabores_ItemSelected;
 
-            gridCoberturas = new myListView<ProdutoCat01>(grid, this, 70, 12, false, false, myListView<ProdutoCat01>.LinesColor.Gray);
+            gridCoberturas = new myListView<ProdutoCat01>(linhasCoberturas, this, 70, 12, false, false, myListView<ProdutoCat01>.LinesColor.Gray);
             gridCoberturas.Columns[2].Text = "COBERTURAS";
             gridCoberturas.carregaList(tblCoberturas, new int[] { 0, 0, 50 });
             gridCoberturas.ItemSelected += GridCoberturas_ItemSelected;
