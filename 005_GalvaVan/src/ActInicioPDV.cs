@@ -164,9 +164,9 @@ namespace GalvaVan
             #endregion
 
             #region  Linha Crediário
-            // Users whose CodigoFuncao is 3 skip this block. The linCrediario view declared in the
-            // layout is then never resized, filled or given a click handler.
-            if (Pedido.usuarioLogado.CodigoFuncao != 3)
+            // Sellers (tipoUsuarioFuncao.Vendedor) skip this block. The linCrediario view declared
+            // in the layout is then never resized, filled or given a click handler.
+            if (Pedido.usuarioLogado.CodigoFuncao != (int)tipoUsuarioFuncao.Vendedor)
             {
                 LinearLayout.LayoutParams lp10 = new LinearLayout.LayoutParams(Extensions.Extension.ConvertPXtoPercent(LarguraTela, 94), Extensions.Extension.ConvertPXtoPercent(AlturaTela, 17));
                 lp10.SetMargins(Extensions.Extension.ConvertPXtoPercent(LarguraTela, 3), Extensions.Extension.ConvertPXtoPercent(AlturaTela, 0), Extensions.Extension.ConvertPXtoPercent(LarguraTela, 3), Extensions.Extension.ConvertPXtoPercent(AlturaTela, 3));

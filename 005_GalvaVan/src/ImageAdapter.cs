@@ -17,10 +17,10 @@ namespace GalvaVan
         string diretorio;
         private int[] thumbIds = { Resource.Drawable.anuncio1, Resource.Drawable.anuncio2, Resource.Drawable.anuncio3, Resource.Drawable.anuncio4, Resource.Drawable.anuncio5, Resource.Drawable.anuncio6, Resource.Drawable.anuncio8 };
 
-        public ImageAdapter(Context c, string d)
+        public ImageAdapter(Context contexto, string diretorio)
         {
-            context = c;
-            diretorio = d;
+            context = contexto;
+            this.diretorio = diretorio;
         }
         public override int Count//saber quantas imagens tem na subpasta
         {

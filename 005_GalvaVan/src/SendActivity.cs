@@ -52,11 +52,11 @@ namespace GalvaVan
                     for (int i = 0; i < Pedido.DocumentoImpressao.Count; i++)
                     {
                         // Each document line is UTF-8 encoded and ended with CR LF.
-                        byte[] buf_zero = Encoding.UTF8.GetBytes(Pedido.DocumentoImpressao[i] + "\r\n");
+                        byte[] bytesLinha = Encoding.UTF8.GetBytes(Pedido.DocumentoImpressao[i] + "\r\n");
                         try
                         {
                             // Awaiting each write keeps the lines in document order.
-                            await MainActivity.MySocket.OutputStream.WriteAsync(buf_zero, 0, buf_zero.Length);
+                            await MainActivity.MySocket.OutputStream.WriteAsync(bytesLinha, 0, bytesLinha.Length);
                         }
                         catch (System.Exception) when (IsFinishing)
                         {
