@@ -417,9 +417,10 @@ namespace GalvaVan
                 {
                     // Padrao uses the unrounded surcharge share, so the total equals price times
                     // quantity plus the full surcharge.
-                    imprimir_venda = (produto.Venda + produto.Acrescimo / produto.QtdCom).ToString("N2");
+                    decimal vendaSemArredondar = produto.Venda + produto.Acrescimo / produto.QtdCom;
+                    imprimir_venda = vendaSemArredondar.ToString("N2");
 
-                    imprimir_vlTotal = ((produto.Venda + produto.Acrescimo / produto.QtdCom) * produto.QtdCom).ToString("N2");
+                    imprimir_vlTotal = (vendaSemArredondar * produto.QtdCom).ToString("N2");
                 }
 
                 if (_modeloImpressao == ModeloImpressaoVenda.NfceVendaComDesconto)
